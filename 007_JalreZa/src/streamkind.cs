@@ -1,0 +1,9 @@
+namespace JalreZa
+{
+    public enum streamkind
+    {
+        write = 0,
+        read = 1,
+        delete_write = 2
+    }
+}
