@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GENERIC;
+using static JalreZa.GENERIC;
 
 namespace JalreZa
 {

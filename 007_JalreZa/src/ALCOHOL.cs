@@ -1,6 +1,4 @@
-using GENERIC;
-using GENERIC.CHAR;
-using GENERIC.DATETIME;
+using static JalreZa.GENERIC;
 
 using System;
 using System.Collections.Generic;

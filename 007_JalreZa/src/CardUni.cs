@@ -1,8 +1,4 @@
-using GENERIC;
-using GENERIC.BOOLEAN;
-using GENERIC.CHAR;
-using GENERIC.DATETIME;
-using GENERIC.FILE;
+using static JalreZa.GENERIC;
 
 
 using System;

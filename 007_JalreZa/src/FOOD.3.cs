@@ -10,11 +10,6 @@ namespace JalreZa
     /// </summary>
     public static partial class FOOD
     {
-        const string TITLE_NAME = "食品名";
-        const string TITLE_NAMEenglish = "食品名<英称>";
-        const string TITLE_BIKOU = "備考";
-        const string TITLE_GROUP = "食品群";
-        public const double GRAMME_ATARI = 100;
 
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace JalreZa
             //食品群ID一覧を取得して順番に回す
             var keylist = HSbag.keys();
             Dictionary<int, string> err = new Dictionary<int, string>();
-            for (int i = 0; i <= keylist.Count - 1; i++)
+            for (int i = 0; i <= keylist.Length - 1; i++)
             {
                 err[keylist[i]] = HSbag.item(keylist[i], T_KIND, "");
             }
@@ -24,7 +24,7 @@ namespace JalreZa
             try
             {
                 var keylist = HSbag.keys();
-                for (int i = 0; i <= keylist.Count - 1; i++)
+                for (int i = 0; i <= keylist.Length - 1; i++)
                 {
                     var tmp = HSbag.item(keylist[i], T_KIND, "");
                     if (tmp != null && tmp.Equals(kind))

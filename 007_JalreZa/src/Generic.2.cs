@@ -3948,7 +3948,7 @@ namespace JalreZa
                 /// <summary>
                 /// 指定されたパスワードを使用して、文字列を暗号化または復号し、結果の文字列を返却する
                 /// </summary>
-                public static string Encryption2(bool TOango, string HStext, string HSpassword, string err)
+                public static string Encryption2(bool TOango, string HStext, string HSpassword, string err = "")
                 {
                     try
                     {

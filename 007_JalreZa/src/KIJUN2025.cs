@@ -1,4 +1,3 @@
-using DATABASE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -325,7 +324,7 @@ namespace JalreZa
             /// </summary>
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -362,7 +361,7 @@ namespace JalreZa
             /// when the raw cell equals the label exactly, and age is ignored. Rows are scanned in
             /// key order and the first match wins, so overlapping ranges must not be added.
             /// </summary>
-            static int 年齢または加算属性からインデックス(textbag bagobj, int age, string HSaddition, eiyo HSeiyo,  int err)
+            static int 年齢または加算属性からインデックス(DATABASE.textbag bagobj, int age, string HSaddition, eiyo HSeiyo,  int err)
             {
                 int[] keys = bagobj.keys();
                 for (int i = 0; i <= keys.Length - 1; i++)
@@ -424,7 +423,7 @@ namespace JalreZa
             /// <summary>
             /// Reads a cell as double, returning err when the text does not parse.
             /// </summary>
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -448,7 +447,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 栄養素一覧(textbag bagobj)
+            public static eiyo[] 栄養素一覧(DATABASE.textbag bagobj)
             {
                 // The list keeps first-seen order and drops repeats through List.Contains, which
                 // relies on eiyo equality. The cost is quadratic in the number of rows, which is
@@ -479,7 +478,7 @@ namespace JalreZa
             /// "だん性" or "女性". addition only changes which column is read. The life-stage increment
             /// itself is not added here; callers get it from item_加算属性による追加分 or item_加算属性による変更分.
             /// </summary>
-            public static double item(textbag bagobj, int age , string sex, string addition, bool isFeLess , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item(DATABASE.textbag bagobj, int age , string sex, string addition, bool isFeLess , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 //まず加算属性の参照栄養素を取得する
                 if(isFeLess==false && !string.IsNullOrEmpty(addition))
@@ -520,7 +519,7 @@ namespace JalreZa
             /// Reads the replacement value for a life stage, such as potassium 2000 mg in
             /// pregnancy. The row is found by the exact label, and age plays no part.
             /// </summary>
-            public static double item_加算属性による変更分(textbag bagobj, int age ,  string addition , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item_加算属性による変更分(DATABASE.textbag bagobj, int age ,  string addition , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢または加算属性からインデックス(bagobj, age, addition, HSeiyo, int.MinValue);
                 if (key == int.MinValue)
@@ -536,7 +535,7 @@ namespace JalreZa
             /// Reads the amount to add for a life stage. For example, iron 妊娠中期 gives min 7 mg,
             /// which is added on top of the age-based value.
             /// </summary>
-            public static double item_加算属性による追加分(textbag bagobj, int age, string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item_加算属性による追加分(DATABASE.textbag bagobj, int age, string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢または加算属性からインデックス(bagobj, age, addition, HSeiyo, int.MinValue);
                 if (key == int.MinValue)
@@ -627,7 +626,7 @@ namespace JalreZa
             /// </summary>
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -646,7 +645,7 @@ namespace JalreZa
             /// does. Life-stage labels play no part here, because in this table they are columns
             /// rather than rows.
             /// </summary>
-            static int 年齢と栄養素からインデックス(textbag bagobj, int age , eiyo HSeiyo, int err)
+            static int 年齢と栄養素からインデックス(DATABASE.textbag bagobj, int age , eiyo HSeiyo, int err)
             {
                 int result = err;
 
@@ -695,7 +694,7 @@ namespace JalreZa
 
                 return result;
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -714,7 +713,7 @@ namespace JalreZa
             /// </summary>
             /// <returns>計算式</returns>
             public static doubleANDstring item_stringは計算式(
-                textbag bagobj,
+                DATABASE.textbag bagobj,
                 Dictionary<eiyo, minmaxdbl> dic_参照栄養素, 
                 bool minTRUEmaxFALSE, 
                 eiyo HSeiyo, 
@@ -806,7 +805,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="obj"></param>
             /// <returns>null:エラー</returns>
-            public static Dictionary<eiyo, eiyo> 栄養素名からその栄養素を計算するための参照栄養素のdic(textbag obj)
+            public static Dictionary<eiyo, eiyo> 栄養素名からその栄養素を計算するための参照栄養素のdic(DATABASE.textbag obj)
             {
                 Dictionary<eiyo, eiyo> dic = new Dictionary<eiyo, eiyo>();//key:栄養素　value:その栄養素を計算するための参照栄養素
 
@@ -834,7 +833,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="obj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 栄養素名一覧(textbag obj)
+            public static eiyo[] 栄養素名一覧(DATABASE.textbag obj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -1050,7 +1049,7 @@ namespace JalreZa
             /// </summary>
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -1079,7 +1078,7 @@ namespace JalreZa
             /// and nutrient; otherwise it looks for an exact label match and ignores age. The first
             /// matching row wins.
             /// </summary>
-            static int 年齢または加算属性からインデックス(textbag bagobj, int age, string HSaddition, eiyo HSeiyo, int err)
+            static int 年齢または加算属性からインデックス(DATABASE.textbag bagobj, int age, string HSaddition, eiyo HSeiyo, int err)
             {
                 int[] keys = bagobj.keys();
                 for (int i = 0; i <= keys.Length - 1; i++)
@@ -1126,7 +1125,7 @@ namespace JalreZa
             /// <summary>
             /// Reads a cell as double, after swapping "." for the culture's decimal separator.
             /// </summary>
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -1144,7 +1143,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 栄養素一覧(textbag bagobj)
+            public static eiyo[] 栄養素一覧(DATABASE.textbag bagobj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -1170,7 +1169,7 @@ namespace JalreZa
             /// Returns the age-based min or max for one sex. Life-stage values have to be fetched
             /// separately through the two methods below.
             /// </summary>
-            public static double item(textbag bagobj,  int age, string sex, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item(DATABASE.textbag bagobj,  int age, string sex, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢または加算属性からインデックス(bagobj, age, "", HSeiyo, int.MinValue);
                 if (key == int.MinValue)
@@ -1187,7 +1186,7 @@ namespace JalreZa
             /// <summary>
             /// Reads the replacement value for a life stage. For example, B12 with 授乳 gives 4 μg.
             /// </summary>
-            public static double item_加算属性による変更分(textbag bagobj,  int age , string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item_加算属性による変更分(DATABASE.textbag bagobj,  int age , string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢または加算属性からインデックス(bagobj, age, addition, HSeiyo, int.MinValue);
                 if (key == int.MinValue)
@@ -1201,7 +1200,7 @@ namespace JalreZa
             /// Reads the amount added for a life stage. For example, vitamin A with 授乳 gives min
             /// 300 μgRAE.
             /// </summary>
-            public static double item_加算属性による追加分(textbag bagobj, int age , string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double item_加算属性による追加分(DATABASE.textbag bagobj, int age , string addition, eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢または加算属性からインデックス(bagobj, age, addition, HSeiyo, int.MinValue);
                 if (key == int.MinValue)
@@ -1276,7 +1275,7 @@ namespace JalreZa
             /// Returns the first row whose age range contains age, and err when none does.
             /// Life-stage rows have no "～" and are skipped.
             /// </summary>
-            static int 年齢からインデックス(textbag bagobj, int age, int err)
+            static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
             {
                 int result = err;
 
@@ -1319,7 +1318,7 @@ namespace JalreZa
 
                 return result;
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -1337,7 +1336,7 @@ namespace JalreZa
             /// one. If addition matches no row, the age row stays in use. Note the parameter order:
             /// sex comes before age.
             /// </summary>
-            public static double item(textbag bagobj, string sex , int age, string addition , eiyo HSeiyo ,  bool minTRUEmaxFALSE, double err)
+            public static double item(DATABASE.textbag bagobj, string sex , int age, string addition , eiyo HSeiyo ,  bool minTRUEmaxFALSE, double err)
             {
                 int key = 年齢からインデックス(bagobj , age , int.MinValue);
 
@@ -1370,7 +1369,7 @@ namespace JalreZa
             /// </summary>
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -1390,7 +1389,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 栄養素一覧(textbag bagobj)
+            public static eiyo[] 栄養素一覧(DATABASE.textbag bagobj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -1480,7 +1479,7 @@ namespace JalreZa
             /// Inclusive age-range search; the first matching row wins and err is returned on no
             /// match.
             /// </summary>
-            static int 年齢からインデックス(textbag bagobj, int age, int err)
+            static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
             {
                 int result = err;
 
@@ -1521,7 +1520,7 @@ namespace JalreZa
 
                 return result;
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -1538,7 +1537,7 @@ namespace JalreZa
             /// Same row choice as the fiber table: age first, then replaced by an exact life-stage
             /// label match. Only a single value is returned, so there is no min/max switch.
             /// </summary>
-            public static double item(textbag bagobj, string sex, int age, string addition, eiyo HSeiyo, double err)
+            public static double item(DATABASE.textbag bagobj, string sex, int age, string addition, eiyo HSeiyo, double err)
             {
                 int key = 年齢からインデックス(bagobj, age, int.MinValue);
 
@@ -1562,7 +1561,7 @@ namespace JalreZa
             }
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -1585,7 +1584,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 栄養素一覧(textbag bagobj)
+            public static eiyo[] 栄養素一覧(DATABASE.textbag bagobj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -1663,7 +1662,7 @@ namespace JalreZa
                 return list.ToArray();
 
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -1680,7 +1679,7 @@ namespace JalreZa
             /// Returns the value for the first row whose name and unit equal HSeiyo, and err when
             /// none does.
             /// </summary>
-            public static double gあたりkcal(textbag bagobj , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
+            public static double gあたりkcal(DATABASE.textbag bagobj , eiyo HSeiyo, bool minTRUEmaxFALSE, double err)
             {
                 int[] keys = bagobj.keys();
                 for (int i = 0; i <= keys.Length - 1; i++)
@@ -1765,7 +1764,7 @@ namespace JalreZa
             /// Returns err when the row or the reference quantity is missing.
             /// </summary>
             public static doubleANDstring 栄養素の数量_stringは計算式(
-                textbag bagobj,
+                DATABASE.textbag bagobj,
                 Dictionary<eiyo, minmaxdbl> dic_参照栄養素, //少なくとも　エネルギーは必要
                 eiyo HSeiyo, 
                 double percentenergymin , double percentenergymax,
@@ -1842,7 +1841,7 @@ namespace JalreZa
             /// <summary>
             /// Returns the reference nutrient named on the matching row. Any exception becomes err.
             /// </summary>
-            public static eiyo 参照栄養素の名称(textbag bagobj,
+            public static eiyo 参照栄養素の名称(DATABASE.textbag bagobj,
             string sex , int age, string addition, eiyo err)
             {
                 try
@@ -1869,7 +1868,7 @@ namespace JalreZa
             /// Reads the percent-of-energy limit for one nutrient, sex and bound. Example title:
             /// "女性|糖質|max".
             /// </summary>
-            public static double パーセントエネルギー(textbag bagobj, string eiyoname , string sex, int age, string addition, bool minTRUEmaxFALSE, double err)
+            public static double パーセントエネルギー(DATABASE.textbag bagobj, string eiyoname , string sex, int age, string addition, bool minTRUEmaxFALSE, double err)
             {
                 int 年齢or加算属性index = 年齢または加算属性からインデックス(bagobj, age, addition, int.MinValue);
                 if (年齢or加算属性index == int.MinValue) 
@@ -1884,7 +1883,7 @@ namespace JalreZa
             /// Lists the middle part of every title containing "|". For "だん性|糖質|min" that gives 糖質,
             /// once.
             /// </summary>
-            public static string[] 栄養素名の文字列一覧(textbag bagobj)
+            public static string[] 栄養素名の文字列一覧(DATABASE.textbag bagobj)
             {
                 List<string> eiyolist = new List<string> { };
 
@@ -1913,7 +1912,7 @@ namespace JalreZa
             /// by the else branch, which matches a cell equal to addition only when addition is
             /// empty.
             /// </summary>
-            static int 年齢または加算属性からインデックス(textbag bagobj, int age, string addition, int err)
+            static int 年齢または加算属性からインデックス(DATABASE.textbag bagobj, int age, string addition, int err)
             {
                 int result = err;
 
@@ -1958,7 +1957,7 @@ namespace JalreZa
 
                 return result;
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -1978,7 +1977,7 @@ namespace JalreZa
             /// </summary>
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -2005,7 +2004,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 炭水化物_B類を計算するために必要な栄養素一覧(textbag bagobj)
+            public static eiyo[] 炭水化物_B類を計算するために必要な栄養素一覧(DATABASE.textbag bagobj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -2097,7 +2096,7 @@ namespace JalreZa
             /// 400 ÷ 9 kcal/g ≈ 44.4 g of fat.
             /// </summary>
             public static doubleANDstring 栄養素の数量_stringは計算式(
-                textbag bagobj,
+                DATABASE.textbag bagobj,
                 Dictionary<eiyo, minmaxdbl> dic_参照栄養素, //少なくとも　エネルギーは必要
                 eiyo HSeiyo,
                 double percentenergymin, double percentenergymax,
@@ -2169,7 +2168,7 @@ namespace JalreZa
             /// <summary>
             /// Returns the reference nutrient for the matching row. Any exception becomes err.
             /// </summary>
-            public static eiyo 参照栄養素の名称(textbag bagobj,
+            public static eiyo 参照栄養素の名称(DATABASE.textbag bagobj,
             string sex, int age, string addition, eiyo err)
             {
                 try
@@ -2195,7 +2194,7 @@ namespace JalreZa
             /// <summary>
             /// Example: "女性|飽和脂肪酸|max" at age 31 gives 7 %.
             /// </summary>
-            public static double パーセントエネルギー(textbag bagobj,string eiyoname, string sex, int age, string addition, bool minTRUEmaxFALSE, double err)
+            public static double パーセントエネルギー(DATABASE.textbag bagobj,string eiyoname, string sex, int age, string addition, bool minTRUEmaxFALSE, double err)
             {
                 int 年齢or加算属性index = 年齢または加算属性からインデックス(bagobj, age, addition, int.MinValue);
                 if (年齢or加算属性index == int.MinValue)
@@ -2210,7 +2209,7 @@ namespace JalreZa
             /// <summary>
             /// Middle parts of all "|" titles, with repeats removed: 飽和脂肪酸 and 脂質.
             /// </summary>
-            public static string[] 栄養素名の文字列一覧(textbag bagobj)
+            public static string[] 栄養素名の文字列一覧(DATABASE.textbag bagobj)
             {
                 List<string> eiyolist = new List<string> { };
 
@@ -2238,7 +2237,7 @@ namespace JalreZa
             /// Age rows match by inclusive range, first match wins. A cell without "～" matches only
             /// when it equals addition and addition is empty.
             /// </summary>
-            static int 年齢または加算属性からインデックス(textbag bagobj, int age, string addition, int err)
+            static int 年齢または加算属性からインデックス(DATABASE.textbag bagobj, int age, string addition, int err)
             {
                 int result = err;
 
@@ -2284,7 +2283,7 @@ namespace JalreZa
 
                 return result;
             }
-            static double item_double(textbag bagobj, int key, string title, double err)
+            static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
             {
                 string str = bagobj.item(key, title, "");
 
@@ -2300,7 +2299,7 @@ namespace JalreZa
 
             static public void 試験用()
             {
-                textbag obj = new DATABASE.textbag(
+                DATABASE.textbag obj = new DATABASE.textbag(
                     MASTER(),
                     ROWKUGIRI, COLUMNKUGIRI,
                     KEYCOLUMN,
@@ -2326,7 +2325,7 @@ namespace JalreZa
             /// </summary>
             /// <param name="bagobj"></param>
             /// <returns>null:エラー</returns>
-            public static eiyo[] 脂質_B類を計算するために必要な栄養素一覧(textbag bagobj)
+            public static eiyo[] 脂質_B類を計算するために必要な栄養素一覧(DATABASE.textbag bagobj)
             {
                 List<eiyo> eiyolist = new List<eiyo> { };
 
@@ -2551,7 +2550,7 @@ namespace JalreZa
                 /// <summary>
                 /// Reads a cell as double, after swapping "." for the local decimal separator.
                 /// </summary>
-                static double item_double(textbag bagobj, int key, string title, double err)
+                static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
                 {
                     string str = bagobj.item(key, title, "");
 
@@ -2566,7 +2565,7 @@ namespace JalreZa
                 /// Finds the first row whose inclusive range contains age. Any age outside 1 to 17
                 /// returns err.
                 /// </summary>
-                static int 年齢からインデックス(textbag bagobj, int age, int err)
+                static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
                 {
                     int result = err;
 
@@ -2591,7 +2590,7 @@ namespace JalreZa
                 /// <summary>
                 /// The title is "&lt;sex&gt;|体重増加量(kg/year)". Example: a female aged 6 gets 2.5.
                 /// </summary>
-                public static double 体重増加量(textbag bagobj , int age, string sex, double err)
+                public static double 体重増加量(DATABASE.textbag bagobj , int age, string sex, double err)
                 {
                     string HS = sex + "|体重増加量(kg/year)";
 
@@ -2606,7 +2605,7 @@ namespace JalreZa
 
                     return item_double(bagobj, index, HS, err);
                 }
-                public static double エネルギー密度(textbag bagobj, int age, string sex, double err)
+                public static double エネルギー密度(DATABASE.textbag bagobj, int age, string sex, double err)
                 {
                     string HS = sex + "|エネルギー密度(kcal/g)";
 
@@ -2635,7 +2634,7 @@ namespace JalreZa
                 /// </summary>
                 public static void 試験用()
                 {
-                    textbag obj = new DATABASE.textbag(
+                    DATABASE.textbag obj = new DATABASE.textbag(
                       MASTER(),
                       ROWKUGIRI, COLUMNKUGIRI,
                       KEYCOLUMN,
@@ -2714,7 +2713,7 @@ namespace JalreZa
                 /// Finds the first row whose inclusive range contains age, and returns err when
                 /// none does.
                 /// </summary>
-                static int 年齢からインデックス(textbag bagobj, int age, int err)
+                static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
                 {
                     int result = err;
 
@@ -2742,7 +2741,7 @@ namespace JalreZa
                 /// Returns kcal per kg per day for the sex and age. Example: a female aged 13 gets
                 /// 29.6.
                 /// </summary>
-                public static double 体重1kgあたり基礎代謝量基準値(textbag bagobj, string sex, int age, double err)
+                public static double 体重1kgあたり基礎代謝量基準値(DATABASE.textbag bagobj, string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
 
@@ -2777,7 +2776,7 @@ namespace JalreZa
                 /// <summary>
                 /// Example: a male aged 40 gets 70.0 kg.
                 /// </summary>
-                public static double 参照体重(textbag bagobj, string sex, int age, double err)
+                public static double 参照体重(DATABASE.textbag bagobj, string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
 
@@ -2816,7 +2815,7 @@ namespace JalreZa
                 }
                 public static void 試験用()
                 {
-                    textbag obj = new DATABASE.textbag(
+                    DATABASE.textbag obj = new DATABASE.textbag(
                       MASTER(),
                       ROWKUGIRI, COLUMNKUGIRI,
                       KEYCOLUMN,
@@ -2897,7 +2896,7 @@ namespace JalreZa
                 /// Finds the first row whose inclusive range contains age; a blank max means no
                 /// upper limit.
                 /// </summary>
-                static int 年齢からインデックス(textbag bagobj, int age, int err)
+                static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
                 {
                     int result = err;
 
@@ -2923,7 +2922,7 @@ namespace JalreZa
                 /// The level string doubles as the column title, so it must be one of the three
                 /// names. Example: age 14 with 高い gives 190 / 100 = 1.9.
                 /// </summary>
-                public static double 身体活動レベル基準値(textbag bagobj, int age, string 身体活動レベル, double err)
+                public static double 身体活動レベル基準値(DATABASE.textbag bagobj, int age, string 身体活動レベル, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
 
@@ -2946,7 +2945,7 @@ namespace JalreZa
 
                 public static void 試験用()
                 {
-                    textbag obj = new DATABASE.textbag(
+                    DATABASE.textbag obj = new DATABASE.textbag(
                         MASTER(),
                         ROWKUGIRI, COLUMNKUGIRI,
                         KEYCOLUMN,
@@ -3082,7 +3081,7 @@ namespace JalreZa
             /// <summary>
             /// Looks up the efficiency by age first; NaN from either input returns err.
             /// </summary>
-            public static double 体重1kgあたり維持必要量(textbag bagobj, int age, double err)
+            public static double 体重1kgあたり維持必要量(DATABASE.textbag bagobj, int age, double err)
             {
                 double 日常食混合たんぱく質の利用効率percent = 日常食混合たんぱく質の利用効率.日常食混合たんぱく質の利用効率_(bagobj, age, double.NaN);
                 if (double.IsNaN(日常食混合たんぱく質の利用効率percent))
@@ -3157,7 +3156,7 @@ namespace JalreZa
                 /// <summary>
                 /// Finds the first row whose inclusive range contains age; below 1 there is no row.
                 /// </summary>
-                static int 年齢からインデックス(textbag bagobj, int age, int err)
+                static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
                 {
                     int result = err;
 
@@ -3184,7 +3183,7 @@ namespace JalreZa
                 /// Returns the efficiency in percent, such as 85 for age 16. The cell is parsed
                 /// without the separator swap, which is fine for these whole numbers.
                 /// </summary>
-                public static double 日常食混合たんぱく質の利用効率_(textbag bagobj, int age, double err)
+                public static double 日常食混合たんぱく質の利用効率_(DATABASE.textbag bagobj, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
                     if (index == int.MinValue)
@@ -3201,7 +3200,7 @@ namespace JalreZa
 
                 public static void 試験用()
                 {
-                    textbag obj = new DATABASE.textbag(
+                    DATABASE.textbag obj = new DATABASE.textbag(
                       MASTER(),
                       ROWKUGIRI, COLUMNKUGIRI,
                       KEYCOLUMN,
@@ -3320,7 +3319,7 @@ namespace JalreZa
                 /// </summary>
                 public static void 試験用()
                 {
-                    textbag obj = new DATABASE.textbag(
+                    DATABASE.textbag obj = new DATABASE.textbag(
                       MASTER(),
                       ROWKUGIRI, COLUMNKUGIRI,
                       KEYCOLUMN,
@@ -3331,7 +3330,7 @@ namespace JalreZa
 
                     double 体重増加量kgyear = 新生組織蓄積量_小児.体重増加量(obj, SEX.だん性, 8, double.NaN);
                 }
-                static double item_double(textbag bagobj, int key, string title, double err)
+                static double item_double(DATABASE.textbag bagobj, int key, string title, double err)
                 {
                     string str = bagobj.item(key, title, "");
 
@@ -3342,7 +3341,7 @@ namespace JalreZa
 
                     return GENERIC.DOUBLE.strTOdbl(str.Replace(".", pointstr), err);
                 }
-                static int 年齢からインデックス(textbag bagobj, int age, int err)
+                static int 年齢からインデックス(DATABASE.textbag bagobj, int age, int err)
                 {
                     int result = err;
 
@@ -3368,7 +3367,7 @@ namespace JalreZa
                 /// A missing cell yields NaN instead of err, because item_double is given
                 /// double.NaN here.
                 /// </summary>
-                public static double 体重増加量(textbag bagobj,  string sex, int age, double err)
+                public static double 体重増加量(DATABASE.textbag bagobj,  string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
                     if (index == int.MinValue)
@@ -3377,7 +3376,7 @@ namespace JalreZa
                     return item_double(bagobj, index, sex + "|体重増加量(kg/year)", double.NaN);
 
                 }
-                public static double 体たんぱく質(textbag bagobj,  string sex, int age, double err)
+                public static double 体たんぱく質(DATABASE.textbag bagobj,  string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
                     if (index == int.MinValue)
@@ -3385,7 +3384,7 @@ namespace JalreZa
 
                     return item_double(bagobj, index, sex + "|体たんぱく質(％)", double.NaN);
                 }
-                public static double たんぱく質蓄積量(textbag bagobj,  string sex, int age, double err)
+                public static double たんぱく質蓄積量(DATABASE.textbag bagobj,  string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
                     if (index == int.MinValue)
@@ -3403,7 +3402,7 @@ namespace JalreZa
                 {
                     return 体重増加量kgyear * 1000 / 365 *(体たんぱく質percent *0.01) / 体重kg;
                 }
-                public static double 蓄積効率(textbag bagobj, string sex, int age, double err)
+                public static double 蓄積効率(DATABASE.textbag bagobj, string sex, int age, double err)
                 {
                     int index = 年齢からインデックス(bagobj, age, int.MinValue);
                     if (index == int.MinValue)
@@ -3423,7 +3422,7 @@ namespace JalreZa
                 /// Reads the stored storage value from the table rather than recomputing it; NaN
                 /// from either lookup returns err.
                 /// </summary>
-                public static double 新生組織蓄積量(textbag bagobj,  string sex, int age, double err)
+                public static double 新生組織蓄積量(DATABASE.textbag bagobj,  string sex, int age, double err)
                 {
                     double たんぱく質蓄積量 = 新生組織蓄積量_小児.たんぱく質蓄積量(bagobj, sex, age, double.NaN);
                     double 蓄積効率percent = 新生組織蓄積量_小児.蓄積効率(bagobj, sex, age, double.NaN);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace JalreZa
 {
-    public static class LANGUAGE
+    public static partial class LANGUAGE
     {
 
         private static List<String> JAtoES()

@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace JalreZa
 {
-    public static class LANGUAGE
+    public static partial class LANGUAGE
     {
         /**
         最新の言語情報 取得

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DATABASE;
-using GENERIC;
+using static JalreZa.GENERIC;
 namespace JalreZa
 {
 	public static class MEALBALANCESV
@@ -183,7 +182,7 @@ namespace JalreZa
 		/// Groups the titleB values of all rows by their titleA value, keeping row order within
 		/// each group. Rows with an empty or missing titleA are collected under the empty key.
 		/// </summary>
-		private static Dictionary<string, List<string>> dic_titleTOtitle(textbag obj, string titleA, string titleB)
+		private static Dictionary<string, List<string>> dic_titleTOtitle(DATABASE.textbag obj, string titleA, string titleB)
 		{
 			// A null table gives an empty dictionary instead of an exception.
 			int[] array = obj == null ? new int[0] : obj.keys();
@@ -206,7 +205,7 @@ namespace JalreZa
 		/// Category name to its dish names, for example 主食 to the 37 dishes in rows 1 to 37 of
 		/// DEFAULT().
 		/// </summary>
-		public static Dictionary<string, List<string>> dic_大分類から料理名(textbag obj)
+		public static Dictionary<string, List<string>> dic_大分類から料理名(DATABASE.textbag obj)
 		{
 			return MEALBALANCESV.dic_titleTOtitle(obj, MEALBALANCESV.TITLE_BIGKIND, MEALBALANCESV.TITLE_DISHNAME);
 		}
@@ -214,7 +213,7 @@ namespace JalreZa
 		/// Maps dish name to its servings in one food group. svkind_ja must be one of the column
 		/// titles, normally a value from SV種類(). An unknown title gives an empty dictionary.
 		/// </summary>
-		public static Dictionary<string, double> dic_料理名からSV数(textbag obj, string svkind_ja)
+		public static Dictionary<string, double> dic_料理名からSV数(DATABASE.textbag obj, string svkind_ja)
 		{
 			int[] array = obj.keys();
 			Dictionary<string, double> dictionary = new Dictionary<string, double>();
@@ -233,7 +232,7 @@ namespace JalreZa
 			}
 			return dictionary;
 		}
-		public static Dictionary<string, double> dic_主材料とそのグラム数(textbag obj, string mealname_ja)
+		public static Dictionary<string, double> dic_主材料とそのグラム数(DATABASE.textbag obj, string mealname_ja)
 		{
 			// Stays int.MinValue when no row matches the dish name. The lookup below then asks for
 			// that key, and the result is empty when item returns the given default "".

@@ -6,7 +6,7 @@ namespace JalreZa
 		/// Looks up exercise categories and MET values from a textbag table keyed by integer code.
 		/// Category names come in Japanese or English columns, chosen by LANGUAGE.isJapanese().
 		/// </summary>
-		public static class METS
+		public static partial class METS
 		{
 			const string TITLE_bigcate = "大項目";
 			const string TITLE_bigcate_en = "大項目（英字）";

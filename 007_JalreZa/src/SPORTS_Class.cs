@@ -26,12 +26,6 @@ namespace JalreZa {
             public const int STARTROW = 1;
 
             public const string POINT = ".";
-
-            const string TITLE_bigcate = "大項目";
-            const string TITLE_bigcate_en = "大項目（英字）";
-            const string TITLE_smlcate = "個別活動";
-            const string TITLE_smlcate_en = "個別活動（英字）";
-            const string TITLE_mets = "メッツ";
         }
     }
 }

@@ -385,7 +385,7 @@ namespace JalreZa
             }
             return keyList;
         }
-        public Dictionary<int, string> keyTOcolumn(int titlerow, int startrow, int keycolumn, string moji, string kugiri, bool isNumeric, Dictionary<int, string> err)
+        public Dictionary<int, string> keyTOcolumn(int titlerow, int startrow, int keycolumn, string moji, string kugiri, bool isNumeric, Dictionary<int, string> err = null)
         {
             try
             {
@@ -551,7 +551,7 @@ namespace JalreZa
                 return err;
             }
         }
-        public Dictionary<string, List<int>> columnTOkey(string title, int titlerow, int startrow, int keycolumn, string kugiri, bool isNumeric, Dictionary<string, List<int>> err)
+        public Dictionary<string, List<int>> columnTOkey(string title, int titlerow, int startrow, int keycolumn, string kugiri, bool isNumeric, Dictionary<string, List<int>> err = null)
         {
             Dictionary<string, List<int>> result = new Dictionary<string, List<int>>();
             var titlecolumn = database.COMMON.textTOtargetcolumn(p_text[titlerow], title, kugiri, isNumeric, int.MinValue);
@@ -584,7 +584,7 @@ namespace JalreZa
             }
             return result;
         }
-        public void add_item(int code, int keycolumn, int titlerow, int startrow, string kugiri, string title, string data, bool isNumeric)
+        public void add_item(int code, int keycolumn, int titlerow, int startrow, string kugiri, string title, string data, bool isNumeric = false)
         {
             try
             {

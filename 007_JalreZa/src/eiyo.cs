@@ -1,5 +1,5 @@
 using System;
-using GENERIC;
+using static JalreZa.GENERIC;
 namespace JalreZa
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-using GENERIC;
+using static JalreZa.GENERIC;
 namespace JalreZa
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-using GENERIC;
+using static JalreZa.GENERIC;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -214,7 +214,7 @@ namespace JalreZa
         /// pending edits, then deleted keys removed. Remove takes out only the first occurrence of
         /// a duplicated key.
         /// </summary>
-        public int[] keys(int[] err)
+        public int[] keys(int[] err = null)
         {
             System.Collections.Generic.List<int> listkey = new System.Collections.Generic.List<int>();
             for (int i = bef_startrow; i <= bef_jag.Length - 1; i++)
@@ -321,7 +321,7 @@ namespace JalreZa
         public string item(
             int key,
             string title,
-            string err)
+            string err = "")
         {
             try
             {
@@ -395,7 +395,7 @@ namespace JalreZa
         /// </summary>
         public System.Collections.Generic.Dictionary<int, string> dic_keyTOstring(
             string title,
-            System.Collections.Generic.Dictionary<int, string> err)
+            System.Collections.Generic.Dictionary<int, string> err = null)
         {
             System.Collections.Generic.Dictionary<int, string> data = new System.Collections.Generic.Dictionary<int, string>();
             try

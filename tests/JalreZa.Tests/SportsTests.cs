@@ -1,0 +1,32 @@
+using JalreZa;
+using Xunit;
+
+namespace JalreZa.Tests
+{
+    public class SportsTests
+    {
+        [Fact]
+        public void BmiFromWeightAndWeightFromBmi()
+        {
+            Assert.Equal(22.0, SPORTS.BMI.weightTObmi(170, 63.58), 2);
+            Assert.Equal(63.58, SPORTS.BMI.bmiTOweight(22, 170), 2);
+        }
+
+        [Fact]
+        public void TargetHeartRate()
+        {
+            Assert.Equal(120, SPORTS.AEROBIC.percentTOgoalHR(60, 40, 50));
+            Assert.True(double.IsNaN(SPORTS.AEROBIC.percentTOgoalHR(60, 40, 101)));
+            Assert.True(double.IsNaN(SPORTS.AEROBIC.percentTOgoalHR(200, 40, 50)));
+        }
+
+        [Fact]
+        public void MetsToKcal()
+        {
+            minmaxdbl kcal = SPORTS.METSCALC.metsTOkcal(4, 0.5, 60);
+            Assert.Equal(120, kcal.min, 6);
+            Assert.Equal(126, kcal.max, 6);
+            Assert.Equal("120.00～126.00kcal", kcal.minmax(2, "kcal"));
+        }
+    }
+}
