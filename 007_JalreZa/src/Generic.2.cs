@@ -629,6 +629,24 @@ namespace JalreZa
         }
         public static class STRING
         {
+            /// <summary>
+            /// Texts that language_translation handed back unchanged; WPF_GENERIC writes them out.
+            /// </summary>
+            public static List<string> クlanguage_translation_CouldNotTranslate = new List<string>();
+            /// <summary>
+            /// Hands the translation on to LANGUAGE.language_translation. With a non-Japanese UI, a
+            /// text to that language that comes back unchanged is added to
+            /// クlanguage_translation_CouldNotTranslate.
+            /// </summary>
+            public static string language_translation(bool TOjapanese, string text)
+            {
+                string a = JalreZa.LANGUAGE.language_translation(TOjapanese, text, "");
+                if (!TOjapanese && !JalreZa.LANGUAGE.isJapanese() && a != null && a.Equals(text))
+                {
+                    クlanguage_translation_CouldNotTranslate.Add(text);
+                }
+                return a;
+            }
             public static string[] 化学式から原子(string[] HSarr, string[] err)
             {
                 List<string> retlst = new List<string>();
@@ -898,7 +916,7 @@ namespace JalreZa
                 }
                 catch { return err; }
             }
-            public static string[] filesINfolder(string folder, bool getsubfolder)
+            public static string[] filesINfolder(string folder, bool getsubfolder = false)
             {
                 DirectoryInfo info = new DirectoryInfo(folder);
                 string[] arr;

@@ -26,6 +26,26 @@ namespace JalreZa {
             public const int STARTROW = 1;
 
             public const string POINT = ".";
+
+            /// <summary>
+            /// The default table written to FOLDER\FILE when it is missing: the header (cell 0 is
+            /// the key column, empty), then one activity per row with its METs value from the
+            /// Compendium of Physical Activities.
+            /// </summary>
+            public static string DEFAULT()
+            {
+                return COLUMNKUGIRI + TITLE_bigcate + COLUMNKUGIRI + TITLE_bigcate_en + COLUMNKUGIRI + TITLE_smlcate + COLUMNKUGIRI + TITLE_smlcate_en + COLUMNKUGIRI + TITLE_mets + ROWKUGIRI +
+                    "1|ウォーキング|Walking|歩行（時速4.0km）|walking, 4.0 km/h|3.0" + ROWKUGIRI +
+                    "2|ウォーキング|Walking|速歩（時速5.6km）|walking, brisk, 5.6 km/h|4.3" + ROWKUGIRI +
+                    "3|ウォーキング|Walking|かなり速歩（時速6.4km）|walking, very brisk, 6.4 km/h|5.0" + ROWKUGIRI +
+                    "4|ランニング|Running|ジョギング|jogging, general|7.0" + ROWKUGIRI +
+                    "5|ランニング|Running|ランニング（時速8.0km）|running, 8.0 km/h|8.3" + ROWKUGIRI +
+                    "6|ランニング|Running|ランニング（時速9.7km）|running, 9.7 km/h|9.8" + ROWKUGIRI +
+                    "7|水泳|Swimming|平泳ぎ|breaststroke, general|5.3" + ROWKUGIRI +
+                    "8|水泳|Swimming|背泳ぎ|backstroke, general|4.8" + ROWKUGIRI +
+                    "9|エアロビクス|Aerobics|ローインパクト|low impact|5.0" + ROWKUGIRI +
+                    "10|エアロビクス|Aerobics|ハイインパクト|high impact|7.3";
+            }
         }
     }
 }

@@ -312,6 +312,13 @@ namespace JalreZa
             return GENERIC.STRING.arrTOlist(st);
         }
         /// <summary>
+        /// 現有リスト（DEFAULT の表から）
+        /// </summary>
+        public static List<string> EraList()
+        {
+            return EraList(new textbag(DEFAULT(), ROWKUGIRI, COLUMNKUGIRI, KEYCOLUMN, TITLEROW, STARTROW, OUTKUGIRI, OUTKUGIRI2));
+        }
+        /// <summary>
         /// Returns the first or last day of the named era as a midnight DateTime, or err when the
         /// era is unknown, a date part is missing or invalid, or anything throws. With DEFAULT,
         /// ("大化", true) gives 645-07-17 and ("大化", false) gives 650-03-22. The table's numbers go

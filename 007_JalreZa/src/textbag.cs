@@ -45,16 +45,32 @@ namespace JalreZa
             string HSoutkugiri,
             string HSoutkugiri2)
         {
-            bef_rowkugiri = HSrowkugiri;
-            bef_columnkugiri = HScolumnkugiri;
-            bef_titlerow = HStitlerow;
-            bef_startrow = HSstartrow;
-            bef_keycolumn = HSkeycolumn;
-            bef_outkugiri = HSoutkugiri;
-            bef_outkugiri2 = HSoutkugiri2;
+            set(HScsvtext, HStitlerow, HSstartrow, HSkeycolumn, HSrowkugiri, HScolumnkugiri, HSoutkugiri, HSoutkugiri2);
+        }
+        /// <summary>
+        /// The older form: an empty bag that set fills.
+        /// </summary>
+        public textbag()
+        {
+        }
+        /// <summary>
+        /// Fills the table as the constructor does, with the arguments in the order of
+        /// for20190928_textbag.set: title row, start row and key column before the separators.
+        /// </summary>
+        public void set(string HStext, int titlerow, int startrow, int keycolumn, string rowkugiri, string columnkugiri, string outkugiri, string outkugiri2)
+        {
+            bef_rowkugiri = rowkugiri;
+            bef_columnkugiri = columnkugiri;
+            bef_titlerow = titlerow;
+            bef_startrow = startrow;
+            bef_keycolumn = keycolumn;
+            bef_outkugiri = outkugiri;
+            bef_outkugiri2 = outkugiri2;
+            bef_keyTOrow = null;
+            bef_titleTOcolumn = null;
             // The stored separators must match those used when the text was written, since save
             // escapes cells with these same values.
-            bef_jag = function.csvtextTOjagarr(HScsvtext, bef_rowkugiri, bef_columnkugiri, bef_outkugiri, bef_outkugiri2);
+            bef_jag = function.csvtextTOjagarr(HStext, bef_rowkugiri, bef_columnkugiri, bef_outkugiri, bef_outkugiri2);
         }
         /// <summary>
         /// Caches the row of the first row from bef_startrow whose key column parses to key, and
