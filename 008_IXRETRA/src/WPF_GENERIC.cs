@@ -95,6 +95,14 @@ namespace IXRETRA
 				}
 				return result;
 			}
+
+			/// <summary>
+			/// はい／いいえを尋ね、「はい」ならtrue
+			/// </summary>
+			public static bool question_yesno(string title, string text)
+			{
+				return MessageBox.Show(text, title, MessageBoxButton.YesNo) == MessageBoxResult.Yes;
+			}
 		}
 
 
@@ -105,7 +113,7 @@ namespace IXRETRA
 				MessageBox.Show(data, title, MessageBoxButton.OK);
 			}
 
-			public static void messageErr(string title, string data, bool exclamationTRUEerrorFALSE)
+			public static void messageErr(string title, string data, bool exclamationTRUEerrorFALSE = false)
 			{
 				if (exclamationTRUEerrorFALSE)
 				{
@@ -150,7 +158,7 @@ namespace IXRETRA
 				{
 					try
 					{
-						Process.Start(uwpurl);
+						Process.Start(new ProcessStartInfo(uwpurl) { UseShellExecute = true });
 					}
 					catch
 					{
@@ -177,7 +185,7 @@ namespace IXRETRA
 							System.Windows.Forms.MessageBox.Show("JWord は、特定のキーワードで目的の Web サイトに素早くアクセスするためのサービスです。\r\n膨大なキーワードを登録しているため、会社や商品やサービスなどの名前をそのまま入力すれば、該当する Web ページを直接表示します。\r\n今回ご案内する JWord プラグインは、Internet Explorer のアドレスバーに入力したキーワードで JWord 検索を実行するためのプログラムです。\r\n\r\nJWord プラグインをインストールして、キーワードによるダイレクトアクセスを体験してください。\r\nインストールもアップデートも無料であり、ユーザー登録などの手続きも必要ありません。\r\n\r\nJWord プラグインを利用したサービスの詳細は、以下のリンクを参照してください。\r\nhttp://www.jword.jp/intro/\r\n\r\nまた、インストールする前には、必ず、以下の利用規約を参照してください。\r\nhttp://www.jword.jp/install/agreement.htm", "");
 							if (MessageBoxResult.Yes == MessageBox.Show("JWord プラグインの利用規約(http://www.jword.jp/install/agreement.htm)を表示しますか？", "", MessageBoxButton.YesNo))
 							{
-								Process.Start("http://www.jword.jp/install/agreement.htm");
+								Process.Start(new ProcessStartInfo("http://www.jword.jp/install/agreement.htm") { UseShellExecute = true });
 							}
 							if (MessageBoxResult.Yes == MessageBox.Show("JWord プラグインをインストールしますか？", "", MessageBoxButton.YesNo))
 							{
@@ -260,6 +268,8 @@ namespace IXRETRA
 
 			public static void textTOfile(string path, string text)
 			{
+				// The folder is made first: callers write into data subfolders (a table's folder, Backup, LANGUAGE) that may not exist yet.
+				System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)));
 				System.IO.File.WriteAllText(path, text, System.Text.Encoding.UTF8);
 			}
 
@@ -335,6 +345,32 @@ namespace IXRETRA
 
 		public static class STRING
 		{
+			/// <summary>
+			/// dialogbox_string_selectで選ばれた文字列
+			/// </summary>
+			static string クstring;
+
+			public static void クstring_add(string text)
+			{
+				クstring = text;
+			}
+
+			/// <summary>
+			/// optionsから1つ選ばせる。選ばれなかったときはddefault
+			/// </summary>
+			public static string dialogbox_string_select(Window owner, string text, string[] options, string ddefault)
+			{
+				クstring = null;
+				IXRETRA.xaml.dialogbox_string_select dialog = new IXRETRA.xaml.dialogbox_string_select(text, options, ddefault);
+				// WPF refuses an owner that has not been shown yet (the data-folder question comes before the main window is shown).
+				if (owner != null && owner.IsVisible)
+				{
+					dialog.Owner = owner;
+				}
+				dialog.ShowDialog();
+				return クstring ?? ddefault;
+			}
+
 			public static void クlanguage_translation_CouldNotTranslate_TOtext(string folder)
 			{
 				try
@@ -889,10 +925,10 @@ namespace IXRETRA
 						string ks = "";
 
 						// The key is grown in 8-char chunks until it reaches the limit. Each chunk
-						// has a minimum of 0 non-alphanumeric chars.
+						// is 6 random bytes written as 8 Base64 chars.
 						while (i > System.Text.Encoding.UTF8.GetByteCount(ks))
 						{
-							ks += System.Web.Security.Membership.GeneratePassword(8, 0);
+							ks += Convert.ToBase64String(RandomNumberGenerator.GetBytes(6));
 						}
 						// The key is then trimmed one char at a time until its UTF-8 length is
 						// strictly below i. For i = 117 this leaves at most 116 bytes.

@@ -35,7 +35,7 @@ namespace IXRETRA
 		/// ＬＩＦＥＧＡＭＥのアプリを作る元。
 		/// ＨＳ名のＬＩＳＴ
 		/// </summary>
-		public static string[] NameArr(string central,bool jaTRUEenFALSE,string[] err)
+		public static string[] NameArr(string central,bool jaTRUEenFALSE,string[] err=null)
 		{
 			return JalreZa.LIFEGAME.NameArr(MASTER(central).クobj, jaTRUEenFALSE,
 											err);
@@ -45,7 +45,7 @@ namespace IXRETRA
 		/// ＬＩＦＥＧＡＭＥのアプリを作る元。
 		/// ＨＳ名で指定した盤面の配置
 		/// </summary>
-		public static bool[][] NameToPattern(string central,string HSname,bool jaTRUEenFALSE,bool[][] err)
+		public static bool[][] NameToPattern(string central,string HSname,bool jaTRUEenFALSE,bool[][] err=null)
 		{
 			return JalreZa.LIFEGAME.NameToPattern(MASTER(central).クobj,HSname,jaTRUEenFALSE,err);
 		}

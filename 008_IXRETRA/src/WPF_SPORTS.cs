@@ -113,7 +113,7 @@ namespace IXRETRA
                 return JalreZa.SPORTS.METS.codeTOmets(MASTER(HScentral), code, err);
             }
 
-            public static Dictionary<int, double> codeTOmets_dictionary(string HScentral, Dictionary<int, double> err)
+            public static Dictionary<int, double> codeTOmets_dictionary(string HScentral, Dictionary<int, double> err = null)
             {
                 return JalreZa.SPORTS.METS.codeTOmets_dictionary(MASTER(HScentral), err);
             }

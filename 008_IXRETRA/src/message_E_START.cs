@@ -46,7 +46,7 @@ namespace IXRETRA
         {
             try
             {
-                System.Diagnostics.Process.Start("https://www.gmo-insight.jp/agreement");
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.gmo-insight.jp/agreement") { UseShellExecute = true });
             }
             catch (Exception ex)
             {
