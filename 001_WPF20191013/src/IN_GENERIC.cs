@@ -286,7 +286,7 @@ namespace ウソ元号_WPF__20191013__
                 //正常に選択されるまでループ
                 while (true)
                 {
-                    dialog_selectpath = WPF_GENERIC.InputBox(GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
+                    dialog_selectpath = WPF_GENERIC.STRING.InputBox(GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
                     // The loop ends only on an existing folder. A cancelled or empty entry shows
                     // the warning and asks again.
                     if (dialog_selectpath != null && System.IO.Directory.Exists(dialog_selectpath))

@@ -101,6 +101,7 @@ namespace ウソ元号_WPF__20191013__
 
         private void UsoEra_Click(object sender, RoutedEventArgs e)
         {
+            this.NavigationService.Navigate(new Uri("UsoEra.xaml", UriKind.Relative));
 
         }
     }

@@ -74,7 +74,7 @@ namespace ウソ元号_WPF__20191013__
                 // Decoys borrow the length of a randomly chosen real name. A two-character name
                 // yields a decoy made of the first two pool characters, never the same character
                 // twice.
-                int randomNum = new System.Random().Next(0, eralist.Count - 1);
+                int randomNum = new System.Random().Next(0, eralist.Count);
                 randomNum = eralist[randomNum].Length;
 
                 int set = 0;
@@ -96,7 +96,7 @@ namespace ウソ元号_WPF__20191013__
 
             System.Random random = new System.Random();
             // nowOK holds the answer that answer() compares the clicked text against.
-            this.nowOK = eralist[random.Next(0, eralist.Count - 1)];
+            this.nowOK = eralist[random.Next(0, eralist.Count)];
 
             List<string> QUESTIONS = new List<string>();
             QUESTIONS.Add(this.nowOK);
