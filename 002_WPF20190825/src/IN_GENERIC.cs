@@ -218,7 +218,7 @@ namespace エアロビ_メッツ_WPF__20190825__
                 // without one.
                 while (true)
                 {
-                    s = IXRETRA.WPF_GENERIC.InputBox(JalreZa.GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
+                    s = IXRETRA.WPF_GENERIC.STRING.InputBox(JalreZa.GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
 
                     if (s != null && Directory.Exists(s))
                     {
