@@ -57,6 +57,9 @@ namespace 体脂肪率_ＢＭＩ計_逆算器_ＷＰＦ__20190805__ {
                         IXRETRA.WPF_GENERIC.VOID.UWP_induction(@"https://www.microsoft.com/store/productid/9PJQF2T5WVXS");
                     }
                 } catch { }
+
+                // Saved as yyyyMMddHHmmss, the form parsed back on the next launch.
+                IN_GENERIC.SETTING.add("起動日時|~Lwgnrglf;nzvle", DateTime.Now.ToString("yyyyMMddHHmmss"));
             } catch { }
         }
 
