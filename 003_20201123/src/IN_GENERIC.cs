@@ -2,7 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.Linq;
 using System.Windows;
-using JalreZa.GENERIC;
+using static JalreZa.GENERIC;
 using GENERIC = JalreZa.GENERIC;
 
 namespace エクセル纏_20201123__

@@ -2,8 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using JalreZa.GENERIC;
-using IXRETRA.WPF_GENERIC;
+using static JalreZa.GENERIC;
+using VOID = IXRETRA.WPF_GENERIC.VOID;
 
 namespace エクセル纏_20201123__
 {

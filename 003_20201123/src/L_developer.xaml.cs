@@ -2,9 +2,9 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using JalreZa.GENERIC;
-using IXRETRA.WPF_GENERIC;
-using IXRETRA.WPF_LICENSE.出願202011;
+using static JalreZa.GENERIC;
+using VOID = IXRETRA.WPF_GENERIC.VOID;
+using static IXRETRA.WPF_LICENSE.出願202011;
 
 namespace エクセル纏_20201123__
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using IXRETRA.WPF_GENERIC;
+using static IXRETRA.WPF_GENERIC;
 
 namespace エクセル纏_20201123__
 {

@@ -3,8 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Excel;
-using JalreZa.GENERIC;
-using IXRETRA.WPF_GENERIC;
+using static JalreZa.GENERIC;
+using VOID = IXRETRA.WPF_GENERIC.VOID;
 using System.IO;
 
 namespace エクセル纏_20201123__
