@@ -42,7 +42,7 @@ namespace ライフゲーム_WPF_
         /// longer exists. "Auto" selects a fixed folder under Documents, and "Manual" loops until
         /// an existing folder is confirmed.
         /// </summary>
-        public static string central(bool isreset)
+        public static string central(bool isreset = false)
         {
             string keynm = "中央フォルダ|WNLtogdfslhvoir";
 
@@ -150,6 +150,7 @@ namespace ライフゲーム_WPF_
                                 "ライフゲーム";
                 if (b)
                 {
+                    try { System.IO.Directory.CreateDirectory(tateyokoLiquidationfolder); } catch { }
                     SETTING.add(keynm, tateyokoLiquidationfolder);
                 }
                 // Re-enters with isreset false to re-read the saved folder and run the write check

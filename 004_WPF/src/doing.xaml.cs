@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IXRETRA;
-using JalreZa.GENERIC;
+using static JalreZa.GENERIC;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -142,7 +142,7 @@ namespace ライフゲーム_WPF_
 		{
 			try
 			{
-				function.panel_TOtrue(input_create.Text.ToString().strTOint(4), this);
+				function.panel_TOtrue(INTEGER.strTOint(input_create.Text.ToString(), 4), this);
 			}
 			catch (Exception ex)
 			{
@@ -156,10 +156,10 @@ namespace ライフゲーム_WPF_
 			try
 			{
 				// 誕生と継続で必要な生きてたら色付きセルの数
-				int S_Min = input_survivalmin.Text.ToString().strTOint(2),
-					S_Max = input_survivalmax.Text.ToString().strTOint(3),
-					B_Min = input_birthmin.Text.ToString().strTOint(3),
-					B_Max = input_birthmax.Text.ToString().strTOint(3);
+				int S_Min = INTEGER.strTOint(input_survivalmin.Text.ToString(), 2),
+					S_Max = INTEGER.strTOint(input_survivalmax.Text.ToString(), 3),
+					B_Min = INTEGER.strTOint(input_birthmin.Text.ToString(), 3),
+					B_Max = INTEGER.strTOint(input_birthmax.Text.ToString(), 3);
 
 				// まず、元のグリッドのTrue/Falseを、BoolArrに保存
 				bool[][] BoolArr = new bool[クobj == null ? 0 : クobj.Length][];
@@ -444,7 +444,7 @@ namespace ライフゲーム_WPF_
 				string input_pattern_text = tthis.input_pattern.Text.ToString();
 
 				// 「改行以外で存在しない文字、しないなら"\t"」
-				char used = input_pattern_text.notHASstring();
+				char used = STRING.notHASstring(input_pattern_text);
 
 				// 改行を文字列で変換しておいたあと、1文字で区切って各行の文字列配列作る
 				string[] StringArr = input_pattern_text.Replace("\r\n", used.ToString())

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using JalreZa.GENERIC;
+using static JalreZa.GENERIC;
 using JalreZa;
 using IXRETRA;
 

@@ -64,8 +64,7 @@ namespace ライフゲーム_WPF_
 				}
 			}
 
-			// The rule bounds are hidden, so the defaults passed to strTOint apply unless those
-			// boxes get text some other way.
+			// The rule bounds are hidden; their XAML text (birth 3-3, survival 2-3) sets the rule.
 			input_FtoT_max.Visibility=Visibility.Collapsed;
 			input_FtoT_min.Visibility=Visibility.Collapsed;
 			input_TtoT_max.Visibility=Visibility.Collapsed;
