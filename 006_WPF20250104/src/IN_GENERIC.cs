@@ -32,7 +32,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 		/// With isreset set, the stored folder is cleared and the user is asked again. The same
 		/// prompt also runs whenever the stored folder no longer exists.
 		/// </summary>
-		public static string central(bool isreset) {
+		public static string central(bool isreset = false) {
 			string rtkey = "中央フォルダ" + "|" + "WNLtogdfslhvoir";
 			string rt = "";
 			if (isreset) {
@@ -104,6 +104,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 				// Documents.
 				string dirallauto = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "\\".Substring(0, 1) + "ライフゲーム";
 				if (isauto) {
+					System.IO.Directory.CreateDirectory(dirallauto);
 					SETTING.add(rtkey, dirallauto);
 				}
 				//　「初回のみの処理は起動時に行う」などの事務処理をする
@@ -137,7 +138,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 		/// With isreset set, the current time is stored as the latest ad time; either way the
 		/// stored value is read back.
 		/// </summary>
-		public static System.DateTime when_showAd(bool isreset, System.DateTime err) {
+		public static System.DateTime when_showAd(bool isreset, System.DateTime err = default) {
 			string adkey = "直近の広告再生日時" + "|" + "WOPPigbctaxdrgf";
 			if (isreset) {
 				SETTING.add_datetime(adkey, System.DateTime.Now);

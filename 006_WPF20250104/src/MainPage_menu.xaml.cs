@@ -3,7 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using IXRETRA;
 using static IXRETRA.WPF_GENERIC.VOID;
-using static IN_GENERIC.IN_GENERIC;
+using static 有酸素運動の目標心拍数_WPF__20250104__.IN_GENERIC;
+using LICENSE = 有酸素運動の目標心拍数_WPF__20250104__.IN_GENERIC.LICENSE;
 
 namespace 有酸素運動の目標心拍数_WPF__20250104__
 {

@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using IXRETRA;
-using static IN_GENERIC.IN_GENERIC;
+using static 有酸素運動の目標心拍数_WPF__20250104__.IN_GENERIC;
 using static IXRETRA.WPF_GENERIC.VOID;
-using static IXRETRA.WPF_GENERIC.WINDOW;
 
 namespace 有酸素運動の目標心拍数_WPF__20250104__
 {

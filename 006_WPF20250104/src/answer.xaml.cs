@@ -7,34 +7,8 @@ using System.Windows.Controls;
 
 namespace 有酸素運動の目標心拍数_WPF__20250104__
 {
-    public class answer : System.Windows.Controls.Page, System.Windows.Markup.IComponentConnector
+    public partial class answer : System.Windows.Controls.Page
     {
-        internal System.Windows.Controls.TextBlock percent_label;
-
-        internal System.Windows.Controls.TextBlock HR_label;
-
-        internal System.Windows.Controls.TextBlock HR_30percent;
-
-        internal System.Windows.Controls.TextBlock HR_50percent;
-
-        internal System.Windows.Controls.Slider input_percent;
-
-        internal System.Windows.Controls.TextBox HR_XXpercent_input;
-
-        internal System.Windows.Controls.TextBlock HR_XXpercent;
-
-        internal AdsJumboWinForm.BannerAds ad_adsjumbo;
-
-        internal System.Windows.Controls.TextBlock ExerciseIntensity_label;
-
-        internal System.Windows.Controls.Slider ExerciseIntensity_input;
-
-        internal System.Windows.Controls.TextBlock targetHR_label;
-
-        internal System.Windows.Controls.TextBlock targetHR_answer;
-
-        private bool _contentLoaded;
-
         public answer()
         {
             this.InitializeComponent();
@@ -85,6 +59,17 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
           object sender,
           System.Windows.RoutedPropertyChangedEventArgs<double> e)
         {
+            double anseiHR = input.anseiHR;
+            double age = (double)input.age;
+            try
+            {
+                double goalHR = JalreZa.SPORTS.AEROBIC.percentTOgoalHR((int)anseiHR, (int)age, this.ExerciseIntensity_input.Value);
+                this.targetHR_answer.Text = Math.Round(goalHR, 0).ToString() + JalreZa.GENERIC.STRING.LANGUAGE.拍().str();
+            }
+            catch
+            {
+                this.targetHR_answer.Text = "？？？";
+            }
         }
 
         private void HR_XXpercent_input_TextChanged(object sender, TextChangedEventArgs e)
@@ -123,71 +108,6 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
 
         private void gogoback_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "9.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            System.Uri resourceLocator = new System.Uri("/有酸素運動の目標心拍数（WPF）（20250104～）;component/answer.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocator);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "9.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    percent_label = (TextBlock)target;
-                    break;
-                case 2:
-                    HR_label = (TextBlock)target;
-                    break;
-                case 3:
-                    HR_30percent = (TextBlock)target;
-                    break;
-                case 4:
-                    HR_50percent = (TextBlock)target;
-                    break;
-                case 5:
-                    input_percent = (Slider)target;
-                    input_percent.ValueChanged += input_percent_ValueChanged;
-                    break;
-                case 6:
-                    HR_XXpercent_input = (TextBox)target;
-                    HR_XXpercent_input.TextChanged += HR_XXpercent_input_TextChanged;
-                    break;
-                case 7:
-                    HR_XXpercent = (TextBlock)target;
-                    break;
-                case 8:
-                    ad_adsjumbo = (AdsJumboWinForm.BannerAds)target;
-                    break;
-                case 9:
-                    ExerciseIntensity_label = (TextBlock)target;
-                    break;
-                case 10:
-                    ExerciseIntensity_input = (Slider)target;
-                    ExerciseIntensity_input.ValueChanged += ExerciseIntensity_input_ValueChanged;
-                    break;
-                case 11:
-                    targetHR_label = (TextBlock)target;
-                    break;
-                case 12:
-                    targetHR_answer = (TextBlock)target;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
-            }
         }
     }
 }

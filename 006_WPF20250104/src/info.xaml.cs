@@ -6,14 +6,8 @@ using System.Windows.Controls;
 
 namespace 有酸素運動の目標心拍数_WPF__20250104__
 {
-    public class info : System.Windows.Controls.Page, System.Windows.Markup.IComponentConnector
+    public partial class info : System.Windows.Controls.Page
     {
-        internal System.Windows.Controls.TextBlock info_label;
-
-        internal System.Windows.Controls.Button click_next;
-
-        private bool _contentLoaded;
-
         public info()
         {
             this.InitializeComponent();
@@ -55,39 +49,6 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
             catch (System.Exception ex)
             {
                 IXRETRA.WPF_GENERIC.VOID.messageErr("", ex.Message, false);
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "9.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocator = new Uri("/有酸素運動の目標心拍数（WPF）（20250104～）;component/info.xaml", UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocator);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "9.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    info_label = (TextBlock)target;
-                    break;
-                case 2:
-                    click_next = (Button)target;
-                    click_next.Click += click_next_Click;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
             }
         }
     }

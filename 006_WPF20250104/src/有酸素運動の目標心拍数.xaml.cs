@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using IXRETRA;
-using static IN_GENERIC.IN_GENERIC;
+using static 有酸素運動の目標心拍数_WPF__20250104__.IN_GENERIC;
 using static IXRETRA.WPF_GENERIC.VOID;
 
 namespace 有酸素運動の目標心拍数_WPF__20250104__
