@@ -61,8 +61,8 @@ namespace JalreZa
             if (DEF == 0)
             { return err; }
 
-            // DEF 1000 gives 1000/17.52+19.25≈76.33, returned as 76.
-            int ans = (int)(DEF / 17.52m + 19.25m);
+            // The inverse of Ui1501_11: DEF 1000 gives 1000/17.51-19.25≈37.86, returned as 37.
+            int ans = (int)(DEF / 17.51m - 19.25m);
             if (DEF < 0)
             {
                 ans = -1 * ans;
@@ -100,7 +100,7 @@ namespace JalreZa
             if (DEF == 0)
             { return err; }
 
-            int ans = (int)(DEF / 17.52m + 19.25m);
+            int ans = (int)(DEF / 17.51m - 19.25m);
             if (DEF < 0)
             {
                 ans = -1 * ans;

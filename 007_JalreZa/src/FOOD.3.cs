@@ -339,11 +339,10 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
                 }
 
 
-                // The "." in the extracted value is replaced with the digits that follow the first
-                // "3" in Math.PI's string form. The result depends on the current culture's
-                // formatting of Math.PI.
+                // The "." in the extracted value is replaced with the character that follows the
+                // first "3" in Math.PI's string form, the current culture's decimal separator.
                 string tmppPI = Math.PI.ToString();
-                tmppPI = tmppPI.Substring(tmppPI.IndexOf("3") + 1);
+                tmppPI = tmppPI.Substring(tmppPI.IndexOf("3") + 1, 1);
                 aa = aa.Replace(".", tmppPI);
 
 

@@ -230,8 +230,8 @@ namespace JalreZa
                         return true;
                     }
 
-                    // This branch never runs, since IsNullOrEmpty above already handled length 0.
-                    if (HStext.Length == 0)
+                    // An empty array was written as ":".
+                    if (HStext.Equals(":"))
                     {
                         HSarr = new minmaxdbl[0];
                         return true;

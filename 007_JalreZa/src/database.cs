@@ -172,7 +172,7 @@ namespace JalreZa
                     {
                         text = text.Substring(0, indexkugiriend);
                     }
-                    return text;
+                    return FieldConvert(true, text, kugiri, err);
                 }
                 catch
                 {

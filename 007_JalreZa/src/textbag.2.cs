@@ -162,7 +162,7 @@ namespace JalreZa {
                 while (keys != null && keys.Count != 0) {
 
                     if (クdelete != null) {
-                        if (クdelete.ContainsKey(keys.Max())) {
+                        if (クdelete.ContainsKey(keys.Max()) && クdelete[keys.Max()] == key) {
                             return false;
                         }
                     }
