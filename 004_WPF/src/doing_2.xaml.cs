@@ -106,6 +106,7 @@ namespace ライフゲーム_WPF_
             {
                 // 4 is passed as the fallback and matches the box's default text.
                 function.panel_TOtrue(INTEGER.strTOint(input_create.Text.ToString(), 4), this);
+                function.show_textFROMクcharobj(this);
             }
             catch (Exception ex)
             {
@@ -191,6 +192,7 @@ namespace ライフゲーム_WPF_
             public static void panel_TOtrue(int count, doing_2 tthis)
             {
                 Dictionary<string, bool> panelDic = [];
+                Dictionary<string, int[]> panelPos = [];
                 //盤面取得
                 for (int n = 0; tthis.クcharobj != null && n <= tthis.クcharobj.Length - 1; n++)
                 {
@@ -203,6 +205,7 @@ namespace ライフゲーム_WPF_
                         tthis.クcharobj[n][k] = false;
                         //辞書に入れる
                         panelDic[key] = tthis.クcharobj[n][k];
+                        panelPos[key] = [n, k];
                     }
                 }
                 //シャッフル(キーのみ)
@@ -225,6 +228,7 @@ namespace ライフゲーム_WPF_
                     {
                         panelDic[keys[n]] = false;
                     }
+                    tthis.クcharobj[panelPos[keys[n]][0]][panelPos[keys[n]][1]] = panelDic[keys[n]];
                 }
             }
 
@@ -332,9 +336,9 @@ namespace ライフゲーム_WPF_
 
                 //繰り返して大きさを合わせる
                 //行数
-                while (!(local_クcharobj.Length <= tthis.クcharobj.Length))
+                while (local_クcharobj.Length != tthis.クcharobj.Length)
                 {
-                    // The board gets at least as many rows as the parsed pattern has lines. Any
+                    // The board takes as many rows as the parsed pattern has lines. Any
                     // new rows start as null and are filled below.
                     Array.Resize(ref tthis.クcharobj, local_クcharobj.Length);
                 }
@@ -346,7 +350,7 @@ namespace ライフゲーム_WPF_
                         // Rows added by the resize are created all dead with the pattern's width.
                         tthis.クcharobj[n] = new bool[localjusan];
                     }
-                    while (!(local_クcharobj[n].Length <= localjusan))
+                    while (tthis.クcharobj[n].Length != localjusan)
                     {
                         Array.Resize(ref tthis.クcharobj[n], localjusan);
                         for (int k = 0; k <= tthis.クcharobj[n].Length - 1; k++)
@@ -356,6 +360,11 @@ namespace ライフゲーム_WPF_
                                 tthis.クcharobj[n][k] = false;
                             }
                         }
+                    }
+                    for (int k = 0; k <= tthis.クcharobj[n].Length - 1; k++)
+                    {
+                        // Each cell takes the pattern's value; cells past a short pattern row stay dead.
+                        tthis.クcharobj[n][k] = k <= local_クcharobj[n].Length - 1 && local_クcharobj[n][k];
                     }
                 }
             }
