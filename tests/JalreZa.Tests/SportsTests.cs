@@ -1,3 +1,4 @@
+using System.Globalization;
 using JalreZa;
 using Xunit;
 
@@ -26,7 +27,16 @@ namespace JalreZa.Tests
             minmaxdbl kcal = SPORTS.METSCALC.metsTOkcal(4, 0.5, 60);
             Assert.Equal(120, kcal.min, 6);
             Assert.Equal(126, kcal.max, 6);
-            Assert.Equal("120.00～126.00kcal", kcal.minmax(2, "kcal"));
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+            try
+            {
+                Assert.Equal("120.00～126.00kcal", kcal.minmax(2, "kcal"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
         }
     }
 }
