@@ -62,7 +62,7 @@ namespace JalreZa
             { return err; }
 
             // The inverse of Ui1501_11: DEF 1000 gives 1000/17.51-19.25≈37.86, returned as 37.
-            int ans = (int)(DEF / 17.51m - 19.25m);
+            int ans = (int)(Math.Abs((decimal)DEF) / 17.51m - 19.25m);
             if (DEF < 0)
             {
                 ans = -1 * ans;
@@ -74,8 +74,8 @@ namespace JalreZa
             if (DEF == 0)
             { return err; }
 
-            // Here the signed input goes into the formula directly. Input 10 gives 732.
-            int ans = (int)(DEF * 22.32m + 509.01m);
+            // Input 10 gives 732, and -10 gives -732.
+            int ans = (int)(Math.Abs((decimal)DEF) * 22.32m + 509.01m);
             if (DEF < 0)
             {
                 ans = -1 * ans;
@@ -88,7 +88,7 @@ namespace JalreZa
             { return err; }
 
             // ATK 1000 gives about 21.98, returned as 21. The cast truncates toward zero.
-            int ans = (int)(ATK / 22.32m - 22.82m);
+            int ans = (int)(Math.Abs((decimal)ATK) / 22.32m - 22.82m);
             if (ATK < 0)
             {
                 ans = -1 * ans;
@@ -100,7 +100,7 @@ namespace JalreZa
             if (DEF == 0)
             { return err; }
 
-            int ans = (int)(DEF / 17.51m - 19.25m);
+            int ans = (int)(Math.Abs((decimal)DEF) / 17.51m - 19.25m);
             if (DEF < 0)
             {
                 ans = -1 * ans;
@@ -113,7 +113,7 @@ namespace JalreZa
             { return err; }
 
             // DEF 5 gives 424.64, returned as 424.
-            int ans = (int)(DEF * 17.51m + 337.09m);
+            int ans = (int)(Math.Abs((decimal)DEF) * 17.51m + 337.09m);
             if (DEF < 0)
             {
                 ans = -1 * ans;

@@ -199,10 +199,7 @@ namespace JalreZa
                     HSmaxarr.Add(dishobj.indexTOminmax(i1, false));
                     HSkeisyouarr.Add(int.MinValue);
                 }
-                // erg is the same list object as err, so leaf rows are appended to the caller's
-                // list. Error returns also hand back err, which already holds any rows appended in
-                // earlier rounds.
-                List<codeminmaxdbl> erg = err; //返り値
+                List<codeminmaxdbl> erg = new List<codeminmaxdbl>(); //返り値
 
                 //世代毎の機械的作成
                 {
@@ -353,7 +350,7 @@ namespace JalreZa
                                 HSgyou.Insert(0, gyou_i1);
 
                             }
-                            while (HSgenerationlist[0] != 0);
+                            while (HSgenerationlist[HSgyou[0]] != 0);
 
                             //「１個前のindex」計算終了
                             //料理を重複がないかを確認！
@@ -381,9 +378,9 @@ namespace JalreZa
 
                         //最終世代に料理が残っているかを確認
                         isOK = true;
-                        // If any dish is left in the newest generation, another round is needed.
-                        // Leaf rows that were already appended in this round stay in erg and are
-                        // added again next round.
+                        // If any dish is left in the newest generation, another round is needed,
+                        // and the leaves carried into it are collected again then.
+                        erg.Clear();
                         for (int i1 = 0; i1 <= HScoderarr.Count - 1; i1++)
                         {
                             if (HSgenerationlist.Max() == HSgenerationlist[i1])
@@ -454,8 +451,8 @@ namespace JalreZa
             }
             catch (Exception ee)
             {
-                // The exception message replaces the default text, and the caller's list is
-                // returned holding whatever rows were appended before the failure.
+                // The exception message replaces the default text, and the caller's err is
+                // returned.
                 err_text = ee.Message;
                 return err;
             }
@@ -625,19 +622,19 @@ namespace JalreZa
                             if (argint != int.MinValue && !double.IsNaN(argdouble1) && !double.IsNaN(argdouble2))
                             {
                                 // In this format the dish flag is inferred. A code that exists as
-                                // a dish name key is marked as food (false), and any other code as
-                                // dish (true).
+                                // a dish name key is marked as dish (true), and any other code as
+                                // food (false).
                                 if (wktmpdic.ContainsKey(argint))
                                 {
                                     // jisseki becomes true only if at least one row parsed.
                                     // Otherwise the separate columns below are read instead.
                                     jisseki = true;
-                                    erg.add_infood(false, argint, argdouble1, argdouble2);
+                                    erg.add_infood(true, argint, argdouble1, argdouble2);
                                 }
                                 else
                                 {
                                     jisseki = true;
-                                    erg.add_infood(true, argint, argdouble1, argdouble2);
+                                    erg.add_infood(false, argint, argdouble1, argdouble2);
                                 }
                             }
                         }

@@ -140,8 +140,8 @@ namespace JalreZa
                 string atai = "";
                 for (int i = 0; i <= keyarr.Length - 1; i++)
                 {
-                    keytext += ";" + keyarr[i].ToString();
-                    atai += ";" + ataiarr[i].ToString();
+                    keytext += (i == 0 ? "" : ";") + keyarr[i].ToString();
+                    atai += (i == 0 ? "" : ";") + ataiarr[i].ToString();
                 }
                 char hai = GENERIC.STRING.notHASstring(keytext + atai);
                 return hai.ToString() + keytext + hai.ToString() + atai;
@@ -656,7 +656,7 @@ namespace JalreZa
                     if (temp == null) return err;
                     retlst.AddRange(temp.ToList());
                 }
-                return err;
+                return retlst.ToArray();
             }
             public static string[] 化学式から原子(string HStext, string[] err)
             {
@@ -665,7 +665,28 @@ namespace JalreZa
                 {
                     if (char.IsUpper(mojiarr[i]) == false) if (char.IsLower(mojiarr[i]) == false) if (char.IsDigit(mojiarr[i]) == false) return err;
                 }
-                return err;
+                //元素記号(大文字＋小文字)を後の数だけ並べる
+                List<string> retlst = new List<string>();
+                string gensi = "";
+                string su = "";
+                for (int i = 0; i <= mojiarr.Length; i++)
+                {
+                    if (i == mojiarr.Length || char.IsUpper(mojiarr[i]))
+                    {
+                        int suint = string.IsNullOrEmpty(su) ? 1 : GENERIC.INTEGER.strTOint(su, int.MinValue);
+                        while (gensi.Length > 0 && suint > 0)
+                        {
+                            retlst.Add(gensi);
+                            suint--;
+                        }
+                        if (i < mojiarr.Length) gensi = mojiarr[i].ToString();
+                        su = "";
+                    }
+                    else if (gensi.Length == 0 || (char.IsLower(mojiarr[i]) && su.Length > 0)) return err;
+                    else if (char.IsDigit(mojiarr[i])) su += mojiarr[i];
+                    else gensi += mojiarr[i];
+                }
+                return retlst.ToArray();
             }
             public static string[] 化学反応式から化学式(string HStext, bool leftTRUErightFALSE)
             {

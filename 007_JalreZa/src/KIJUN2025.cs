@@ -2458,7 +2458,7 @@ namespace JalreZa
                 double woman = err;
                 if (18 <= age && age <= 29)
                 {
-                    dan = ((64.4 * weight_kg) - (133.0 * height_cm / 100) + 3000.0) / 4.186;
+                    dan = ((64.4 * weight_kg) - (113.0 * height_cm / 100) + 3000.0) / 4.186;
                     woman = ((55.6 * weight_kg) + (1397.4 * height_cm / 100) + 146.0) / 4.186;
                 }
                 if (30 <= age && age <= 59)

@@ -88,34 +88,34 @@ namespace JalreZa
                     decimal HSdecimal;
 
                     // Each bound is stored as an integer mantissa plus a power-of-ten count, e.g.
-                    // 2.5 becomes "25" and "1", and it is read back as 25 / 10^1 = 2.5.
-                    HSdecimal = (decimal)HSminmax.min;
+                    // 2.5 becomes "25" and "1", and it is read back as 25E-1 = 2.5. The digits
+                    // are the double's round-trip text, so the same double is read back.
+                    HSdecimal = decimal.Parse(HSminmax.min.ToString("R", System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
 
                     int _10times = 0;
 
-                    // Scales by 10 until the value is whole or near the decimal maximum; the (int)
-                    // casts assume the scaled value fits in an int.
-                    while (HSdecimal != (int)HSdecimal
+                    // Scales by 10 until the value is whole or near the decimal maximum.
+                    while (HSdecimal != decimal.Truncate(HSdecimal)
                         && HSdecimal <= 7922816251426433759354395032.5m)
                     {
                         HSdecimal *= 10;
                         _10times = _10times + 1;
                     }
 
-                    HStexts[0] = ((int)HSdecimal).ToString();
+                    HStexts[0] = decimal.Truncate(HSdecimal).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     HStexts[1] = _10times.ToString();
 
-                    HSdecimal = (decimal)HSminmax.max;
+                    HSdecimal = decimal.Parse(HSminmax.max.ToString("R", System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                     _10times = 0;
 
-                    while (HSdecimal != (int)HSdecimal
+                    while (HSdecimal != decimal.Truncate(HSdecimal)
                         && HSdecimal <= 7922816251426433759354395032.5m)
                     {
                         HSdecimal *= 10;
                         _10times = _10times + 1;
                     }
 
-                    HStexts[2] = ((int)HSdecimal).ToString();
+                    HStexts[2] = decimal.Truncate(HSdecimal).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     HStexts[3] = _10times.ToString();
 
                     char chSplit;
@@ -153,25 +153,13 @@ namespace JalreZa
                     /////////////最小値
                     double min = double.NaN;
 
-                    int i_min1 = GENERIC.INTEGER.strTOint(texts[0], int.MinValue);
-                    int i_min2 = GENERIC.INTEGER.strTOint(texts[1], int.MinValue);
-
-                    // int.MinValue marks a parse failure, so a stored mantissa equal to
-                    // int.MinValue is also rejected.
-                    if (i_min1 == int.MinValue) return false;
-                    if (i_min2 == int.MinValue) return false;
-
-                    min = i_min1 / Math.Pow(10, i_min2);
+                    min = GENERIC.DOUBLE.strTOdbl(texts[0] + "E-" + texts[1], double.NaN);
+                    if (double.IsNaN(min)) return false;
 
                     double max = double.NaN;
 
-                    int i_max1 = GENERIC.INTEGER.strTOint(texts[2], int.MinValue);
-                    int i_max2 = GENERIC.INTEGER.strTOint(texts[3], int.MinValue);
-
-                    if (i_max1 == int.MinValue) return false;
-                    if (i_max2 == int.MinValue) return false;
-
-                    max = i_max1 / Math.Pow(10, i_max2);
+                    max = GENERIC.DOUBLE.strTOdbl(texts[2] + "E-" + texts[3], double.NaN);
+                    if (double.IsNaN(max)) return false;
 
                     HSminmax = new minmaxdbl()
                     {

@@ -550,7 +550,7 @@ namespace JalreZa
 						{
 							if (HSsrc_arr[j].StartsWith("date(ISO 8601)", System.StringComparison.Ordinal))
 							{
-								HSstr = HSsrc_arr[j];
+								HSstr = HSsrc_arr[j].Substring(HSsrc_arr[j].IndexOf(':') + 1);
 								break;
 							}
 						}

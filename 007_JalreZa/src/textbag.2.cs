@@ -108,7 +108,7 @@ namespace JalreZa {
                         }
                     }
 
-                    string.Join(OUTKUGIRI, arrtext);
+                    HStext = string.Join(OUTKUGIRI, arrtext);
 
                     SK = GENERIC.STRING.notHASstring(HStext);
                     arrtext = HStext.Replace(OUTKUGIRI, SK.ToString()).Split(SK);

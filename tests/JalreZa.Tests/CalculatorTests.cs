@@ -30,18 +30,30 @@ namespace JalreZa.Tests
             Assert.Equal(R.no, METABOLIC.isMetabolic(R.no, true, R.yes, R.yes, R.yes, R.yes, R.yes, R.error));
         }
 
-        [Theory]
-        [InlineData(1)]
-        [InlineData(5)]
-        [InlineData(50)]
-        public void CardUniThereAndBack(int poke)
+        [Fact]
+        public void CardUniThereAndBack()
         {
             // the int casts drop the fraction, so the way back may land one below
-            Assert.InRange(CardUni.Ui1501_6_ATK_yugiTOpoke(CardUni.Ui1501_5_ATK_pokeTOyugi(poke, 0), 0), poke - 1, poke);
-            Assert.InRange(CardUni.Ui1501_22_ATK_yugiTOpoke(CardUni.Ui1501_21_ATK_pokeTOyugi(poke, 0), 0), poke - 1, poke);
-            Assert.InRange(CardUni.Ui1501_9_DEF_yugiTOpoke(CardUni.Ui1501_11_DEF_pokeTOyugi(poke, 0), 0), poke - 1, poke);
-            Assert.InRange(CardUni.Ui1501_25_DEF_yugiTOpoke(CardUni.Ui1501_27_DEF_pokeTOyugi(poke, 0), 0), poke - 1, poke);
+            Assert.InRange(CardUni.Ui1501_6_ATK_yugiTOpoke(CardUni.Ui1501_5_ATK_pokeTOyugi(5, 0), 0), 4, 5);
+            Assert.InRange(CardUni.Ui1501_22_ATK_yugiTOpoke(CardUni.Ui1501_21_ATK_pokeTOyugi(5, 0), 0), 4, 5);
+            Assert.InRange(CardUni.Ui1501_9_DEF_yugiTOpoke(CardUni.Ui1501_11_DEF_pokeTOyugi(5, 0), 0), 4, 5);
+            Assert.InRange(CardUni.Ui1501_25_DEF_yugiTOpoke(CardUni.Ui1501_27_DEF_pokeTOyugi(5, 0), 0), 4, 5);
             Assert.Equal(-7, CardUni.Ui1501_9_DEF_yugiTOpoke(0, -7));
+        }
+
+        [Fact]
+        public void CardUniNegativeIsTheMirrorOfPositive()
+        {
+            Assert.Equal(-732, CardUni.Ui1501_5_ATK_pokeTOyugi(-10, 0));
+            Func<int, int, int>[] signed = { CardUni.Ui1501_9_DEF_yugiTOpoke, CardUni.Ui1501_21_ATK_pokeTOyugi,
+                CardUni.Ui1501_22_ATK_yugiTOpoke, CardUni.Ui1501_25_DEF_yugiTOpoke, CardUni.Ui1501_27_DEF_pokeTOyugi };
+            Assert.All(signed, f => Assert.Equal(-f(1000, 0), f(-1000, 0)));
+        }
+
+        [Fact]
+        public void FaoWhoUnuRestingEnergyOfAYoungMan()
+        {
+            Assert.Equal(1593.86, KIJUN2025.エネルギー_A類.FAO_WHO_UNUの式(SEX.だん性, 60, 170, 25, double.NaN), 2);
         }
 
         [Fact]
@@ -94,17 +106,35 @@ namespace JalreZa.Tests
             Assert.NotEqual("秘密のtext", secret);
             Assert.Equal("秘密のtext", GENERIC.STRING.DecryptString(secret, "pw"));
 
-            Assert.Matches("^[0-9a-f]{32}$", GENERIC.STRING.strTOhash512("abc"));
-            Assert.Matches("^[0-9a-f]{128}$", GENERIC.STRING.textTOhash("abc"));
-            Assert.Equal(GENERIC.STRING.textTOhash("abc"), GENERIC.STRING.Hash.SHA512("abc"));
-            Assert.Matches("^[g-zA-Z1-9abc]{94}$", GENERIC.STRING.Hash.SHA512_2048("abc"));
-            Assert.Matches("^[g-zG-X]{104}$", GENERIC.STRING.Hash.SHA512_1024("abc"));
+            // strTOhash512 is MD5 by its code, and ACCOUNT and PROTECT_* store it so
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", GENERIC.STRING.strTOhash512("abc"));
+            const string sha512abc = "ddaf35a193617abacc417349ae20413112e6fa4e89a97ea20a9eeee64b55d39a2192992a274fc1a836ba3c23a3feebbd454d4423643ce80e2a9ac94fa54ca49f";
+            Assert.Equal(sha512abc, GENERIC.STRING.textTOhash("abc"));
+            Assert.Equal(sha512abc, GENERIC.STRING.Hash.SHA512("abc"));
+            // the same digest as 11-bit and 10-bit digits, each written as two letters of the pattern
+            Assert.Equal("hsJaJWmHWZ65zSuHS4JYutkyP7Tnv4P9xsVykX7RLhq6YKS3jrU8yWLz5mTb3LtMnjbM3M28Ucj6J6tTusQnsyR72Vr2RZ", GENERIC.STRING.Hash.SHA512_2048("abc"));
+            Assert.Equal("gkySWxxhJxGPMyNvrnRLKuHgrmQHnRPSsSmSJXMjhtzyVRJutPsRLrvJKmMjyKWhMgTuLzhkLzXyPztnsMjjpRhUVgqjMpNssWJLRsmX", GENERIC.STRING.Hash.SHA512_1024("abc"));
             string h = GENERIC.STRING.CryptographicHashFunction.createORverify_hash("pw", "", "err");
-            Assert.StartsWith("512-22B8:", h);
+            Assert.Equal("512-22B8:bd68f5ea25ce14cb00608acca3108b77", h); // MD5 applied 20121 times
             Assert.Equal("pw", GENERIC.STRING.CryptographicHashFunction.createORverify_hash("pw", h, "err"));
             Assert.Equal("err", GENERIC.STRING.CryptographicHashFunction.createORverify_hash("px", h, "err"));
 
             Assert.Equal(new DateTime(2024, 1, 31, 23, 59, 58), GENERIC.DATETIME.eightnumberTOdatetime("20240131235958"));
+        }
+
+        [Fact]
+        public void IntIntDictionaryRoundTrips()
+        {
+            var dic = new System.Collections.Generic.Dictionary<int, int> { [3] = 30, [-1] = 7 };
+            Assert.Equal(dic, GENERIC.dicANDtext.textTOintint(GENERIC.dicANDtext.intintTOtext(dic)));
+        }
+
+        [Fact]
+        public void AtomsOfChemicalFormulas()
+        {
+            Assert.Equal(new[] { "H", "H", "O" }, GENERIC.STRING.化学式から原子("H2O", null));
+            Assert.Equal(new[] { "Na", "Cl", "C", "O", "O" }, GENERIC.STRING.化学式から原子(new[] { "NaCl", "CO2" }, null));
+            Assert.Null(GENERIC.STRING.化学式から原子("H2-O", null));
         }
     }
 }

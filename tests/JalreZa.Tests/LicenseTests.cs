@@ -16,6 +16,8 @@ namespace JalreZa.Tests
             Assert.Equal(new[] { -1, 1, 180, 365 }, tiers);
             Assert.Equal(int.MaxValue, LICENSE.第１コードからそのライセンスキーの有効日数()[codes["4"]]);
             LICENSE.試験用();
+            Assert.False(LICENSE.第１コードと第２コードの整合性(codes["4"], codes["4"]));
+            Assert.False(LICENSE.入力された第２コードからコード整合の有無(codes["1"], "0000-0000"));
         }
     }
 }

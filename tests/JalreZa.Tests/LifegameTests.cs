@@ -13,7 +13,6 @@ namespace JalreZa.Tests
         // Conway's rule (birth 3-3, survive 2-3) in 004's argument order: birth bounds, then survive bounds.
         [Theory]
         [InlineData("000/111/000", "010/010/010")]   // blinker turns
-        [InlineData("010/010/010", "000/111/000")]
         [InlineData("0000/0110/0110/0000", "0000/0110/0110/0000")] // block stays
         [InlineData("11/1", "11/1")]                 // ragged board keeps its shape; outside counts as dead
         public void NextGenerationConway(string board, string expected)

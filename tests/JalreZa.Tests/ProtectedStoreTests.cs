@@ -38,6 +38,18 @@ namespace JalreZa.Tests
         }
 
         [Fact]
+        public void ProtectSportsKeepsAComputedKcalExactly()
+        {
+            var bag = new DATABASE.textbag(new[] { PROTECT_SPORTS.DEFAULT }, PROTECT_SPORTS.ROWKUGIRI, PROTECT_SPORTS.COLUMNKUGIRI,
+                PROTECT_SPORTS.TITLEROW, PROTECT_SPORTS.STARTROW, PROTECT_SPORTS.KEYCOLUMN, PROTECT_SPORTS.OUTSTRING, PROTECT_SPORTS.OUTSTRING2);
+            int key = PROTECT_SPORTS.行を作成しPWを定義_返り値は作成した行のキー列(bag, "run", "pw");
+            minmaxdbl kcal = SPORTS.METSCALC.metsTOkcal(5.3, 25.0 / 60, 61);
+            PROTECT_SPORTS.add_時間と消費カロリー(ref bag, key, "pw", new[] { new minmaxdbl { min = 25, max = 25 } }, new[] { kcal });
+            minmaxdbl back = PROTECT_SPORTS.item_消費カロリー(bag, key, "pw", null)[0];
+            Assert.Equal((kcal.min, kcal.max), (back.min, back.max));
+        }
+
+        [Fact]
         public void ProtectKijunReadsBackOnlyWithItsPassword()
         {
             var bag = new DATABASE.textbag(new[] { PROTECT_KIJUN.DEFAULT }, PROTECT_KIJUN.ROWKUGIRI, PROTECT_KIJUN.COLUMNKUGIRI,

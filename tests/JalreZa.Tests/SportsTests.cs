@@ -22,6 +22,16 @@ namespace JalreZa.Tests
         }
 
         [Fact]
+        public void BodyRecordDatesReadBack()
+        {
+            var d1 = new System.DateTime(2024, 5, 1, 7, 30, 0);
+            var d2 = new System.DateTime(2024, 5, 2, 7, 0, 0);
+            string csv = SPORTS.CALCSHEET.add_date("", d1, "女性", 160, 50, 12, 19.5, null);
+            csv = SPORTS.CALCSHEET.add_date(csv, d2, "女性", 160, 49.5, 12, 19.3, null);
+            Assert.Equal(new[] { d1, d2 }, SPORTS.CALCSHEET.csvTOdaysarr(csv, null));
+        }
+
+        [Fact]
         public void MetsToKcal()
         {
             minmaxdbl kcal = SPORTS.METSCALC.metsTOkcal(4, 0.5, 60);

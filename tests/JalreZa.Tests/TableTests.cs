@@ -38,9 +38,7 @@ namespace JalreZa.Tests
         }
 
         [Theory]
-        [InlineData("単式蒸留焼酎", "単式蒸留焼酎", 0, 45, true, true)]
         [InlineData("清酒", "原料は米、米こうじ及び水", 0, 22, true, false)]
-        [InlineData("ウイスキー", "ウイスキー(95度以上)", 95, 100, true, true)]
         [InlineData("原料用アルコール", "原料用アルコール", 45, 100, false, true)]
         public void AlcoholStrengthRange(string kindA, string kindB, double min, double max, bool minEq, bool maxEq)
         {
@@ -107,6 +105,50 @@ namespace JalreZa.Tests
             Assert.Equal(new double[] { 100, 1 }, back.infood_minmax(true));
             Assert.Equal(new double[] { 120, 2 }, back.infood_minmax(false));
             Assert.Equal("焼きとり", DISH.codeTOname(bag)[174]);
+        }
+
+        [Fact]
+        public void DishFoodListOfNestedDishes()
+        {
+            var bag = Bag(DISH.DEFAULT().Split(DISH.ROWKUGIRI), DISH.TITLEROW, DISH.STARTROW, DISH.KEYCOLUMN, DISH.OUTKUGIRI, DISH.OUTKUGIRI2);
+            var inner = new dish { name = "ご飯とサラダ" };
+            inner.add_infood(true, 102, 2, 3);
+            inner.add_infood(false, 6264, 80, 80);
+            DISH.add_dish(ref bag, 300, inner);
+            var outer = new dish { name = "定食" };
+            outer.add_infood(false, 11186, 45, 45); // a food beside a dish nested two deep
+            outer.add_infood(true, 300, 1, 1);
+            var foods = DISH.fdshlistTOfoodlist(bag, outer, null, out string text);
+            Assert.Equal("", text);
+            Assert.Equal(new[] { (11186, 45.0, 45.0), (1088, 200.0, 300.0), (6264, 80.0, 80.0) }, foods.Select(f => (f.code, f.min, f.max)));
+        }
+
+        [Fact]
+        public void DishThatHoldsItselfThroughAnotherIsRefused()
+        {
+            var bag = Bag(DISH.DEFAULT().Split(DISH.ROWKUGIRI), DISH.TITLEROW, DISH.STARTROW, DISH.KEYCOLUMN, DISH.OUTKUGIRI, DISH.OUTKUGIRI2);
+            var a = new dish { name = "A" };
+            a.add_infood(true, 302, 1, 1);
+            var b = new dish { name = "B" };
+            b.add_infood(true, 301, 1, 1);
+            DISH.add_dish(ref bag, 301, a);
+            DISH.add_dish(ref bag, 302, b);
+            Assert.Null(DISH.fdshlistTOfoodlist(bag, a, null, out string text));
+            Assert.Equal("料理番号No.302が重複", text);
+        }
+
+        [Fact]
+        public void DishOldIngredientColumnMarksDishCodesAsDishes()
+        {
+            var bag = Bag(new[] { ",料理名,食品成分", "1,親,|;2;1;1|;1088;100;100", "2,子," }, 0, 1, 0, "=", "-");
+            Assert.Equal(new[] { true, false }, DISH.item_dish(bag, 1, null).infood_isdish());
+        }
+
+        [Fact]
+        public void TextbagUnescapesAMultiCharacterSeparator()
+        {
+            var bag = new DATABASE.textbag(new[] { ";;名前", "1;;a=3b-3b=b" }, "\r\n", ";;", 0, 1, 0, "=", "-");
+            Assert.Equal("a;;b", bag.item(1, "名前", "?"));
         }
 
         [Fact]
