@@ -478,13 +478,13 @@ namespace ライフゲーム_WPF_
 				}
 
 				// 盤面に適用
-				for (int b1 = 0; b1 <= PATTERN.Length - 1; b1++)
+				for (int b1 = 0; b1 <= tthis.クobj.Length - 1; b1++)
 				{
-					for (int b2 = 0; b2 <= PATTERN[b1].Length - 1; b2++)
+					for (int b2 = 0; b2 <= tthis.クobj[b1].Length - 1; b2++)
 					{
-						// Only the cells the pattern covers are written; cells beyond a short row
-						// or past the last row keep their current colour.
-						if (PATTERN[b1][b2])
+						// Every cell is written: cells beyond a short row or past the last row of
+						// the pattern are dead.
+						if (b1 < PATTERN.Length && b2 < PATTERN[b1].Length && PATTERN[b1][b2])
 						{
 							tthis.クobj[b1][b2].Background = tthis.CELL_TRUE;
 						}

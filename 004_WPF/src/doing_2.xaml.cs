@@ -448,9 +448,7 @@ namespace ライフゲーム_WPF_
                 List<bool[]> last = [];
                 for (int arrnext_row = 0; arrnext_row <= arr_next.Length - 1; arrnext_row++)
                 {//消せるパネルの行を削る
-                    // Only the top and bottom padding rows are dropped when they hold no live
-                    // cell. The side padding columns are always kept, so the width grows by 2 on
-                    // every step, for example 3, then 5, then 7.
+                    // The top and bottom padding rows are dropped when they hold no live cell.
                     if (arrnext_row == 0 || arrnext_row == arr_next.Length - 1)
                     {
                         for (int arrnext_row_col = 0; arrnext_row_col <= arr_next[arrnext_row].Length - 1; arrnext_row_col++)
@@ -468,6 +466,13 @@ namespace ライフゲーム_WPF_
                     {
                         last.Add(arr_next[arrnext_row]);
                     }
+                }
+                //消せるパネルの列を削る(左右の余白列も、どの行にもtrueがなければ)
+                int first = last.Any(r => r[0]) ? 0 : 1;
+                int width = last.Count == 0 ? 0 : last[0].Length - first - (last.Any(r => r[r.Length - 1]) ? 0 : 1);
+                for (int i = 0; i <= last.Count - 1; i++)
+                {
+                    last[i] = last[i].Skip(first).Take(width).ToArray();
                 }
                 tthis.クcharobj = [.. last];
             }

@@ -238,7 +238,9 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 					var usedcodes = dic_第２コードからその第２コードの終了日("", null);
 					// A second code that is already stored is refused, so one key cannot extend
 					// the licence twice.
-					if ((usedcodes != null && usedcodes.ContainsKey(code2nd))) {
+					// The purchase window gives null when it is closed without a code: no
+					// second code matches it, so that ends as a refused code does.
+					if ((code2nd != null && usedcodes != null && usedcodes.ContainsKey(code2nd))) {
 						string msg = JalreZa.GENERIC.STRING.LANGUAGE.このライセンスキーは既に使用されています().str();
 						IXRETRA.WPF_GENERIC.VOID.messageErr("", msg, true);
 						return false;

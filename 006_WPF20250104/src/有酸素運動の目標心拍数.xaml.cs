@@ -55,7 +55,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
                 // placeholder the page starts with.
                 if (HRquiet == int.MinValue ||
                     age == int.MinValue ||
-                    double.IsNaN(percent)
+                    double.IsNaN(targetHR)
                     )
                 {
                     tthis.show_targetHR.Text = "---";
