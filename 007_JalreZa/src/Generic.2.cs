@@ -136,13 +136,8 @@ namespace JalreZa
                 HSdic.Keys.CopyTo(keyarr, 0);
                 int[] ataiarr = new int[keyarr.Length];
                 for (int i = 0; i <= keyarr.Length - 1; i++) ataiarr[i] = HSdic[keyarr[i]];
-                string keytext = "";
-                string atai = "";
-                for (int i = 0; i <= keyarr.Length - 1; i++)
-                {
-                    keytext += (i == 0 ? "" : ";") + keyarr[i].ToString();
-                    atai += (i == 0 ? "" : ";") + ataiarr[i].ToString();
-                }
+                string keytext = string.Join(KUGIRI, keyarr);
+                string atai = string.Join(KUGIRI, ataiarr);
                 char hai = GENERIC.STRING.notHASstring(keytext + atai);
                 return hai.ToString() + keytext + hai.ToString() + atai;
             }
