@@ -427,9 +427,9 @@ namespace エクセル纏_20201123__
                                                 sheetTEMP.Activate();
                                                 Microsoft.Office.Interop.Excel.Range range = sheetTEMP.Cells.SpecialCells(XlCellType.xlCellTypeLastCell);
                                                 // The last column is capped at four less than the
-                                                // sheet's cell count, which leaves room for the four
+                                                // sheet's column count, which leaves room for the four
                                                 // label columns that come before the pasted data.
-                                                range = sheetTEMP.Cells[range.Row, Math.Min(range.Column, sheetTEMP.Cells.Count - 4)];
+                                                range = sheetTEMP.Cells[range.Row, Math.Min(range.Column, sheetTEMP.Cells.Columns.Count - 4)];
                                                 Microsoft.Office.Interop.Excel.Range range2 = sheetTEMP.Cells[1, 1];
                                                 Microsoft.Office.Interop.Excel.Range range3 = sheetTEMP.Range[range2, range];
                                                 //　範囲取得終了
@@ -457,12 +457,12 @@ namespace エクセル纏_20201123__
                                                 //　ソースファイルの情報を追記する
                                                 try
                                                 {
-                                                    for (int p2 = startRow; p2 <= startColumn + row - 1; p2++)
+                                                    for (int p2 = startRow; p2 <= startRow + row - 1; p2++)
                                                     {
                                                         sheet.Cells[p2, 1].Value = fileTEMP.Path;
                                                         sheet.Cells[p2, 2].Value = fileTEMP.Name;
                                                         sheet.Cells[p2, 3].Value = sheetTEMP.Name;
-                                                        sheet.Cells[p2, 4].Value = 1 + p2;
+                                                        sheet.Cells[p2, 4].Value = 1 + p2 - startRow;
                                                     }
                                                 }
                                                 catch
@@ -494,7 +494,7 @@ namespace エクセル纏_20201123__
                                         {
                                             // The copied range is still on the clipboard when the
                                             // source file closes.
-                                            fileTEMP.Saved = false;
+                                            fileTEMP.Saved = true;
                                             fileTEMP.Close();
                                         }
                                     }
