@@ -175,7 +175,7 @@ namespace ライフゲーム_WPF_
             }
             else
             {
-                central(true);
+                pc = central(true);
             }
 
 
