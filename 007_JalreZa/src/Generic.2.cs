@@ -158,6 +158,7 @@ namespace JalreZa
                     keyint[i] = GENERIC.INTEGER.strTOint(keyarr[i], int.MinValue);
                     ataiint[i] = GENERIC.INTEGER.strTOint(ataiarr[i], int.MinValue);
                     if (dic == null) dic = new Dictionary<int, int>();
+                    if (keyarr[i].Length == 0 && ataiarr[i].Length == 0) continue;
                     if (dic.ContainsKey(keyint[i])) dic.Remove(keyint[i]);
                     dic.Add(keyint[i], ataiint[i]);
                 }
@@ -197,6 +198,7 @@ namespace JalreZa
                     if (2 <= 距離m_s.Count)
                     {
                         if (距離m_s[距離m_s.Count - 1 - 1] <= 距離m && 距離m <= 距離m_s[距離m_s.Count - 1]) break;
+                        if (距離m_s[距離m_s.Count - 1] <= 距離m_s[距離m_s.Count - 1 - 1]) return ret;
                     }
                 }
                 if (minTRUEmaxFALSE == true) return 速度kmh_s[速度kmh_s.Count - 1 - 1];
@@ -1236,10 +1238,10 @@ namespace JalreZa
                 for (sx = 0; sx <= work.Length - 1; sx++)
                 {
                     //strAを見つけたら、置き換えない領域であることをフラグに立てる
-                    if (work.Substring(sx, strA.Length).Equals(strA) == true) flag = !flag;
+                    if (sx + strA.Length <= work.Length && work.Substring(sx, strA.Length).Equals(strA) == true) flag = !flag;
 
                     //置き換えない領域でないとき
-                    if (work.Substring(sx, strB.Length).Equals(strB) == true && flag == false)
+                    if (sx + strB.Length <= work.Length && work.Substring(sx, strB.Length).Equals(strB) == true && flag == false)
                     {
 
                         ///strBを差し替え
@@ -4074,7 +4076,7 @@ namespace JalreZa
                         string[] tate = new string[B_jagarr.Length];
                         for (int i = 0; i <= tate.Length - 1; i++)
                         {
-                            var hitsugisyu = B_jagarr[i];
+                            var hitsugisyu = (string[])B_jagarr[i].Clone();
                             for (int j = 0; j <= hitsugisyu.Length - 1; j++)
                             {
                                 var moji = hitsugisyu[j].ToCharArray();
