@@ -506,9 +506,9 @@ namespace JalreZa
                     // "だん性|鉄分少な目" lookup since no such column exists, falls back to the value read
                     // above.
                     string addHS = sex + "|鉄分少な目|" + (minTRUEmaxFALSE ? "min" : "max");
-                    double feLessDbl = item_double(bagobj, key, addHS, err);
-                    // Only a parsed number overrides the base value. This test works when err is
-                    // NaN; with any other err value that value would replace the base.
+                    double feLessDbl = item_double(bagobj, key, addHS, double.NaN);
+                    // Only a parsed number overrides the base value. An empty cell reads as NaN
+                    // here, whatever err is, so the base value is kept.
                     if (!double.IsNaN(feLessDbl))
                         ddouble = feLessDbl;
                 }
