@@ -344,7 +344,7 @@ namespace JalreZa
         {
 
             //総当たり
-            Dictionary<int, List<codeminmaxdbl>> nksr = null;
+            Dictionary<int, List<codeminmaxdbl>> nksr = codeTOinfood(CSVtext, null);
             if (nksr == null)
             {
                 return err;
