@@ -122,7 +122,7 @@ namespace JalreZa
                     }
                 }
             }
-            List<int> addkeys = chanobj.keys();
+            List<int> addkeys = GENERIC.INTEGER.distinct(chanobj.keys());
             // The index resets to -1 after each removal, so the scan restarts from the first
             // entry. Every queued key already present is removed, even when duplicates shift
             // positions.
@@ -325,10 +325,9 @@ namespace JalreZa
 
                 List<int> keys = chanobj.keys();
 
-                // The title test checks whether any key has a queued value under this title, not
-                // only this key. chanobj.item then falls back to err, and the source text is not
-                // consulted for this key.
-                if (keys.Contains(key) && chanobj.titles().Contains(title))
+                // The title test checks whether this key has a queued value under this title.
+                // Otherwise the source text is consulted for this key.
+                if (keys.Contains(key) && chanobj.keyTOtitles(key).Contains(title))
                 {
                     return chanobj.item(key, title, err);
                 }
@@ -443,8 +442,8 @@ namespace JalreZa
             return GENERIC.STRING.distinct(beftitles);
         }
         /// <summary>
-        /// Each deleted key is removed only once by Remove. If a key appears in both the source and
-        /// the queue, one copy can survive until distinct runs.
+        /// Every copy of each deleted key is removed, including a key that appears in both the
+        /// source and the queue.
         /// </summary>
         public List<int> keys()
         {
@@ -455,7 +454,7 @@ namespace JalreZa
             List<int> delkeys = delobj.keys();
             for (int i = 0; i <= delkeys.Count - 1; i++)
             {
-                if (befkeys.Contains(delkeys[i]))
+                while (befkeys.Contains(delkeys[i]))
                 {
                     befkeys.Remove(delkeys[i]);
                 }
@@ -587,7 +586,7 @@ namespace JalreZa
                         dic[arrkugiri[i]] = HS;
                     }
                     dic["\r\n"] = KAIGYOU;
-                    string HStext2 = HStext;
+                    string HStext2 = HStext ?? "";
                     // The escape marker itself is encoded first. The plain-text pieces (even
                     // indices after the split) can then be searched for the other separators
                     // without touching existing codes.
@@ -1049,7 +1048,11 @@ namespace JalreZa
                     HStext = FUNCTION.textConvert(false, HStext, setgobj);
                     keys[i] = GENERIC.INTEGER.strTOint(HStext, Int32.MinValue);
                 }
-                int pos1 = text_titleTOcolumn[title];
+                int pos1;
+                if (!text_titleTOcolumn.TryGetValue(title, out pos1))
+                {
+                    return new Dictionary<int, string>();
+                }
                 notHASstring = GENERIC.STRING.notHASstring(text);
                 string[] data = text.Replace(setgobj.ROWKUGIRI, notHASstring.ToString()).Split(notHASstring);
                 for (int i = 0; i <= data.Length - 1; i++)
