@@ -89,9 +89,9 @@ namespace JalreZa
                 string[] titles = titlearr.Split(bef_columnkugiri.ToCharArray());
                 string[] values = bodyarr.Split(bef_columnkugiri.ToCharArray());
 
-                // Bounded by the value count but also indexes titles, so a row with more columns
-                // than the title row throws IndexOutOfRangeException.
-                for (int a = 0; a <= values.Length - 1; a++)
+                // Bounded by both the value count and the title count, since the extra columns
+                // are dropped below anyway.
+                for (int a = 0; a <= values.Length - 1 && a <= titles.Length - 1; a++)
                 {
                     values[a] = function.intextConvert(false, values[a], bef_outkugiri, bef_outkugiri2, bef_rowkugiri, bef_columnkugiri);
                     titles[a] = function.intextConvert(false, titles[a], bef_outkugiri, bef_outkugiri2, bef_rowkugiri, bef_columnkugiri);
@@ -128,9 +128,9 @@ namespace JalreZa
                     string line = bef_arr[a];
                     char KUGIRIMOJo = STRING.notHASstring(line);
                     string[] columns = line.Replace(bef_columnkugiri, KUGIRIMOJo.ToString()).Split(KUGIRIMOJo);
-                    // Throws if a row has fewer columns than the key column index, for example a
-                    // blank trailing row.
-                    int key2 = INTEGER.strTOint(columns[bef_keycolumn], int.MinValue);
+                    // A row with fewer columns than the key column index, for example a blank
+                    // trailing row, is treated as a failed parse.
+                    int key2 = columns.Length > bef_keycolumn ? INTEGER.strTOint(columns[bef_keycolumn], int.MinValue) : int.MinValue;
                     
                     if (key2 != int.MinValue && key2 == key)
                     {
@@ -152,13 +152,12 @@ namespace JalreZa
         }//end_konderu
 
         /// <summary>
-        /// Only the newest edit batch is consulted. Since each chan_add stores a batch holding just
-        /// one key and one title, any earlier edit becomes invisible once a later edit is made for
-        /// another key or title.
+        /// Only the newest edit batch holding this key and title is consulted, so edits made for
+        /// other keys or titles do not hide it.
         /// </summary>
         private Dictionary<DateTime, string> chan_item(int key, string title, Dictionary<DateTime, string> err)
         {
-            List<DateTime> keys = chan_dic.Keys.ToList<DateTime>();
+            List<DateTime> keys = chan_dic.Keys.Where(k => chan_dic[k] != null && chan_dic[k].ContainsKey(key) && chan_dic[k][key] != null && chan_dic[k][key].ContainsKey(title)).ToList<DateTime>();
             Dictionary<int, Dictionary<string, string>> ddd = null;
 
             if (keys != null && keys.Count != 0)
@@ -212,9 +211,14 @@ namespace JalreZa
 
             dic2[key] = dic1;
 
-            // Keyed by DateTime.Now, so two edits within the clock's resolution share a timestamp
-            // and the later one replaces the earlier one.
-            chan_dic[DateTime.Now] = dic2;
+            // The time moves forward by one tick while another edit or delete holds it, so no
+            // edit replaces another and their order stays the call order.
+            DateTime t = DateTime.Now;
+            while (chan_dic.ContainsKey(t) || del_dic.ContainsKey(t))
+            {
+                t = t.AddTicks(1);
+            }
+            chan_dic[t] = dic2;
 
         }
 
@@ -236,15 +240,20 @@ namespace JalreZa
 
         private void del_add(int key)
         {
-            // Deletes made within the same clock tick overwrite each other, so only the last key
-            // deleted in that tick is recorded.
-            del_dic[DateTime.Now] = key;
+            // The time moves forward by one tick while another edit or delete holds it, so
+            // every deleted key is recorded.
+            DateTime t = DateTime.Now;
+            while (del_dic.ContainsKey(t) || chan_dic.ContainsKey(t))
+            {
+                t = t.AddTicks(1);
+            }
+            del_dic[t] = key;
         }
 
         /// <summary>値を取ってくる</summary>
         public string item(int key, string title, string err)
         {
-            string bef = bef_item(key, title, "");
+            string bef = bef_item(key, title, err);
             Dictionary<DateTime, string> chan = chan_item(key, title, new Dictionary<DateTime, string>());
             List<DateTime> d = del_item(key);
 
