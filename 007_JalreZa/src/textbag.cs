@@ -190,9 +190,11 @@ namespace JalreZa
             {
                 delete_keys = new System.Collections.Generic.List<int>();
             }
-            // Adding the same key twice leaves two entries, while change_add removes only one of
-            // them.
-            delete_keys.Add(key);
+            // A key is listed once, so the single Remove in change_add brings it back.
+            if (delete_keys.Contains(key) == false)
+            {
+                delete_keys.Add(key);
+            }
             if (change_keyTO_titleTOvalue != null)
             {
                 if (change_keyTO_titleTOvalue.ContainsKey(key))
@@ -421,11 +423,14 @@ namespace JalreZa
                 {
                     int column = int.MinValue;
                     // The first data row key is used only so that bef_innner fills the title
-                    // cache. Indexing the cache throws when the title is not a header, and the
-                    // outer catch then returns err.
+                    // cache. When the title is not a header, column stays unset, so no text cells
+                    // are taken and only pending edits supply values.
                     int key = GENERIC.INTEGER.strTOint(bef_jag[bef_startrow][bef_keycolumn], int.MinValue);
                     bef_innner(key, title);
-                    column = bef_titleTOcolumn[title];
+                    if (bef_titleTOcolumn.ContainsKey(title))
+                    {
+                        column = bef_titleTOcolumn[title];
+                    }
                     for (int i = bef_startrow; i <= bef_jag.Length - 1; i++)
                     {
                         try
@@ -964,9 +969,9 @@ namespace JalreZa
                 string[][] jag = new string[csv.Length][];
                 for (int i = 0; i <= csv.Length - 1; i++)
                 {
-                    // Splits on each character of columnkugiri, not on the whole string, so a
-                    // multi-character column separator cuts at each of its characters.
-                    jag[i] = csv[i].Split(columnkugiri.ToCharArray());
+                    // Splits on the whole columnkugiri string, matching the separator that save
+                    // joins cells with.
+                    jag[i] = csv[i].Split(new string[] { columnkugiri }, System.StringSplitOptions.None);
                 }
                 for (int i = 0; i <= jag.Length - 1; i++)
                 {
