@@ -145,6 +145,7 @@ namespace JalreZa
                         listDTfordic_c.Add(arrDTfordic_delete[I1]);
                     }
                 }
+                listDTfordic_c.Sort();
                 bool[] isDeleteAry = new bool[listDTfordic_c.Count];
                 int[] arrKeyForEdit = new int[listDTfordic_c.Count];
                 string[] arrTitleForEdit = new string[listDTfordic_c.Count];
@@ -317,9 +318,9 @@ namespace JalreZa
             {
                 dic_change = new Dictionary<DateTime, string>();
             }
-            // Records are keyed by DateTime.Now. Dictionary.Add throws ArgumentException if two
-            // edits get the same timestamp value.
-            dic_change.Add(DateTime.Now, s_out);
+            // Records are keyed by DateTime.Now, moved on by one tick while that value is already
+            // taken, so every edit gets its own timestamp.
+            dic_change.Add(nextEditStamp(), s_out);
         }
         /// <summary>
         /// 新しい行のキーを取得します
@@ -349,9 +350,17 @@ namespace JalreZa
             {
                 dic_delete = new Dictionary<DateTime, int>();
             }
-            // Keyed by DateTime.Now like add, so two deletions with an equal timestamp make Add
-            // throw.
-            dic_delete.Add(DateTime.Now, key);
+            // Keyed by DateTime.Now like add, so every deletion gets its own timestamp.
+            dic_delete.Add(nextEditStamp(), key);
+        }
+        private DateTime nextEditStamp()
+        {
+            DateTime dt = DateTime.Now;
+            while ((dic_change != null && dic_change.ContainsKey(dt)) || (dic_delete != null && dic_delete.ContainsKey(dt)))
+            {
+                dt = dt.AddTicks(1);
+            }
+            return dt;
         }
         /// <summary>
         /// Returns source keys plus edit keys. Edits are applied in timestamp order, so a key
@@ -583,7 +592,8 @@ namespace JalreZa
                         I2 = dic_keyTOtargetrow[key];
                     }
                 }
-                if (GENERIC.INTEGER.strTOint(クarrFromCSV[I2].Split(クCOLUMNKUGIRI.ToCharArray())[クKEYCOLUMN], int.MinValue) == key)
+                string[] arrKeyRow = クarrFromCSV[I2].Split(クCOLUMNKUGIRI.ToCharArray());
+                if (クKEYCOLUMN <= arrKeyRow.Length - 1 && GENERIC.INTEGER.strTOint(arrKeyRow[クKEYCOLUMN], int.MinValue) == key)
                 {
                     targetrow = I2;
                     if (dic_keyTOtargetrow == null)
@@ -659,7 +669,7 @@ namespace JalreZa
                         break;
                     }
                 }
-                for (int I1 = クSTARTROW; I1 <= クarrFromCSV.Length - 1; I1++)
+                for (int I1 = クSTARTROW; targetcolumn != int.MinValue && I1 <= クarrFromCSV.Length - 1; I1++)
                 {
                     string[] arrS2 = クarrFromCSV[I1].Split(クCOLUMNKUGIRI.ToCharArray());
                     int key = GENERIC.INTEGER.strTOint(arrS2[クKEYCOLUMN], int.MinValue);
