@@ -121,7 +121,7 @@ namespace IXRETRA
         public static JalreZa.dish item_dish(string central, int key, JalreZa.dish err)
         {
             JalreZa.textbag aaa = MASTER(central);
-            return JalreZa.DISH.item_dish(WPF_FOOD.MASTER_PUBLIC(central), key, err);
+            return JalreZa.DISH.item_dish(aaa, key, err);
         }
 
         /// <summary>
