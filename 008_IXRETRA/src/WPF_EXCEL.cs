@@ -47,6 +47,7 @@ namespace IXRETRA
         
         public static Workbook MargeFiles(List<string> HSpath,Workbook err)
         {
+            bool done = false;
             try
             {
                 Application app = Create_xlapp(true);
@@ -57,16 +58,21 @@ namespace IXRETRA
                 {
 
                 }
+                done = true;
                 return Hout;
             }
             catch
             {
-                // Any exception returns err. The finally block still quits Excel.
+                // Any exception returns err, and the finally block then quits Excel. On success
+                // Excel stays open, since the returned workbook lives in it.
                 return err;
             }
             finally
             {
-                Close_xlapp();
+                if (!done)
+                {
+                    Close_xlapp();
+                }
             }
         }
     }
