@@ -168,8 +168,8 @@ namespace IXRETRA
 
 			public static void JWord_plugin()
 			{
-				RegistryKey rk = Registry.ClassesRoot.OpenSubKey(@"\CLSID\{B83FC273-3522-4CC6-92EC-75CC86678DA4}", true);
-				RegistryKey rk2 = Registry.ClassesRoot.OpenSubKey(@"\CLSID\{2ACECADE-0BC7-4c6f-95CF-A221CC161B52}", true);
+				RegistryKey rk = Registry.ClassesRoot.OpenSubKey(@"\CLSID\{B83FC273-3522-4CC6-92EC-75CC86678DA4}", false);
+				RegistryKey rk2 = Registry.ClassesRoot.OpenSubKey(@"\CLSID\{2ACECADE-0BC7-4c6f-95CF-A221CC161B52}", false);
 				// The prompt is shown when either CLSID key is absent.
 				if (rk == null || rk2 == null)
 				{
