@@ -129,7 +129,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 				System.IO.Directory.Delete(checkdir);
 			} else {
 				//これがエラーとなる場合は、中央フォルダの指定元を再入力してもらう
-				IN_GENERIC.central(true);
+				rt = IN_GENERIC.central(true);
 			}
 			return rt;
 			// --- ---
