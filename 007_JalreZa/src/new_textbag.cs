@@ -83,11 +83,9 @@ namespace JalreZa
                 string titlearr = bef_arr[bef_titlerow];
                 string bodyarr = bef_keyTOstring[key];
 
-                // The splits here treat every character of the column delimiter as a separator,
-                // unlike the single-character replacement used when searching rows, so a
-                // multi-character column delimiter splits differently in the two places.
-                string[] titles = titlearr.Split(bef_columnkugiri.ToCharArray());
-                string[] values = bodyarr.Split(bef_columnkugiri.ToCharArray());
+                // The splits here cut on the whole column delimiter, as the row search does.
+                string[] titles = titlearr.Split(new string[] { bef_columnkugiri }, StringSplitOptions.None);
+                string[] values = bodyarr.Split(new string[] { bef_columnkugiri }, StringSplitOptions.None);
 
                 // Bounded by both the value count and the title count, since the extra columns
                 // are dropped below anyway.

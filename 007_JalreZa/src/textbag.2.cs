@@ -189,7 +189,7 @@ namespace JalreZa {
                     keys.Remove(keys.Max());
                 }
 
-                string[] bef_titlearr = (befクcsv != null && befクtitlerow <= befクcsv.Length - 1 ? befクcsv[befクtitlerow].Split(befクcolumnkugiri.ToCharArray()) : new string[0]);
+                string[] bef_titlearr = (befクcsv != null && befクtitlerow <= befクcsv.Length - 1 ? befクcsv[befクtitlerow].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None) : new string[0]);
 
                 for (int ii = 0; ii <= bef_titlearr.Length - 1; ii++) {
                     bef_titlearr[ii] = intextConvert(false, bef_titlearr[ii], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
@@ -200,7 +200,7 @@ namespace JalreZa {
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
                     // A key cell that strTOint cannot parse yields int.MinValue. Such rows are
                     // skipped, so int.MinValue itself can never be matched as a key here.
-                    var hhint = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(befクcolumnkugiri.ToCharArray()))[befクkeycolumn], int.MinValue);
+                    var hhint = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None))[befクkeycolumn], int.MinValue);
                     if (hhint != int.MinValue) {
                         if (hhint == key) {
                             return true;
@@ -254,7 +254,7 @@ namespace JalreZa {
                 int bef_titlecolumn = int.MinValue;
                 if (befクcsv != null && befクtitlerow <= befクcsv.Length - 1) {
                     if (!string.IsNullOrEmpty(title)) {
-                        var bef_titlearr = befクcsv[befクtitlerow].Split(befクcolumnkugiri.ToCharArray());
+                        var bef_titlearr = befクcsv[befクtitlerow].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                         for (int jj = 0; jj <= bef_titlearr.Length - 1; jj++) {
                             bef_titlearr[jj] = intextConvert(false, bef_titlearr[jj], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                             // The key column is never treated as a value column, even if its title
@@ -273,7 +273,7 @@ namespace JalreZa {
 
                 int bef_keyrow = int.MinValue;
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
-                    string[] bef_keyarr = befクcsv[ii].Split(befクcolumnkugiri.ToCharArray());
+                    string[] bef_keyarr = befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                     int bef_key = int.MinValue;
                     // Short rows with no key cell count as having no key instead of throwing.
                     if (befクkeycolumn <= bef_keyarr.Length - 1) {
@@ -287,7 +287,7 @@ namespace JalreZa {
 
 
                 if (bef_keyrow != int.MinValue && bef_titlecolumn != int.MinValue) {
-                    var bef_arrtext = befクcsv[bef_keyrow].Split(befクcolumnkugiri.ToCharArray());
+                    var bef_arrtext = befクcsv[bef_keyrow].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                     if (bef_titlecolumn <= bef_arrtext.Length - 1) {
                         // The stored field is still escaped, so it is decoded before being
                         // returned.
@@ -404,7 +404,7 @@ namespace JalreZa {
             public int[] keys() {
                 List<int> keys = new List<int>();
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
-                    int tint = GENERIC.INTEGER.strTOint(befクcsv[ii].Split(befクcolumnkugiri.ToCharArray())[befクkeycolumn], int.MinValue);
+                    int tint = GENERIC.INTEGER.strTOint(befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None)[befクkeycolumn], int.MinValue);
                     if (tint != int.MinValue) {
                         keys.Add(tint);
                     }
@@ -448,7 +448,7 @@ namespace JalreZa {
             public string[] titles() {
                 List<string> listretty = new List<string>();
 
-                string[] bef_title = befクcsv[befクtitlerow].Split(befクcolumnkugiri.ToCharArray());
+                string[] bef_title = befクcsv[befクtitlerow].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                 for (int ii = 0; ii <= bef_title.Length - 1; ii++) {
                     if (ii != befクkeycolumn) {
                         bef_title[ii] = intextConvert(false, bef_title[ii], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
@@ -530,7 +530,7 @@ namespace JalreZa {
                 // are stored raw in arr.
                 for (int jj = 0; jj <= befcsv.Length - 1; jj++) {
                     arr.Add(new List<string>());
-                    var tmpstr = befcsv[jj].Split(columnkugiri.ToCharArray());
+                    var tmpstr = befcsv[jj].Split(new string[] { columnkugiri }, StringSplitOptions.None);
                     for (int kk = 0; kk <= tmpstr.Length - 1; kk++) {
                         var SSS = tmpstr[kk];
                         SSS = intextConvert(false, SSS, outstring, outstring2, rowkugiri, columnkugiri);
@@ -681,7 +681,7 @@ namespace JalreZa {
 
                 int bef_titlecolumn = int.MinValue;
                 try {
-                    var bef_titlearr = befクcsv[befクtitlerow].Split(befクcolumnkugiri.ToCharArray());
+                    var bef_titlearr = befクcsv[befクtitlerow].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                     for (int jj = 0; jj <= bef_titlearr.Length - 1; jj++) {
                         bef_titlearr[jj] = intextConvert(false, bef_titlearr[jj], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                         if (jj != befクkeycolumn) {
@@ -704,7 +704,7 @@ namespace JalreZa {
                     // Values of the original rows are read first. Later duplicates of a key
                     // overwrite earlier ones.
                     for (int ii = befクstartrow; ii <= befクcsv.Length - 1; ii++) {
-                        var bef_keyarr = befクcsv[ii].Split(befクcolumnkugiri.ToCharArray());
+                        var bef_keyarr = befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
                         var bef_key1 = intextConvert(false, bef_keyarr[befクkeycolumn], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                         var bef_key2 = intextConvert(false, bef_keyarr[bef_titlecolumn], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                         int bef_key = GENERIC.INTEGER.strTOint(bef_key1, int.MinValue);

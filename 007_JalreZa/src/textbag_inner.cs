@@ -64,7 +64,7 @@ namespace JalreZa
                 for (int I1 = 0; I1 <= arrForCSV.Length - 1; I1++)
                 {
                     listForCSV.Add(new List<string>());
-                    string[] i2 = arrForCSV[I1].Split(クCOLUMNKUGIRI.ToCharArray());
+                    string[] i2 = arrForCSV[I1].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                     for (int I2 = 0; I2 <= i2.Length - 1; I2++)
                     {
                         string str = function.intextConvert(false, i2[I2], クOUTKUGIRI, クOUTKUGIRI2, クROWKUGIRI, クCOLUMNKUGIRI);
@@ -374,7 +374,7 @@ namespace JalreZa
             {
                 try
                 {
-                    string[] str = クarrFromCSV[I2].Split(クCOLUMNKUGIRI.ToCharArray());
+                    string[] str = クarrFromCSV[I2].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                     int i = GENERIC.INTEGER.strTOint(str[クKEYCOLUMN], int.MinValue);
                     if (i != int.MinValue)
                     {
@@ -462,7 +462,7 @@ namespace JalreZa
                 {
                     if (クarrFromCSV != null)
                     {
-                        string[] arrTl1 = クarrFromCSV[クTITLEROW].Split(クCOLUMNKUGIRI.ToCharArray());
+                        string[] arrTl1 = クarrFromCSV[クTITLEROW].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                         for (int I2 = 0; I2 <= arrTl1.Length - 1; I2++)
                         {
                             try
@@ -592,7 +592,7 @@ namespace JalreZa
                         I2 = dic_keyTOtargetrow[key];
                     }
                 }
-                string[] arrKeyRow = クarrFromCSV[I2].Split(クCOLUMNKUGIRI.ToCharArray());
+                string[] arrKeyRow = クarrFromCSV[I2].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                 if (クKEYCOLUMN <= arrKeyRow.Length - 1 && GENERIC.INTEGER.strTOint(arrKeyRow[クKEYCOLUMN], int.MinValue) == key)
                 {
                     targetrow = I2;
@@ -605,7 +605,7 @@ namespace JalreZa
                 }
             }
             int targetcolumn = int.MinValue;
-            string[] arrS1 = クarrFromCSV[クTITLEROW].Split(クCOLUMNKUGIRI.ToCharArray());
+            string[] arrS1 = クarrFromCSV[クTITLEROW].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
             for (int I1 = 0; I1 <= arrS1.Length - 1; I1++)
             {
                 if (string.IsNullOrEmpty(title))
@@ -636,7 +636,7 @@ namespace JalreZa
             string res = err;
             // A key or title that is not found leaves the index at int.MinValue, and the method
             // returns err without caching.
-            string[] arrRow = ((0 <= targetrow) && (targetrow <= クarrFromCSV.Length - 1)) ? クarrFromCSV[targetrow].Split(クCOLUMNKUGIRI.ToCharArray()) : new string[0];
+            string[] arrRow = ((0 <= targetrow) && (targetrow <= クarrFromCSV.Length - 1)) ? クarrFromCSV[targetrow].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None) : new string[0];
             if ((0 <= targetrow) && (targetrow <= クarrFromCSV.Length - 1) && (0 <= targetcolumn) && (targetcolumn <= arrRow.Length - 1))
             {
                 res = arrRow[targetcolumn];
@@ -660,7 +660,7 @@ namespace JalreZa
             try
             {
                 int targetcolumn = int.MinValue;
-                string[] arrS1 = クarrFromCSV[クTITLEROW].Split(クCOLUMNKUGIRI.ToCharArray());
+                string[] arrS1 = クarrFromCSV[クTITLEROW].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                 for (int I1 = 0; I1 <= arrS1.Length - 1; I1++)
                 {
                     if (I1 != クKEYCOLUMN && string.IsNullOrEmpty(arrS1[I1]) == false && function.intextConvert(false, arrS1[I1], クOUTKUGIRI, クOUTKUGIRI2, クROWKUGIRI, クCOLUMNKUGIRI).Equals(title))
@@ -671,7 +671,7 @@ namespace JalreZa
                 }
                 for (int I1 = クSTARTROW; targetcolumn != int.MinValue && I1 <= クarrFromCSV.Length - 1; I1++)
                 {
-                    string[] arrS2 = クarrFromCSV[I1].Split(クCOLUMNKUGIRI.ToCharArray());
+                    string[] arrS2 = クarrFromCSV[I1].Split(new string[] { クCOLUMNKUGIRI }, StringSplitOptions.None);
                     int key = GENERIC.INTEGER.strTOint(arrS2[クKEYCOLUMN], int.MinValue);
                     string value = function.intextConvert(false, arrS2[targetcolumn], クOUTKUGIRI, クOUTKUGIRI2, クROWKUGIRI, クCOLUMNKUGIRI);
                     dic_repl.Add(key, value);
