@@ -127,6 +127,7 @@ namespace JalreZa.Tests
         {
             var dic = new System.Collections.Generic.Dictionary<int, int> { [3] = 30, [-1] = 7 };
             Assert.Equal(dic, GENERIC.dicANDtext.textTOintint(GENERIC.dicANDtext.intintTOtext(dic)));
+            Assert.Empty(GENERIC.dicANDtext.textTOintint(GENERIC.dicANDtext.intintTOtext(new System.Collections.Generic.Dictionary<int, int>())));
         }
 
         [Fact]

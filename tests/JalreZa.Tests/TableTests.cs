@@ -23,6 +23,8 @@ namespace JalreZa.Tests
             Assert.Equal(2400, KIJUN2025.ミネラル_A類.item(bag, 12, "だん性", "", false, k, true, double.NaN)); // max "∞" parses by culture
             Assert.Equal(2000, KIJUN2025.ミネラル_A類.item_加算属性による変更分(bag, 30, "妊娠中期", k, true, double.NaN));
             Assert.True(double.IsNaN(KIJUN2025.ミネラル_A類.item(bag, 0, "だん性", "", false, ca, true, double.NaN)));
+            var fe = new eiyo { name = "鉄", tani = "mg" };
+            Assert.Equal(3.5, KIJUN2025.ミネラル_A類.item(bag, 4, "女性", "", true, fe, true, -1)); // no 鉄分少な目 value at 4
         }
 
         [Fact]
@@ -149,6 +151,18 @@ namespace JalreZa.Tests
         {
             var bag = new DATABASE.textbag(new[] { ";;名前", "1;;a=3b-3b=b" }, "\r\n", ";;", 0, 1, 0, "=", "-");
             Assert.Equal("a;;b", bag.item(1, "名前", "?"));
+        }
+
+        [Fact]
+        public void PlainTextbagEditsAfterDeletesAndUnderANewTitle()
+        {
+            var bag = new textbag(",名前\r\n1,りんご", "\r\n", ",", 0, 0, 1, "=", "-");
+            bag.delete(1);
+            bag.delete(1);
+            bag.add(1, "名前", "なし");
+            Assert.Equal("なし", bag.item(1, "名前", "?"));
+            bag.add(2, "色", "赤");
+            Assert.Equal(new Dictionary<int, string> { [2] = "赤" }, bag.dic_keyTOstring("色"));
         }
 
         [Fact]
