@@ -44,11 +44,11 @@ namespace ウソ元号_WPF__20191013__
 
             List<string> eralist = JalreZa.JAPANESE_ERA.EraList();
 
-            List<string> WArongEra = new List<string>();
+            List<string> WrongEraList = new List<string>();
 
             // Candidates that are real era names or repeats are dropped, so the round always ends
             // with three distinct decoys.
-            while(WArongEra.Count != 3)
+            while(WrongEraList.Count != 3)
             {
                 List<string> eachWords = new List<string>();
 
@@ -86,9 +86,9 @@ namespace ウソ元号_WPF__20191013__
                 }
                 
                 if (!eralist.Contains(MakeWrongEra)){
-                    if (!WArongEra.Contains(MakeWrongEra))
+                    if (!WrongEraList.Contains(MakeWrongEra))
                     {
-                        WArongEra.Add(MakeWrongEra);
+                        WrongEraList.Add(MakeWrongEra);
                     }
 
                 }
@@ -100,9 +100,9 @@ namespace ウソ元号_WPF__20191013__
 
             List<string> QUESTIONS = new List<string>();
             QUESTIONS.Add(this.nowOK);
-            for(int j = 0; j <= WArongEra.Count - 1; j++)
+            for(int j = 0; j <= WrongEraList.Count - 1; j++)
             {
-                QUESTIONS.Add(WArongEra[j]);
+                QUESTIONS.Add(WrongEraList[j]);
             }
 
             // The shuffle puts the real name on any of the four buttons.

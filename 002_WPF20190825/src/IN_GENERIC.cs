@@ -195,10 +195,10 @@ namespace エアロビ_メッツ_WPF__20190825__
 
 
             //格納場所を探す
-            string notfind = "";
+            string folder = "";
             try
             {
-                notfind =
+                folder =
                     IN_GENERIC.SETTING.item("中央フォルダ|Snglhdlitlmeionh", "");
             }
             catch
@@ -207,20 +207,20 @@ namespace エアロビ_メッツ_WPF__20190825__
             }
 
             if
-                ((notfind == null || notfind.Equals("")) || isreset
+                ((folder == null || folder.Equals("")) || isreset
                 )
             {
                 MessageBox.Show("データの保存先（中央フォルダ）を設定します。");
 
-                string s;
+                string selectpath;
 
                 // Repeats until an existing folder is entered; there is no way to leave the dialog
                 // without one.
                 while (true)
                 {
-                    s = IXRETRA.WPF_GENERIC.STRING.InputBox(JalreZa.GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
+                    selectpath = IXRETRA.WPF_GENERIC.STRING.InputBox(JalreZa.GENERIC.STRING.LANGUAGE.フォルダ名を指定してください().str(), "");
 
-                    if (s != null && Directory.Exists(s))
+                    if (selectpath != null && Directory.Exists(selectpath))
                     {
                         break;
                     }
@@ -229,14 +229,14 @@ namespace エアロビ_メッツ_WPF__20190825__
                         , "", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                IN_GENERIC.SETTING.add("中央フォルダ|Snglhdlitlmeionh", s);
+                IN_GENERIC.SETTING.add("中央フォルダ|Snglhdlitlmeionh", selectpath);
 
 
                 //もう一度調べる
                 return CENTRAL(false);
             }
 
-            return notfind;
+            return folder;
         }
 
 
@@ -307,7 +307,7 @@ namespace エアロビ_メッツ_WPF__20190825__
                 string key_hs = keyTOkey(key);
 
                 // CreateSubKey makes the key when absent, so this works even on first run.
-                var mlifetimes = readkey.GetValueNames();
+                var valuenames = readkey.GetValueNames();
 
                 //閉じる
                 readkey.Close();
@@ -315,7 +315,7 @@ namespace エアロビ_メッツ_WPF__20190825__
 
 
                 //存在確認
-                return mlifetimes.Contains(key_hs);
+                return valuenames.Contains(key_hs);
             }
 
             //指定したKEYで項目を読む

@@ -54,9 +54,9 @@ namespace エアロビ_メッツ_WPF__20190825__
 
                 // When parsing fails, kcal falls back to 0 and minutes fall back to 1, so the
                 // divisions below never divide by zero.
-                double kcalmin = JalreZa.GENERIC.DOUBLE.strTOdbl(kcal_min.Text.ToString(), 0);
-                double minutemin = JalreZa.GENERIC.DOUBLE.strTOdbl(minute_min.Text.ToString(), 1);
-                double minutemax = JalreZa.GENERIC.DOUBLE.strTOdbl(minute_max.Text.ToString(), 1);
+                double kcalmin = JalreZa.GENERIC.DOUBLE.strTOdbl(kcal_min.Text, 0);
+                double minutemin = JalreZa.GENERIC.DOUBLE.strTOdbl(minute_min.Text, 1);
+                double minutemax = JalreZa.GENERIC.DOUBLE.strTOdbl(minute_max.Text, 1);
 
 
 
@@ -122,13 +122,13 @@ namespace エアロビ_メッツ_WPF__20190825__
                 {
                     // The code must stay the first line of each item, because
                     // Sports_list_SelectionChanged parses line one back into a code.
-                    List<string> CUENTO = new List<string>();
+                    List<string> itemlines = new List<string>();
 
                     //足りない強度を無くして配列に入れる
                     string sportstext = "";
                     try
                     {
-                        CUENTO.Add(mincodelist[i].ToString());
+                        itemlines.Add(mincodelist[i].ToString());
 
 
                         //変数がない場合は用意する
@@ -141,34 +141,34 @@ namespace エアロビ_メッツ_WPF__20190825__
                             codeTOsmlname = IXRETRA.WPF_SPORTS.METS.codeTOkind_dictionary(CENTRAL, false);
                         }
 
-                        CUENTO.Add(codeTObigname[mincodelist[i]]);  //これは文字列で入ってくる
-                        CUENTO.Add(codeTOsmlname[mincodelist[i]]);  //これは文字列で入ってくる
+                        itemlines.Add(codeTObigname[mincodelist[i]]);  //これは文字列で入ってくる
+                        itemlines.Add(codeTOsmlname[mincodelist[i]]);  //これは文字列で入ってくる
 
 
                         //配列から表示を作る：METs表記
                         double メッツ = codeTOmets[mincodelist[i]];
-                        CUENTO.Add(メッツ.ToString() + "Mets");
+                        itemlines.Add(メッツ.ToString() + "Mets");
 
 
                         //配列から表示を作る：kcal表記
                         double 分_低 = 
-                            JalreZa.GENERIC.DOUBLE.strTOdbl(minute_min.Text.ToString(), 0) / 60;
+                            JalreZa.GENERIC.DOUBLE.strTOdbl(minute_min.Text, 0) / 60;
                         double 分_高 = 
-                            JalreZa.GENERIC.DOUBLE.strTOdbl(minute_max.Text.ToString(), 0) / 60;
+                            JalreZa.GENERIC.DOUBLE.strTOdbl(minute_max.Text, 0) / 60;
 
                         double 最低消費 = 
                             JalreZa.SPORTS.METSCALC.metsTOkcal(メッツ, 分_低, weight_min).min;
                         double 最大消費 = 
                             JalreZa.SPORTS.METSCALC.metsTOkcal(メッツ, 分_高, weight_max).max;
 
-                        CUENTO.Add(new JalreZa.minmaxdbl { min = 最低消費, max = 最大消費 }.minmax(2, "kcal"));
+                        itemlines.Add(new JalreZa.minmaxdbl { min = 最低消費, max = 最大消費 }.minmax(2, "kcal"));
 
 
                         double ex_分_低 = 
                             JalreZa.SPORTS.METSCALC.metsTOex(メッツ, 分_低);
                         double ex_分_高 = 
                             JalreZa.SPORTS.METSCALC.metsTOex(メッツ, 分_高);
-                        CUENTO.Add(new JalreZa.minmaxdbl { min = ex_分_低, max = ex_分_高 }.minmax(1, "Ex"));
+                        itemlines.Add(new JalreZa.minmaxdbl { min = ex_分_低, max = ex_分_高 }.minmax(1, "Ex"));
 
                     }
                     catch
@@ -179,7 +179,7 @@ namespace エアロビ_メッツ_WPF__20190825__
                     {
                         // Runs even after a failure, so an item still appears with whatever lines
                         // were collected, at least the code.
-                        sportstext = string.Join("\r\n", CUENTO.ToArray());  //改行で繋げる
+                        sportstext = string.Join("\r\n", itemlines.ToArray());  //改行で繋げる
                         sports_list.Items.Add(sportstext);
                     }
                 }
@@ -261,8 +261,8 @@ namespace エアロビ_メッツ_WPF__20190825__
 
                 //１行目のコードを取ってくる
                 int sportsmincode = JalreZa.GENERIC.INTEGER.strTOint(sports_list.SelectedValue.ToString().Split("\r\n".ToCharArray())[0], int.MinValue);
-                double minute_min = JalreZa.GENERIC.DOUBLE.strTOdbl(this.minute_min.Text.ToString(), 0);
-                double minute_max = JalreZa.GENERIC.DOUBLE.strTOdbl(this.minute_max.Text.ToString(), 0);
+                double minute_min = JalreZa.GENERIC.DOUBLE.strTOdbl(this.minute_min.Text, 0);
+                double minute_max = JalreZa.GENERIC.DOUBLE.strTOdbl(this.minute_max.Text, 0);
 
 
 

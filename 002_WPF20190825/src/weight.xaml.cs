@@ -33,12 +33,12 @@ namespace エアロビ_メッツ_WPF__20190825__
 
                 calc3.weight_min =
                     JalreZa.GENERIC.DOUBLE.strTOdbl(
-                      weight_min.Text.ToString(), double.NaN);
+                      weight_min.Text, double.NaN);
                 // NaN marks unparsable input, so the next page is never reached with a missing
                 // weight.
                 calc3.weight_max =
                     JalreZa.GENERIC.DOUBLE.strTOdbl(
-                      weight_max.Text.ToString(), double.NaN);
+                      weight_max.Text, double.NaN);
 
                 if (double.IsNaN(calc3.weight_min) || double.IsNaN(calc3.weight_max))
                 {

@@ -220,17 +220,17 @@ namespace エクセル纏_20201123__
             {
                 try
                 {
-                    string rk = item(key, "");
+                    string stored = item(key, "");
 
                     // Nothing stored, or an empty result, gives err. A single-item list is stored
                     // as the item plus the separator, for example "abc|".
-                    if (rk == null || rk.Length == 0)
+                    if (stored == null || stored.Length == 0)
                     {
                         return err;
                     }
 
-                    string aisu = rk.Substring(0, rk.Length - 1);
-                    string kguri = rk.Substring(rk.Length - 1);
+                    string aisu = stored.Substring(0, stored.Length - 1);
+                    string kguri = stored.Substring(stored.Length - 1);
 
                     return aisu.Split(kguri.ToCharArray());
                 }
@@ -266,10 +266,10 @@ namespace エクセル纏_20201123__
                     // the failure into err, as it does for a missing value or a decrypt failure.
                     RegistryKey hantei2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(KEYTEXT, false);
                     string scriptxt_key = keyTOkey(key);
-                    string a = (string)hantei2.GetValue(scriptxt_key);
-                    a = ataiANDango(false, key, a);
+                    string atai = (string)hantei2.GetValue(scriptxt_key);
+                    atai = ataiANDango(false, key, atai);
                     hantei2.Close();
-                    return a;
+                    return atai;
                 }
                 catch
                 {

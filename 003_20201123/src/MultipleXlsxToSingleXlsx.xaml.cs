@@ -44,7 +44,7 @@ namespace エクセル纏_20201123__
         {
             try
             {
-                string folder = input_TargetFolder.Text.ToString();
+                string folder = input_TargetFolder.Text;
                 // The folder must already exist. Otherwise the user is warned and no Excel
                 // instance is started.
                 if (folder == null || !Directory.Exists(folder))
@@ -313,10 +313,9 @@ namespace エクセル纏_20201123__
 
                         }
                     }
-                    // The single-character substring is just a backslash separator. A run at
-                    // 14:30:05 on a given day writes 【連結後ファイル】yyyyMMdd_HHmmss.xlsx, for example
-                    // …_143005.xlsx, into the folder that was read.
-                    book.SaveAs(folder + "\\".Substring(0, 1)
+                    // A run at 14:30:05 on a given day writes 【連結後ファイル】yyyyMMdd_HHmmss.xlsx, for
+                    // example …_143005.xlsx, into the folder that was read.
+                    book.SaveAs(folder + "\\"
                         + "【連結後ファイル】"
                         + System.DateTime.Now.ToString("yyyyMMdd_HHmmss")
                         + ".xlsx"
@@ -389,7 +388,7 @@ namespace エクセル纏_20201123__
                     sheet = book.Worksheets[1];
                     // The output file is created before any source is read, so its name is stamped
                     // with the start time.
-                    book.SaveAs(folder + "\\".Substring(0, 1)
+                    book.SaveAs(folder + "\\"
                         + "【連結後ファイル】"
                         + System.DateTime.Now.ToString("yyyyMMdd_HHmmss")
                         + ".xlsx"
@@ -416,7 +415,7 @@ namespace エクセル纏_20201123__
                                             , Type.Missing, Type.Missing
                                         );
 
-                                        for (int p1 = 1; p1 <= fileTEMP.Worksheets.Count - 1 + 1; p1++)
+                                        for (int p1 = 1; p1 <= fileTEMP.Worksheets.Count; p1++)
                                         {
                                             try
                                             {
