@@ -305,17 +305,17 @@ namespace JalreZa
                     int zannkatotal = total - lst.Sum();
 
                     //残りの合計金額で使える辞書の値の中の最大値
-                    int maxindex = int.MinValue;
+                    int maxvalue = int.MinValue;
                     for (int i = 0; i <= priority.Length - 1; i++)
                     {
                         if (priority[i] <= zannkatotal)
                         {
-                            if (maxindex <= priority[i]) maxindex = priority[i];
+                            if (maxvalue <= priority[i]) maxvalue = priority[i];
                         }
                     }
 
                     //辞書の値の中から、残りの合計金額で使える辞書の値が一つもないとき、残りの合計返却値に戻し、終了
-                    if (maxindex == int.MinValue)
+                    if (maxvalue == int.MinValue)
                     {
                         lst.Add(zannkatotal);
                         return lst.ToArray();
@@ -325,8 +325,8 @@ namespace JalreZa
                     //そのときの小数点以下を切り捨て、割る数と割られる数をかけた値を残りの合計金額から引き、
                     //残りの合計返却値に、小数点以下を切り捨てた結果と、
                     //残りの合計金額で使える辞書の値の中の最大値の値を入力
-                    int[] adds = new int[zannkatotal / maxindex];
-                    for (int i = 0; i <= adds.Length - 1; i++) adds[i] = maxindex;
+                    int[] adds = new int[zannkatotal / maxvalue];
+                    for (int i = 0; i <= adds.Length - 1; i++) adds[i] = maxvalue;
                     lst.AddRange(adds.ToList());
 
                     int saAB = total - lst.Sum();
@@ -521,21 +521,21 @@ namespace JalreZa
 
                 int stepwork = 0;
                 int maxnumberwork = HSnumber;
-                int numeratorstep_denominator = System.Math.Abs(HSnumber) + 1; // 数列の分子
+                int crntnumber = System.Math.Abs(HSnumber) + 1; // 数列の分子
                 do
                 {
                     // 偶数のとき２で割る
-                    if (numeratorstep_denominator % 2 == 0)
-                        numeratorstep_denominator /= 2;
+                    if (crntnumber % 2 == 0)
+                        crntnumber /= 2;
                     // 奇数のとき３をかけて1を足す
                     else
-                        numeratorstep_denominator = numeratorstep_denominator * 3 + 1;
+                        crntnumber = crntnumber * 3 + 1;
 
                     ///計算途中の最大値を更新
-                    maxnumberwork = System.Math.Max(maxnumberwork, numeratorstep_denominator);
+                    maxnumberwork = System.Math.Max(maxnumberwork, crntnumber);
 
                     stepwork++; // ステップ数カウント
-                } while (numeratorstep_denominator != 1);
+                } while (crntnumber != 1);
                 if (STEPtrueMAXfalse) ret = stepwork;
                 else ret = maxnumberwork;
 
@@ -1187,15 +1187,15 @@ namespace JalreZa
                     {
                         Random rng = new Random(DateTime.Now.Millisecond - DateTime.Now.Second);//時刻でランダム
 
-                        string crntgrr = "";
-                        while (crntgrr.Length != moji_count)
+                        string crnttext = "";
+                        while (crnttext.Length != moji_count)
                         {
                             sx = rng.Next(0, ryaku.Count - 1);
-                            crntgrr = crntgrr + ryaku[sx];
+                            crnttext = crnttext + ryaku[sx];
                         }
-                        if (HStext.IndexOf(crntgrr) == -1)
+                        if (HStext.IndexOf(crnttext) == -1)
                         {
-                            return crntgrr;
+                            return crnttext;
                         }
                     }
                     moji_count++;
@@ -4098,8 +4098,7 @@ namespace JalreZa
                             }
                             tate[i] = String.Join(",", hitsugisyu);
                         }
-                        string text = String.Join("\r\n", tate);
-                        A_csv = text;
+                        A_csv = String.Join("\r\n", tate);
                         return true;
                     }
                     else
@@ -4242,8 +4241,7 @@ namespace JalreZa
                         bunsi = bunsi * 10;
                         bunbo = bunbo * 10;
                     }
-                    string ret = ((int)bunsi).ToString() + "/" + ((int)bunbo).ToString();
-                    fraobj = ret;
+                    fraobj = ((int)bunsi).ToString() + "/" + ((int)bunbo).ToString();
                 }
 
             }
