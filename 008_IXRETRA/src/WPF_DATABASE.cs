@@ -103,15 +103,15 @@ namespace IXRETRA
 					if(!Directory.Exists(クbackup_folderpath)){Directory.CreateDirectory(クbackup_folderpath);}
 					// Backup name is base_yyyyMMddHHmmss(guid).csv; the GUID keeps two backups
 					// taken in the same second from overwriting each other.
-					string fff="";
-					fff+=クbackup_file;
-					fff+=@"_";
-					fff+=DateTime.Now.ToString(@"yyyyMMddHHmmss");
-					fff+=@"(";
-					fff+=Guid.NewGuid().ToString();
-					fff+=@").csv";//txtから変更2024.04.09
-					fff=クbackup_folderpath+@"\"+fff;
-					WPF_GENERIC.VOID.textTOfile(fff,ffall);
+					string backuppath="";
+					backuppath+=クbackup_file;
+					backuppath+=@"_";
+					backuppath+=DateTime.Now.ToString(@"yyyyMMddHHmmss");
+					backuppath+=@"(";
+					backuppath+=Guid.NewGuid().ToString();
+					backuppath+=@").csv";//txtから変更2024.04.09
+					backuppath=クbackup_folderpath+@"\"+backuppath;
+					WPF_GENERIC.VOID.textTOfile(backuppath,ffall);
 
 					//────────────────
 					//元データについて、分解します。
@@ -161,15 +161,15 @@ titlerow,startrow,keycolumn,outstring,outstring2
 
 				//ファイルを毎回バックアップします。
 				if(!Directory.Exists(クbackup_folderpath)){Directory.CreateDirectory(クbackup_folderpath);}
-				string fff="";
-				fff+=クbackup_file;
-				fff+=@"_";
-				fff+=DateTime.Now.ToString(@"yyyyMMddHHmmss");
-				fff+=@"(";
-				fff+=Guid.NewGuid().ToString();
-				fff+=@").csv";
-				fff=クbackup_folderpath+@"\"+fff;
-				WPF_GENERIC.VOID.textTOfile(fff,ffall);
+				string backuppath="";
+				backuppath+=クbackup_file;
+				backuppath+=@"_";
+				backuppath+=DateTime.Now.ToString(@"yyyyMMddHHmmss");
+				backuppath+=@"(";
+				backuppath+=Guid.NewGuid().ToString();
+				backuppath+=@").csv";
+				backuppath=クbackup_folderpath+@"\"+backuppath;
+				WPF_GENERIC.VOID.textTOfile(backuppath,ffall);
 
 				//────────────────
 				//元データについて、分解します。

@@ -19,18 +19,18 @@ namespace IXRETRA
         private static JalreZa.textbag MMASTER(string central, string folder, string file, string defaulttext,
                                    int titlerow, int startrow, int keycolumn, string rowkugiri, string columnkugiri, string outkugiri, string outkugiri2)
         {
-            string fullfol = central + @"\".Substring(0,1) + folder;
+            string fullfol = central + @"\" + folder;
             if (Directory.Exists(fullfol) == false) { Directory.CreateDirectory(fullfol); }
-            string fullfil = fullfol + @"\".Substring(0, 1) + file;
+            string fullfil = fullfol + @"\" + file;
             string str =WPF_GENERIC.STRING.fileTOtext(fullfil, "");
             if ((str == null) || (str.Equals("")))
             {
                 WPF_GENERIC.VOID.textTOfile(fullfil, defaulttext);
                 str = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
             }
-            JalreZa.textbag aaa = new JalreZa.textbag();
-            aaa.set(str, titlerow, startrow, keycolumn, rowkugiri, columnkugiri, outkugiri, outkugiri2);
-            return aaa;
+            JalreZa.textbag bag = new JalreZa.textbag();
+            bag.set(str, titlerow, startrow, keycolumn, rowkugiri, columnkugiri, outkugiri, outkugiri2);
+            return bag;
         }
 
         /// <summary>
@@ -42,13 +42,13 @@ namespace IXRETRA
         {
             try
             {
-                string fullfol = central + @"\".Substring(0, 1) + folder;
+                string fullfol = central + @"\" + folder;
                 if (Directory.Exists(fullfol) == false) { Directory.CreateDirectory(fullfol); }
-                string fullfil = fullfol + @"\".Substring(0, 1) + file;
+                string fullfil = fullfol + @"\" + file;
                 string p1 = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
-                string backfolder = fullfol + @"\".Substring(0, 1) + backupfolder;
+                string backfolder = fullfol + @"\" + backupfolder;
                 if (Directory.Exists(backfolder) == false) { Directory.CreateDirectory(backfolder); }
-                WPF_GENERIC.VOID.textTOfile(backfolder + @"\".Substring(0, 1) + backupfile, p1);
+                WPF_GENERIC.VOID.textTOfile(backfolder + @"\" + backupfile, p1);
                 string p2 = MASTER(central).save(p1, "");
                 if ((p2 == null) || (p2.Equals(""))) { return false; }
                 WPF_GENERIC.VOID.textTOfile(fullfil, p2);
@@ -97,8 +97,8 @@ namespace IXRETRA
         {
             try
             {
-                JalreZa.textbag aaa = MASTER(central);
-                if (!JalreZa.DISH.add_dish(ref aaa, code_newINTMIN, HSdish)) { return false; }
+                JalreZa.textbag bag = MASTER(central);
+                if (!JalreZa.DISH.add_dish(ref bag, code_newINTMIN, HSdish)) { return false; }
                 if (issave)
                 {
                     return SAVE(central);
@@ -120,8 +120,7 @@ namespace IXRETRA
 
         public static JalreZa.dish item_dish(string central, int key, JalreZa.dish err)
         {
-            JalreZa.textbag aaa = MASTER(central);
-            return JalreZa.DISH.item_dish(aaa, key, err);
+            return JalreZa.DISH.item_dish(MASTER(central), key, err);
         }
 
         /// <summary>
@@ -132,7 +131,7 @@ namespace IXRETRA
         public static List<JalreZa.codeminmaxdbl> fdshlistTOfoodlist(string central, JalreZa.dish dishobj, List<JalreZa.codeminmaxdbl> err)
         {
             {
-                JalreZa.textbag aaa = MASTER(central);
+                JalreZa.textbag bag = MASTER(central);
                 Dictionary<int, JalreZa.dish> HSdic = new Dictionary<int, JalreZa.dish>();
                 List<int> kacodelist = codeTOname(central).Keys.ToList();
                 for (int i = 0; i <= kacodelist.Count - 1; i += 1)
@@ -155,20 +154,20 @@ namespace IXRETRA
         private static JalreZa.textbag MASTER(string central) {
             if (クobj == null)
             {
-                string fullfol = central + @"\".Substring(0, 1) + JalreZa.KINDofFOOD.FOLDERNAME;
+                string fullfol = central + @"\" + JalreZa.KINDofFOOD.FOLDERNAME;
                 if (Directory.Exists(fullfol) == false) { Directory.CreateDirectory(fullfol); }
-                string fullfil = fullfol + @"\".Substring(0, 1) + JalreZa.KINDofFOOD.FILENAME;
+                string fullfil = fullfol + @"\" + JalreZa.KINDofFOOD.FILENAME;
                 string str = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
                 if ((str == null) || (str.Equals("")))
                 {
                     WPF_GENERIC.VOID.textTOfile(fullfil, JalreZa.KINDofFOOD.DEFAULT);
                     str = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
                 }
-                JalreZa.textbag aaa = new JalreZa.textbag();
-                aaa.set(str, JalreZa.KINDofFOOD.TITLEROW, JalreZa.KINDofFOOD.STARTROW, JalreZa.KINDofFOOD.KEYCOLUMN,
+                JalreZa.textbag bag = new JalreZa.textbag();
+                bag.set(str, JalreZa.KINDofFOOD.TITLEROW, JalreZa.KINDofFOOD.STARTROW, JalreZa.KINDofFOOD.KEYCOLUMN,
                     JalreZa.KINDofFOOD.ROWKUGIRI, JalreZa.KINDofFOOD.COLUMNKUGIRI, JalreZa.KINDofFOOD.OUTKUGIRI,
                     JalreZa.KINDofFOOD.OUTKUGIRI2);
-                クobj = aaa;
+                クobj = bag;
             }
             return クobj;
         }

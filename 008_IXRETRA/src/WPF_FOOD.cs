@@ -16,20 +16,19 @@ namespace IXRETRA
         private static JalreZa.textbag MMASTER(string central, string folder, string file, string defaulttext,
                                    int titlerow, int startrow, int keycolumn, string rowkugiri, string columnkugiri, string outkugiri, string outkugiri2)
         {
-            // @"\".Substring(0, 1) is a single backslash. A central of "C:\m" with folder "FOOD"
-            // gives "C:\m\FOOD".
-            string fullfol = central + @"\".Substring(0, 1) + folder;
+            // A central of "C:\m" with folder "FOOD" gives "C:\m\FOOD".
+            string fullfol = central + @"\" + folder;
             if (Directory.Exists(fullfol) == false) { Directory.CreateDirectory(fullfol); }
-            string fullfil = fullfol + @"\".Substring(0, 1) + file;
+            string fullfil = fullfol + @"\" + file;
             string str = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
             if ((str == null) || (str.Equals("")))
             {
                 WPF_GENERIC.VOID.textTOfile(fullfil, defaulttext);
                 str = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
             }
-            JalreZa.textbag aaa = new JalreZa.textbag();
-            aaa.set(str, titlerow, startrow, keycolumn, rowkugiri, columnkugiri, outkugiri, outkugiri2);
-            return aaa;
+            JalreZa.textbag bag = new JalreZa.textbag();
+            bag.set(str, titlerow, startrow, keycolumn, rowkugiri, columnkugiri, outkugiri, outkugiri2);
+            return bag;
         }
 
         /// <summary>
@@ -41,13 +40,13 @@ namespace IXRETRA
         {
             try
             {
-                string fullfol = central + @"\".Substring(0, 1) + folder;
+                string fullfol = central + @"\" + folder;
                 if (Directory.Exists(fullfol) == false) { Directory.CreateDirectory(fullfol); }
-                string fullfil = fullfol + @"\".Substring(0, 1) + file;
+                string fullfil = fullfol + @"\" + file;
                 string p1 = WPF_GENERIC.STRING.fileTOtext(fullfil, "");
-                string backfolder = fullfol + @"\".Substring(0, 1) + backupfolder;
+                string backfolder = fullfol + @"\" + backupfolder;
                 if (Directory.Exists(backfolder) == false) { Directory.CreateDirectory(backfolder); }
-                WPF_GENERIC.VOID.textTOfile(backfolder + @"\".Substring(0, 1) + backupfile, p1);
+                WPF_GENERIC.VOID.textTOfile(backfolder + @"\" + backupfile, p1);
                 string p2 = MASTER(central).save(p1, "");
                 if ((p2 == null) || (p2.Equals(""))) { return false; }
                 WPF_GENERIC.VOID.textTOfile(fullfil, p2);

@@ -15,7 +15,7 @@ namespace IXRETRA
             {
                 if (System.IO.Directory.Exists(central) == false) { System.IO.Directory.CreateDirectory(central); }
                 // A central of "C:\m" gives "C:\m\FOOD_SYMBOLCONVATION\FOOD_SYMBOLCONVATION.csv".
-                string path = central + @"\".Substring(0, 1) + "FOOD_SYMBOLCONVATION" + @"\".Substring(0, 1)
+                string path = central + @"\" + "FOOD_SYMBOLCONVATION" + @"\"
                     + "FOOD_SYMBOLCONVATION.csv";
                 string txt = WPF_GENERIC.STRING.fileTOtext(path, "");
                 if ((txt == null) || (txt.Equals("")))

@@ -319,16 +319,16 @@ namespace IXRETRA
 						HSpanel.Children.Add(textBlock);
 
 						//棒グラフ
-						Grid isoRasyBar = new Grid();
-						isoRasyBar.Background = Brushes.Orange;
+						Grid bar = new Grid();
+						bar.Background = Brushes.Orange;
 						// Bars take up to 80% of the panel's Width, scaled by value / max. For
 						// example, Width 500 with value 5 and max 10 gives 400 * 0.5 = 200.
-						isoRasyBar.Width = HSpanel.Width / 100 * 80;
-						isoRasyBar.Width = isoRasyBar.Width * (HSdic[jikos[countJikos]] / max);
-						isoRasyBar.Height = 10;
-						isoRasyBar.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-						isoRasyBar.Margin = new Thickness(10, 0, 0, 0);
-						HSpanel.Children.Add(isoRasyBar);
+						bar.Width = HSpanel.Width / 100 * 80;
+						bar.Width = bar.Width * (HSdic[jikos[countJikos]] / max);
+						bar.Height = 10;
+						bar.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+						bar.Margin = new Thickness(10, 0, 0, 0);
+						HSpanel.Children.Add(bar);
 
 						//本当の数値
 						TextBlock textBlockN = new TextBlock();
@@ -379,8 +379,7 @@ namespace IXRETRA
 					{
 						return;
 					}
-					// @"\".Substring(0, 1) is a single backslash used as the path separator.
-					string outputFolder = folder + @"\".Substring(0, 1) + "CouldNotTranslateText(BCA08BD3-0653-4908-BE66-D995FDCA31B4)";
+					string outputFolder = folder + @"\" + "CouldNotTranslateText(BCA08BD3-0653-4908-BE66-D995FDCA31B4)";
 					List<string> list = new List<string>();
 					try
 					{
@@ -393,7 +392,7 @@ namespace IXRETRA
 					try
 					{
 						string[] files = JalreZa.GENERIC.STRING.filesINfolder(outputFolder, false);
-						string backupFolder = outputFolder + @"\".Substring(0, 1) + "Backup_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
+						string backupFolder = outputFolder + @"\" + "Backup_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
 						if (!System.IO.Directory.Exists(backupFolder))
 						{
 							System.IO.Directory.CreateDirectory(backupFolder);
@@ -423,7 +422,7 @@ namespace IXRETRA
 									{
 									}
 								}
-								string backupPath = backupFolder + @"\".Substring(0, 1) + System.IO.Path.GetFileName(files[i]);
+								string backupPath = backupFolder + @"\" + System.IO.Path.GetFileName(files[i]);
 								// Each existing file is moved into the timestamped backup only
 								// after its lines have been merged. Files that fail stay in place.
 								System.IO.File.Move(files[i], backupPath);
@@ -439,7 +438,7 @@ namespace IXRETRA
 					// Lines from the old files may repeat earlier entries, so the combined list is
 					// deduplicated again before writing.
 					list = JalreZa.GENERIC.STRING.distinct(list);
-					string path = outputFolder + @"\".Substring(0, 1) + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt";
+					string path = outputFolder + @"\" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt";
 					string joined = string.Join("\r\n", list.ToArray());
 					WPF_GENERIC.VOID.textTOfile(path, joined);
 				}
@@ -709,20 +708,18 @@ namespace IXRETRA
 								// number, then the same separator. For scheme 0 that gives "text
 								// c1 sig c1" + c2 + "0" + c2. The verify branch below relies on
 								// this shape.
-								string retstr = Signature_No0 + ch + No0str + ch;
-								return retstr;
+								return Signature_No0 + ch + No0str + ch;
 							}
 							else if (No == 2)
 							{
-								string Signature_No0 = WPF_GENERIC.STRING.ElectronicSignature2.No2(TOsignature, HStext, HSkey, "");
-								if (Signature_No0 == null || Signature_No0.Length == 0)
+								string Signature_No2 = WPF_GENERIC.STRING.ElectronicSignature2.No2(TOsignature, HStext, HSkey, "");
+								if (Signature_No2 == null || Signature_No2.Length == 0)
 								{
 									return err;
 								}
-								string No0str = No.ToString();
-								char ch = JalreZa.GENERIC.STRING.notHASstring(Signature_No0 + No0str);
-								string retstr = Signature_No0 + ch + No0str + ch;
-								return retstr;
+								string No2str = No.ToString();
+								char ch = JalreZa.GENERIC.STRING.notHASstring(Signature_No2 + No2str);
+								return Signature_No2 + ch + No2str + ch;
 							}
 						}
 						else
@@ -730,7 +727,7 @@ namespace IXRETRA
 							// The last char is the outer separator. Tarray[0] is the full No0
 							// output and Tarray[1] is the scheme number. A number that does not
 							// parse gives int.MinValue, which returns err.
-							string A = HStext.Substring(HStext.Length - 1); string[] Tarray = HStext.Substring(0, HStext.Length - 1).Split(A.ToCharArray());
+							string separator = HStext.Substring(HStext.Length - 1); string[] Tarray = HStext.Substring(0, HStext.Length - 1).Split(separator.ToCharArray());
 							string TARGET = Tarray[0];
 							int No = JalreZa.GENERIC.INTEGER.strTOint(Tarray[1], int.MinValue);
 							if (No == int.MinValue)
@@ -768,22 +765,19 @@ namespace IXRETRA
 						{
 							string SN = WPF_GENERIC.STRING.SIGNATURE.CreateSignature(HStext, HSkey);
 
-							string ret = err;
-
 							// The separator is chosen so that it does not occur in either the text
 							// or the signature. As a result, the split in the verify branch yields
 							// exactly the text and the signature.
 							char ch = JalreZa.GENERIC.STRING.notHASstring(SN + HStext);
 
-							ret = HStext + ch + SN + ch;
-							return ret;
+							return HStext + ch + SN + ch;
 						}
 						else
 						{
 							// The input must end with the separator added at signing. On a good
 							// signature the original text is returned without the signature, and
 							// otherwise err.
-							string A = HStext.Substring(HStext.Length - 1); string[] Tarray = HStext.Substring(0, HStext.Length - 1).Split(A.ToCharArray());
+							string separator = HStext.Substring(HStext.Length - 1); string[] Tarray = HStext.Substring(0, HStext.Length - 1).Split(separator.ToCharArray());
 							string TARGET = Tarray[0];
 							string SIGNATURE = Tarray[1];
 
@@ -949,16 +943,14 @@ namespace IXRETRA
 						R.FromXmlString(PublicKey);
 						//暗号化した共通キーは、テキストファイルなどに保存しなければならないので
 						//バイナリをBase64文字列に変換する
-						byte[] Rara = System.Text.Encoding.UTF8.GetBytes(ks);
-						RSAEncryption = Convert.ToBase64String(R.Encrypt(Rara, false));
+						byte[] ksByte = System.Text.Encoding.UTF8.GetBytes(ks);
+						RSAEncryption = Convert.ToBase64String(R.Encrypt(ksByte, false));
 
-						string[] confu = new string[COUNT]; confu[KEY] = RSAEncryption; confu[TEXT] = EncryptionText;
+						string[] parts = new string[COUNT]; parts[KEY] = RSAEncryption; parts[TEXT] = EncryptionText;
 						// The separator is picked so that it does not appear in either part, which
 						// makes the split in Decrypt exact.
-						char ch = JalreZa.GENERIC.STRING.notHASstring(string.Join("", confu));
-						string ret = string.Join(ch.ToString(), confu) + ch;
-
-						return ret;
+						char ch = JalreZa.GENERIC.STRING.notHASstring(string.Join("", parts));
+						return string.Join(ch.ToString(), parts) + ch;
 					}
 					catch
 					{
@@ -981,28 +973,27 @@ namespace IXRETRA
 						RSACryptoServiceProvider R = new RSACryptoServiceProvider();
 
 						//記号で区切る
-						string conf = HSmoji.Substring(HSmoji.Length - 1); string[] confu = HSmoji.Substring(0, HSmoji.Length - 1).Split(conf.ToCharArray());
+						string separator = HSmoji.Substring(HSmoji.Length - 1); string[] parts = HSmoji.Substring(0, HSmoji.Length - 1).Split(separator.ToCharArray());
 
 
-						string EncryptionText = confu[TEXT];
-						string RSAEncryption = confu[KEY];
+						string EncryptionText = parts[TEXT];
+						string RSAEncryption = parts[KEY];
 
 						//RSAアルゴリズムでRSAEncryptionを復号して
 						//共通キーを取り出す
-						string PrivateKeyNanpa = "";
+						string CommonKey = "";
 
 						R.FromXmlString(PrivateKey);
 						byte[] RSAEncryptionByte = Convert.FromBase64String(RSAEncryption);
 						// This must use the same padding flag (false, PKCS#1 v1.5) that Encrypt
 						// used, or the symmetric key cannot be recovered.
 						byte[] RSADecryptionByte = R.Decrypt(RSAEncryptionByte, false);
-						PrivateKeyNanpa = System.Text.Encoding.UTF8.GetString(RSADecryptionByte);
+						CommonKey = System.Text.Encoding.UTF8.GetString(RSADecryptionByte);
 
 						//EncryptionTextを共通キーで復号して
 						//文字列を取り出す
 
-						string ret = JalreZa.GENERIC.STRING.DecryptString(EncryptionText, PrivateKeyNanpa);
-						return ret;
+						return JalreZa.GENERIC.STRING.DecryptString(EncryptionText, CommonKey);
 					}
 					catch
 					{
