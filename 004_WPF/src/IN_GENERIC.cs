@@ -46,17 +46,17 @@ namespace ライフゲーム_WPF_
         {
             string keynm = "中央フォルダ|WNLtogdfslhvoir";
 
-            string pc = "";
+            string centraldir = "";
             // Clearing the stored value first ensures the recursive call further down does not
             // find the old folder.
             if (isreset) { SETTING.add(keynm, ""); }
 
-            pc = SETTING.item(keynm, "");
+            centraldir = SETTING.item(keynm, "");
 
-            if (isreset || !System.IO.Directory.Exists(pc))
+            if (isreset || !System.IO.Directory.Exists(centraldir))
             {
 
-                bool b;
+                bool isauto;
                 if (IXRETRA.WPF_GENERIC.STRING.dialogbox_string_select(MainWindow.クthis, new JalreZa.languagestring()
                 {
                     Japanese = "当ソフトが作成したデータの保存先を指定してください。\r\n" +
@@ -77,14 +77,14 @@ namespace ライフゲーム_WPF_
                 }.str()
                              , new string[] { "Auto", "Manual" }, "Manual").Equals("Auto"))
                 {
-                    b = true;
+                    isauto = true;
                 }
                 else
                 {
-                    b = false;
+                    isauto = false;
                 }
 
-                if (!b)
+                if (!isauto)
                 {
                     while (true)
                     {
@@ -109,7 +109,7 @@ namespace ライフゲーム_WPF_
 
                             folder = folder2;
                             string add = "";
-                            if (!b)
+                            if (!isauto)
                             {
                                 add = folder + "\r\n";
                             }
@@ -144,42 +144,41 @@ namespace ライフゲーム_WPF_
                         }
                     }
                 }
-                // "\\".Substring(0, 1) is a single backslash path separator.
-                string tateyokoLiquidationfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) +
-                                "\\".Substring(0, 1) +
+                string autofolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) +
+                                "\\" +
                                 "ライフゲーム";
-                if (b)
+                if (isauto)
                 {
-                    try { System.IO.Directory.CreateDirectory(tateyokoLiquidationfolder); } catch { }
-                    SETTING.add(keynm, tateyokoLiquidationfolder);
+                    try { System.IO.Directory.CreateDirectory(autofolder); } catch { }
+                    SETTING.add(keynm, autofolder);
                 }
                 // Re-enters with isreset false to re-read the saved folder and run the write check
                 // below on it.
-                pc = central(false);
+                centraldir = central(false);
             }
 
             // Write check: a subfolder with a unique GUID and timestamp name is created and then
             // deleted. If creation fails, the folder is treated as unusable and the user is asked
             // again through central(true).
-            string hash = "";
+            string checkdir = "";
             do
             {
-                hash = Guid.NewGuid().ToString() + "(" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ")";
-                hash = pc + "\\".Substring(0, 1) + hash;
-            } while (System.IO.Directory.Exists(hash));
+                checkdir = Guid.NewGuid().ToString() + "(" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ")";
+                checkdir = centraldir + "\\" + checkdir;
+            } while (System.IO.Directory.Exists(checkdir));
 
-            try { System.IO.Directory.CreateDirectory(hash); } catch { }
-            if (System.IO.Directory.Exists(hash))
+            try { System.IO.Directory.CreateDirectory(checkdir); } catch { }
+            if (System.IO.Directory.Exists(checkdir))
             {
-                System.IO.Directory.Delete(hash);
+                System.IO.Directory.Delete(checkdir);
             }
             else
             {
-                pc = central(true);
+                centraldir = central(true);
             }
 
 
-            return pc;
+            return centraldir;
         }
 
 
@@ -591,7 +590,7 @@ namespace ライフゲーム_WPF_
             }
             public static void language_translation(bool TOjapanese, System.Windows.Controls.TextBlock obj)
             {
-                string a = obj.Text.ToString();
+                string a = obj.Text;
                 a = language_translation(TOjapanese, a);
                 obj.Text = a;
             }
@@ -610,9 +609,9 @@ namespace ライフゲーム_WPF_
                     if (arr.Length == 0) { return; }
                     str = string.Join("\r\n", arr);
 
-                    string hss = HSfolder + "\\".Substring(0, 1) + "LANGUAGE";
+                    string languagedir = HSfolder + "\\" + "LANGUAGE";
                     WPF_GENERIC.VOID.textTOfile(
-                          hss + "\\".Substring(0, 1) + "CouldNotTransition_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString() + ".txt"
+                          languagedir + "\\" + "CouldNotTransition_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString() + ".txt"
                         , str);
                     IN_GENERIC.SETTING.add(KEY, "");
                 }
@@ -764,7 +763,7 @@ namespace ライフゲーム_WPF_
                 string[] s_byo = new string[arr.Length];
 
 
-                string str1 = "", str2 = "", jkl = "";
+                string str1 = "", str2 = "", joined = "";
                 int yea, Byo;
                 TimeSpan span;
 
@@ -787,10 +786,10 @@ namespace ライフゲーム_WPF_
                 // A second separator, absent from both encoded lists, joins them into the outer
                 // string in the same leading-separator form.
                 char junk2 = JalreZa.GENERIC.STRING.notHASstring(str1 + str2);
-                jkl = junk2 + string.Join("" + junk2, new string[] { str1, str2 });
+                joined = junk2 + string.Join("" + junk2, new string[] { str1, str2 });
 
 
-                SETTING.add(HSkey, jkl);
+                SETTING.add(HSkey, joined);
             }
 
             /// <summary>

@@ -43,10 +43,10 @@ namespace ライフゲーム_WPF_
 			try
 			{
 				// label_birth
-				label_birth.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_birth.Text.ToString());
+				label_birth.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_birth.Text);
 
 				// label_survival
-				label_survival.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_survival.Text.ToString());
+				label_survival.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_survival.Text);
 
 				// button_create
 				button_create.Content = IN_GENERIC.LANGUAGE.language_translation
@@ -142,7 +142,7 @@ namespace ライフゲーム_WPF_
 		{
 			try
 			{
-				function.panel_TOtrue(INTEGER.strTOint(input_create.Text.ToString(), 4), this);
+				function.panel_TOtrue(INTEGER.strTOint(input_create.Text, 4), this);
 			}
 			catch (Exception ex)
 			{
@@ -156,10 +156,10 @@ namespace ライフゲーム_WPF_
 			try
 			{
 				// 誕生と継続で必要な生きてたら色付きセルの数
-				int S_Min = INTEGER.strTOint(input_survivalmin.Text.ToString(), 2),
-					S_Max = INTEGER.strTOint(input_survivalmax.Text.ToString(), 3),
-					B_Min = INTEGER.strTOint(input_birthmin.Text.ToString(), 3),
-					B_Max = INTEGER.strTOint(input_birthmax.Text.ToString(), 3);
+				int S_Min = INTEGER.strTOint(input_survivalmin.Text, 2),
+					S_Max = INTEGER.strTOint(input_survivalmax.Text, 3),
+					B_Min = INTEGER.strTOint(input_birthmin.Text, 3),
+					B_Max = INTEGER.strTOint(input_birthmax.Text, 3);
 
 				// まず、元のグリッドのTrue/Falseを、BoolArrに保存
 				bool[][] BoolArr = new bool[クobj == null ? 0 : クobj.Length][];
@@ -441,7 +441,7 @@ namespace ライフゲーム_WPF_
 				string FALSEstring)
 			{
 				// 下のテキストボックスから取得
-				string input_pattern_text = tthis.input_pattern.Text.ToString();
+				string input_pattern_text = tthis.input_pattern.Text;
 
 				// 「改行以外で存在しない文字、しないなら"\t"」
 				char used = STRING.notHASstring(input_pattern_text);

@@ -50,8 +50,8 @@ namespace ライフゲーム_WPF_
             {
                 // Labels are translated once at load. Any failure is swallowed, so the Japanese
                 // text from the XAML stays.
-                label_birth.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_birth.Text.ToString());
-                label_survival.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_survival.Text.ToString());
+                label_birth.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_birth.Text);
+                label_survival.Text = IN_GENERIC.LANGUAGE.language_translation(false, label_survival.Text);
                 button_create.Content = IN_GENERIC.LANGUAGE.language_translation(false, button_create.Content.ToString());
                 click_next.Content = IN_GENERIC.LANGUAGE.language_translation(false, click_next.Content.ToString());
 
@@ -105,7 +105,7 @@ namespace ライフゲーム_WPF_
             try
             {
                 // 4 is passed as the fallback and matches the box's default text.
-                function.panel_TOtrue(INTEGER.strTOint(input_create.Text.ToString(), 4), this);
+                function.panel_TOtrue(INTEGER.strTOint(input_create.Text, 4), this);
                 function.show_textFROMクcharobj(this);
             }
             catch (Exception ex)
@@ -121,10 +121,10 @@ namespace ライフゲーム_WPF_
             {
                 // Each fallback matches its box's default text. An unparsable entry therefore acts
                 // like the standard 2 to 3 survival and 3 to 3 birth rule.
-                int survivalmin = INTEGER.strTOint(input_survivalmin.Text.ToString(), 2);
-                int survivalmax = INTEGER.strTOint(input_survivalmax.Text.ToString(), 3);
-                int birthmin = INTEGER.strTOint(input_birthmin.Text.ToString(), 3);
-                int birthmax = INTEGER.strTOint(input_birthmax.Text.ToString(), 3);
+                int survivalmin = INTEGER.strTOint(input_survivalmin.Text, 2);
+                int survivalmax = INTEGER.strTOint(input_survivalmax.Text, 3);
+                int birthmin = INTEGER.strTOint(input_birthmin.Text, 3);
+                int birthmax = INTEGER.strTOint(input_birthmax.Text, 3);
                 // The new generation is built first and the text is redrawn from it afterwards.
                 function.change_クcharobj_DEARorALIVE(this, survivalmin, survivalmax, birthmin, birthmax);
                 function.show_textFROMクcharobj(this);
@@ -295,22 +295,22 @@ namespace ライフゲーム_WPF_
 
             public static void InputPatternToGrid(doing_2 tthis, string TRUEstring, string FALSEstring)
             {
-                string patternCore = tthis.input_pattern.Text.ToString();
-                char hugohugoStringChar = STRING.notHASstring(patternCore);
+                string patternCore = tthis.input_pattern.Text;
+                char separatorChar = STRING.notHASstring(patternCore);
 
                 // notHASstring supplies a character that does not occur in the text. It serves as
                 // a single separator, so CRLF, CR and LF all split the text into lines the same
                 // way.
-                string[] rouArr = patternCore.Replace("\r\n", hugohugoStringChar.ToString()).Replace("\r", hugohugoStringChar.ToString()).Replace("\n", hugohugoStringChar.ToString()).Split(hugohugoStringChar);
-                bool[][] local_クcharobj = new bool[rouArr.Length][];
+                string[] rowArr = patternCore.Replace("\r\n", separatorChar.ToString()).Replace("\r", separatorChar.ToString()).Replace("\n", separatorChar.ToString()).Split(separatorChar);
+                bool[][] local_クcharobj = new bool[rowArr.Length][];
 
                 for (int local_クcharobj_index = 0; local_クcharobj_index <= local_クcharobj.Length - 1; local_クcharobj_index++)
                 {
                     List<bool> preCol = [];
 
-                    for (int rouArr_col_index = 0; rouArr_col_index <= rouArr[local_クcharobj_index].Length - 1; rouArr_col_index++)
+                    for (int rowArr_col_index = 0; rowArr_col_index <= rowArr[local_クcharobj_index].Length - 1; rowArr_col_index++)
                     {
-                        string colKey = rouArr[local_クcharobj_index].Substring(rouArr_col_index, 1);
+                        string colKey = rowArr[local_クcharobj_index].Substring(rowArr_col_index, 1);
                         // Characters other than the true and false strings are skipped, so a
                         // parsed row's length is its count of "t" and "f" characters.
                         if (colKey.Equals(TRUEstring))
@@ -504,8 +504,7 @@ namespace ライフゲーム_WPF_
                 }
                 // Rows are joined with CRLF. The monospaced font keeps the ■ and □ squares in
                 // columns.
-                string shou = String.Join("\r\n", showTEXT);
-                tthis.show_text.Text = shou;
+                tthis.show_text.Text = String.Join("\r\n", showTEXT);
             }
         }
     }

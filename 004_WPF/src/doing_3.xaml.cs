@@ -57,10 +57,10 @@ namespace ライフゲーム_WPF_
 
 			string[] _l=NameArr(クcentral,isJapanese(),new string[0]);
 
-			ListBox i=select_name;{
-				i.Items.Clear();
+			ListBox listbox=select_name;{
+				listbox.Items.Clear();
 				for(int u=0;u<=_l.Length-1;u++){
-					i.Items.Add(_l[u]);
+					listbox.Items.Add(_l[u]);
 				}
 			}
 
@@ -116,10 +116,10 @@ namespace ライフゲーム_WPF_
 			try{
 				
 				string _s="";{
-					ListBox i=select_name;
+					ListBox listbox=select_name;
 					// With no selection, an empty name is passed to NameToPattern.
-					if(i!=null && i.SelectedIndex!=-1){
-						_s=i.SelectedValue.ToString();
+					if(listbox!=null && listbox.SelectedIndex!=-1){
+						_s=listbox.SelectedValue.ToString();
 					}
 				}
 
@@ -149,7 +149,7 @@ namespace ライフゲーム_WPF_
 			try{
 				
 				string[] _s;{
-					string _os=input_name.Text.ToString();
+					string _os=input_name.Text;
 					// The returned char is used as the one separator that \r\n, \r and \n are all
 					// mapped to. This makes \r\n count as a single line break, not two.
 					char _等=notHASstring(_os);
@@ -211,7 +211,7 @@ namespace ライフゲーム_WPF_
 
 			public static void show_クyesno(doing_3 t)
 			{
-				Brush _thinks=new SolidColorBrush(Colors.Gray);
+				Brush _alives=new SolidColorBrush(Colors.Gray);
 				Brush _deads=new SolidColorBrush(Colors.LightGray);
 
 				// The display is rebuilt from scratch on every call, one horizontal StackPanel per
@@ -226,7 +226,7 @@ namespace ライフゲーム_WPF_
 						Grid c=new Grid();{
 							c.Width=32;
 							c.Height=32;
-							c.Background=t.クyesno[i][j]?_thinks:_deads;
+							c.Background=t.クyesno[i][j]?_alives:_deads;
 						}
 						r.Children.Add(c);
 					}
@@ -329,13 +329,13 @@ namespace ライフゲーム_WPF_
 				// Every neighbour count is taken from the old grid before any new state is
 				// written. The next generation goes into a separate list _c, so a cell that
 				// changes never affects its neighbours' counts in the same step.
-				int[][] _sakado=new int[t.クyesno.Count][];{
-					for(int i=0;i<=_sakado.Length-1;i++){
-						_sakado[i]=new int[t.クyesno[i].Count];
+				int[][] _neighbours=new int[t.クyesno.Count][];{
+					for(int i=0;i<=_neighbours.Length-1;i++){
+						_neighbours[i]=new int[t.クyesno[i].Count];
 					}
 
-					for(int i=0;i<=_sakado.Length-1;i++){
-						for(int j=0;j<=_sakado[i].Length-1;j++){
+					for(int i=0;i<=_neighbours.Length-1;i++){
+						for(int j=0;j<=_neighbours[i].Length-1;j++){
 							int k=0;
 
 							// Edge cells skip the missing neighbours outside the grid instead of
@@ -360,7 +360,7 @@ namespace ライフゲーム_WPF_
 								k++;
 							}
 
-							if(i!=_sakado.Length-1){
+							if(i!=_neighbours.Length-1){
 								if(j!=0 && t.クyesno[i+1][j-1]){
 									k++;
 								}
@@ -372,7 +372,7 @@ namespace ライフゲーム_WPF_
 								}
 							}
 
-							_sakado[i][j]=k;
+							_neighbours[i][j]=k;
 						}
 					}
 				}
@@ -385,12 +385,12 @@ namespace ライフゲーム_WPF_
 								if(t.クyesno[i][j]){
 									//生きているセルが生き残る
 
-									int _TtoTmin=strTOint(t.input_TtoT_min.Text.ToString(),0);
-									int _TtoTmax=strTOint(t.input_TtoT_max.Text.ToString(),8);
+									int _TtoTmin=strTOint(t.input_TtoT_min.Text,0);
+									int _TtoTmax=strTOint(t.input_TtoT_max.Text,8);
 									// A live cell stays alive when min <= count <= max, inclusive
 									// at both ends. The defaults 0 and 8 span every possible count
 									// of 0 to 8.
-									if(_TtoTmin<=_sakado[i][j] && !(_sakado[i][j]>_TtoTmax)){
+									if(_TtoTmin<=_neighbours[i][j] && !(_neighbours[i][j]>_TtoTmax)){
 										_c[i].Add(true);
 									}else{
 										_c[i].Add(false);
@@ -399,11 +399,11 @@ namespace ライフゲーム_WPF_
 								}else{
 									//死んでいる（非リア充的な）セルが生かされる
 
-									int _FtoTmin=strTOint(t.input_FtoT_min.Text.ToString(),0);
-									int _FtoTmax=strTOint(t.input_FtoT_max.Text.ToString(),8);
+									int _FtoTmin=strTOint(t.input_FtoT_min.Text,0);
+									int _FtoTmax=strTOint(t.input_FtoT_max.Text,8);
 									// A dead cell becomes alive under the same inclusive rule,
 									// using the FtoT bounds.
-									if(_FtoTmin<=_sakado[i][j] && !(_sakado[i][j]>_FtoTmax)){
+									if(_FtoTmin<=_neighbours[i][j] && !(_neighbours[i][j]>_FtoTmax)){
 										//リア充が増える
 
 										_c[i].Add(true);

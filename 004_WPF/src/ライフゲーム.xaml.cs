@@ -100,11 +100,11 @@ namespace ライフゲーム_WPF_
             try
             {
                 //●取得
-                char chr_ = JalreZa.GENERIC.STRING.notHASstring(this.show_物体名.Text.ToString());
+                char chr_ = JalreZa.GENERIC.STRING.notHASstring(this.show_物体名.Text);
                 // chr_ serves as the split separator, so all three line-ending forms are turned
                 // into it first. "\r\n" must be replaced before the single "\n" and "\r", or one
                 // line break would become two.
-                string[] strARR = this.show_物体名.Text.ToString().Replace("\r\n", chr_.ToString()).Replace("\n", chr_.ToString()).Replace("\r", chr_.ToString()).Split(chr_);
+                string[] strARR = this.show_物体名.Text.Replace("\r\n", chr_.ToString()).Replace("\n", chr_.ToString()).Replace("\r", chr_.ToString()).Split(chr_);
                 bool[][] boolpara = new bool[strARR.Length][];
                 for (int i = 0; i <= (strARR.Length - 1); i++)
                 {
@@ -120,13 +120,13 @@ namespace ライフゲーム_WPF_
                 // The second argument is passed as the fallback value. The minimums use
                 // int.MinValue and the maximums int.MaxValue, so a bound left unparsed leaves that
                 // side open.
-                int int1_ = JalreZa.GENERIC.INTEGER.strTOint(this.input_生存_min.Text.ToString(), int.MinValue);//int.MinValue = -2147483648
-                int int2_ = JalreZa.GENERIC.INTEGER.strTOint(this.input_生存_max.Text.ToString(), int.MaxValue);//int.MaxValue = 2147483647
-                int int3_ = JalreZa.GENERIC.INTEGER.strTOint(this.input_誕生_min.Text.ToString(), int.MinValue);//int.MinValue = -2147483648
-                int int4_ = JalreZa.GENERIC.INTEGER.strTOint(this.input_誕生_max.Text.ToString(), int.MaxValue);//int.MaxValue = 2147483647
+                int survivalMin = JalreZa.GENERIC.INTEGER.strTOint(this.input_生存_min.Text, int.MinValue);//int.MinValue = -2147483648
+                int survivalMax = JalreZa.GENERIC.INTEGER.strTOint(this.input_生存_max.Text, int.MaxValue);//int.MaxValue = 2147483647
+                int birthMin = JalreZa.GENERIC.INTEGER.strTOint(this.input_誕生_min.Text, int.MinValue);//int.MinValue = -2147483648
+                int birthMax = JalreZa.GENERIC.INTEGER.strTOint(this.input_誕生_max.Text, int.MaxValue);//int.MaxValue = 2147483647
                 // Birth bounds come first and survival bounds second, the reverse of the on-screen
                 // order.
-                bool[][] boolpara_ = LIFEGAME.NextGeneration(boolpara, int3_, int4_, int1_, int2_);
+                bool[][] boolpara_ = LIFEGAME.NextGeneration(boolpara, birthMin, birthMax, survivalMin, survivalMax);
 
                 //●反映
                 string[] strARR1 = new string[boolpara_.Length];
@@ -152,7 +152,7 @@ namespace ライフゲーム_WPF_
             try
             {
                 //●取得
-                string str3 = this.show_物体名.Text.ToString();
+                string str3 = this.show_物体名.Text;
                 char chr_ = JalreZa.GENERIC.STRING.notHASstring(str3);//●取得
                 // A trailing newline yields a final empty row, which draws no cells but still adds
                 // a 4 px spacer.
@@ -166,46 +166,45 @@ namespace ライフゲーム_WPF_
                         boolpara[i][n] = strARR[i].Substring(n, 1).Equals("1");
                     }
                 }
-                bool[][] GETARR = boolpara;
 
                 //●反映
-                System.Windows.Controls.StackPanel orz4 = new System.Windows.Controls.StackPanel();
-                orz4.Orientation = System.Windows.Controls.Orientation.Vertical;
-                orz4.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+                System.Windows.Controls.StackPanel rowsPanel = new System.Windows.Controls.StackPanel();
+                rowsPanel.Orientation = System.Windows.Controls.Orientation.Vertical;
+                rowsPanel.VerticalAlignment = System.Windows.VerticalAlignment.Top;
                 //-----
-                for (int i = 0; i <= (GETARR.Length - 1); i++)
+                for (int i = 0; i <= (boolpara.Length - 1); i++)
                 {
-                    System.Windows.Controls.StackPanel orz3 = new System.Windows.Controls.StackPanel();
-                    orz3.Orientation = System.Windows.Controls.Orientation.Horizontal;
-                    orz3.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                    System.Windows.Controls.StackPanel rowPanel = new System.Windows.Controls.StackPanel();
+                    rowPanel.Orientation = System.Windows.Controls.Orientation.Horizontal;
+                    rowPanel.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                     //-----
-                    for (int n = 0; n <= (GETARR[i].Length - 1); n++)
+                    for (int n = 0; n <= (boolpara[i].Length - 1); n++)
                     {
-                        System.Windows.Controls.Grid orz2 = new System.Windows.Controls.Grid();
+                        System.Windows.Controls.Grid cell = new System.Windows.Controls.Grid();
                         // Each cell is 16 px with a 4 px gap after it, so a row of n cells is 20n
                         // px wide; 5 cells take 100 px.
-                        orz2.Height = 16;
-                        orz2.Width = 16;
-                        SolidColorBrush orz1;
+                        cell.Height = 16;
+                        cell.Width = 16;
+                        SolidColorBrush cellBrush;
                         // Black means live and gray means dead.
-                        if (GETARR[i][n] == true)//●取得
+                        if (boolpara[i][n] == true)//●取得
                         {
-                            orz1 = new SolidColorBrush(System.Windows.Media.Colors.Black);
+                            cellBrush = new SolidColorBrush(System.Windows.Media.Colors.Black);
                         }
                         else
                         {
-                            orz1 = new SolidColorBrush(System.Windows.Media.Colors.Gray);
+                            cellBrush = new SolidColorBrush(System.Windows.Media.Colors.Gray);
                         }
-                        orz2.Background = orz1;
-                        orz3.Children.Add(orz2);
-                        orz3.Children.Add(new System.Windows.Controls.Grid() { Width = 4 });
+                        cell.Background = cellBrush;
+                        rowPanel.Children.Add(cell);
+                        rowPanel.Children.Add(new System.Windows.Controls.Grid() { Width = 4 });
                     }
-                    orz4.Children.Add(orz3);
-                    orz4.Children.Add(new System.Windows.Controls.Grid() { Height = 4 });
+                    rowsPanel.Children.Add(rowPanel);
+                    rowsPanel.Children.Add(new System.Windows.Controls.Grid() { Height = 4 });
                 }
                 //-----
                 this.show_scroll.Children.Clear();
-                this.show_scroll.Children.Add(orz4);
+                this.show_scroll.Children.Add(rowsPanel);
             }
             catch (Exception ex)
             {

@@ -42,7 +42,7 @@ namespace 体脂肪率_ＢＭＩ計_逆算器_ＷＰＦ__20190805__ {
         }
 
         private void toWEIGHT() {
-            double height = JalreZa.GENERIC.DOUBLE.strTOdbl(height_input.Text.ToString(), double.NaN);
+            double height = JalreZa.GENERIC.DOUBLE.strTOdbl(height_input.Text, double.NaN);
             // The slider keeps this between 10 and 40 in steps of 0.1, so it is never NaN.
             double BMI = bmi_input.Value;
 

@@ -45,12 +45,12 @@ namespace 体脂肪率_ＢＭＩ計_逆算器_ＷＰＦ__20190805__ {
         /// empty or partly typed box shows "？？？" instead of a number.
         /// </summary>
         private void toBMI() {
-            double height = JalreZa.GENERIC.DOUBLE.strTOdbl(weight_input.Text.ToString(), double.NaN);
-            double weight = JalreZa.GENERIC.DOUBLE.strTOdbl(height_input.Text.ToString(), double.NaN);
+            double weight = JalreZa.GENERIC.DOUBLE.strTOdbl(weight_input.Text, double.NaN);
+            double height = JalreZa.GENERIC.DOUBLE.strTOdbl(height_input.Text, double.NaN);
 
             double bmi = double.NaN;
-            if ((double.IsNaN(height) == false) && (double.IsNaN(weight) == false)) {
-                bmi = JalreZa.SPORTS.BMI.weightTObmi(weight, height);
+            if ((double.IsNaN(weight) == false) && (double.IsNaN(height) == false)) {
+                bmi = JalreZa.SPORTS.BMI.weightTObmi(height, weight);
             }
 
             if (double.IsNaN(bmi)) {

@@ -100,9 +100,8 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 						}
 					}
 				}
-				// "\\".Substring(0, 1) is a single backslash. The Auto folder is under My
-				// Documents.
-				string dirallauto = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "\\".Substring(0, 1) + "ライフゲーム";
+				// The Auto folder is under My Documents.
+				string dirallauto = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "\\" + "ライフゲーム";
 				if (isauto) {
 					System.IO.Directory.CreateDirectory(dirallauto);
 					SETTING.add(rtkey, dirallauto);
@@ -117,7 +116,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 			// already exists.
 			do {
 				checkdir = System.Guid.NewGuid().ToString() + "(" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ")";
-				checkdir = rt + "\\".Substring(0, 1) + checkdir;
+				checkdir = rt + "\\" + checkdir;
 			} while (System.IO.Directory.Exists(checkdir));
 			try {
 				System.IO.Directory.CreateDirectory(checkdir);
@@ -411,7 +410,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 			}
 			public static
 				void language_translation(bool TOjapanese, System.Windows.Controls.TextBlock obj) {
-				string otext = obj.Text.ToString();
+				string otext = obj.Text;
 				otext = language_translation(TOjapanese, otext);
 				obj.Text = otext;
 			}
@@ -429,8 +428,8 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__ {
 							}
 							list = string.Join("\r\n", ar);
 						}
-						string dirall = HSfolder + "\\".Substring(0, 1) + "LANGUAGE";
-						IXRETRA.WPF_GENERIC.VOID.textTOfile(dirall + "\\".Substring(0, 1) + "CouldNotTransition_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString() + ".txt", list);
+						string dirall = HSfolder + "\\" + "LANGUAGE";
+						IXRETRA.WPF_GENERIC.VOID.textTOfile(dirall + "\\" + "CouldNotTransition_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString() + ".txt", list);
 						SETTING.add("翻訳できなかった文字列" + "|" + "SOP5u4jd8-4380tybv38by84", "");
 					} catch {
 					}

@@ -78,7 +78,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
             double age = (double)input.age;
             try
             {
-                double percent = JalreZa.GENERIC.DOUBLE.strTOdbl(HR_XXpercent_input.Text.ToString(), double.NaN);
+                double percent = JalreZa.GENERIC.DOUBLE.strTOdbl(HR_XXpercent_input.Text, double.NaN);
                 if (double.IsNaN(percent))
                 {
                     this.HR_XXpercent.Text = "？？？";

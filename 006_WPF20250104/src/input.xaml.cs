@@ -36,8 +36,8 @@ public partial class input : Page
     {
         try
         {
-            anseiHR = JalreZa.GENERIC.DOUBLE.strTOdbl(anseiHR_input.Text.ToString(), double.NaN);
-            age = JalreZa.GENERIC.INTEGER.strTOint(age_input.Text.ToString(), int.MinValue);
+            anseiHR = JalreZa.GENERIC.DOUBLE.strTOdbl(anseiHR_input.Text, double.NaN);
+            age = JalreZa.GENERIC.INTEGER.strTOint(age_input.Text, int.MinValue);
             if (double.IsNaN(anseiHR) || age == int.MinValue)
             {
                 IXRETRA.WPF_GENERIC.VOID.messageErr("", JalreZa.GENERIC.STRING.LANGUAGE.数値のみ入力できます().str(), true);

@@ -39,8 +39,8 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
             {
                 // int.MinValue marks text that could not be parsed, including empty text, and is
                 // checked below.
-                int HRquiet = JalreZa.GENERIC.INTEGER.strTOint(tthis.input_HRquiet.Text.ToString(), int.MinValue);
-                int age = JalreZa.GENERIC.INTEGER.strTOint(tthis.input_age.Text.ToString(), int.MinValue);
+                int HRquiet = JalreZa.GENERIC.INTEGER.strTOint(tthis.input_HRquiet.Text, int.MinValue);
+                int age = JalreZa.GENERIC.INTEGER.strTOint(tthis.input_age.Text, int.MinValue);
                 double percent = tthis.input_percent.Value;
 
                 // The slider runs 0 to 100, and the shown value is rounded to 2 places, e.g.
@@ -81,7 +81,7 @@ namespace 有酸素運動の目標心拍数_WPF__20250104__
         {
             try
             {
-                int age = JalreZa.GENERIC.INTEGER.strTOint(this.input_age.Text.ToString(), int.MinValue);
+                int age = JalreZa.GENERIC.INTEGER.strTOint(this.input_age.Text, int.MinValue);
                 int HRmax = JalreZa.SPORTS.AEROBIC.HRmax(age);
                 // Maximum heart rate is left blank when the age is not a number. The target is
                 // still refreshed because it also depends on age.
