@@ -81,16 +81,16 @@ namespace JalreZa
         {
             try
             {
-                int[] aT1 = HSobj.keys();
-                for (int i = 0; i <= aT1.Length - 1; i++)
+                int[] keys = HSobj.keys();
+                for (int i = 0; i <= keys.Length - 1; i++)
                 {
                     try
                     {
-                        string a1 = HSobj.item(aT1[i], T_kindA, "");
-                        string a2 = HSobj.item(aT1[i], T_kindB, "");
-                        if (kindA.Equals(a1) && kindB.Equals(a2))
+                        string itemkindA = HSobj.item(keys[i], T_kindA, "");
+                        string itemkindB = HSobj.item(keys[i], T_kindB, "");
+                        if (kindA.Equals(itemkindA) && kindB.Equals(itemkindB))
                         {
-                            return aT1[i];
+                            return keys[i];
                         }
                     }
                     catch { }
@@ -109,14 +109,14 @@ namespace JalreZa
             int key = kindAandkindBtokey(HSobj, kindA, kindB, int.MinValue);
             string minEQ = HSobj.item(key, T_alcoholPercentminEQ, "true");
             string maxEQ = HSobj.item(key, T_alcoholPercentmaxEQ, "true");
-            bool max = Convert.ToBoolean(minEQ);
-            bool min = Convert.ToBoolean(maxEQ);
+            bool minJust = Convert.ToBoolean(minEQ);
+            bool maxJust = Convert.ToBoolean(maxEQ);
             if (minTRUEmaxFALSE)
             {
-                return max;
+                return minJust;
             }
             else
-            { return min; }
+            { return maxJust; }
         }
 
         /// <summary>
@@ -153,23 +153,23 @@ namespace JalreZa
         /// </summary>
         public static Dictionary<string, List<string>> kindAtokindB(textbag HSobj)
         {
-            Dictionary<int, string> aT_1 = HSobj.dic_keyTOstring(T_kindA);
-            Dictionary<int, string> aT_2 = HSobj.dic_keyTOstring(T_kindB);
-            List<int> aT_3 = INTEGER.dickeyTOlist(aT_1);
+            Dictionary<int, string> keyTOkindA = HSobj.dic_keyTOstring(T_kindA);
+            Dictionary<int, string> keyTOkindB = HSobj.dic_keyTOstring(T_kindB);
+            List<int> keylist = INTEGER.dickeyTOlist(keyTOkindA);
             Dictionary<string, List<string>> ans = new Dictionary<string, List<string>>();
-            for (int i = 0; i <= aT_3.Count - 1; i++)
+            for (int i = 0; i <= keylist.Count - 1; i++)
             {
                 try
                 {
-                    string kindA = aT_1[aT_3[i]];
-                    string kindB = aT_2[aT_3[i]];
-                    List<string> aT_kindB = new List<string>();
+                    string kindA = keyTOkindA[keylist[i]];
+                    string kindB = keyTOkindB[keylist[i]];
+                    List<string> kindBlist = new List<string>();
                     if (ans.ContainsKey(kindA))
                     {
-                        aT_kindB = ans[kindA];
+                        kindBlist = ans[kindA];
                     }
-                    aT_kindB.Add(kindB);
-                    ans[kindA] = aT_kindB;
+                    kindBlist.Add(kindB);
+                    ans[kindA] = kindBlist;
                 }
                 catch { }
             }

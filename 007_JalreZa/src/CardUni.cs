@@ -69,14 +69,14 @@ namespace JalreZa
             }
             return ans;
         }
-        public static int Ui1501_21_ATK_pokeTOyugi(int DEF, int err)
+        public static int Ui1501_21_ATK_pokeTOyugi(int ATK, int err)
         {
-            if (DEF == 0)
+            if (ATK == 0)
             { return err; }
 
             // Input 10 gives 732, and -10 gives -732.
-            int ans = (int)(Math.Abs((decimal)DEF) * 22.32m + 509.01m);
-            if (DEF < 0)
+            int ans = (int)(Math.Abs((decimal)ATK) * 22.32m + 509.01m);
+            if (ATK < 0)
             {
                 ans = -1 * ans;
             }

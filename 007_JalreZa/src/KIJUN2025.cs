@@ -1988,9 +1988,9 @@ namespace JalreZa
 
                 炭水化物_B類を計算するために必要な栄養素一覧(obj);
 
-                var xxx = new Dictionary<eiyo, minmaxdbl>();
+                var eiyoTOminmax = new Dictionary<eiyo, minmaxdbl>();
 
-                xxx[new eiyo() { name = "エネルギー", tani = "kcal", }] = new minmaxdbl() { min = 2100, max = 2200 };
+                eiyoTOminmax[new eiyo() { name = "エネルギー", tani = "kcal", }] = new minmaxdbl() { min = 2100, max = 2200 };
 
                 パーセントエネルギー(obj, "糖質", "女性", 31, "", false, double.NaN);
                 パーセントエネルギー(obj, "糖質", "女性", 32, "妊娠中期", false, double.NaN);
@@ -2310,9 +2310,9 @@ namespace JalreZa
 
                 脂質_B類を計算するために必要な栄養素一覧(obj);
 
-                var xxx = new Dictionary<eiyo, minmaxdbl>();
+                var eiyoTOminmax = new Dictionary<eiyo, minmaxdbl>();
 
-                xxx[new eiyo() { name = "エネルギー", tani = "kcal", }] = new minmaxdbl() { min = 2100, max = 2200 };
+                eiyoTOminmax[new eiyo() { name = "エネルギー", tani = "kcal", }] = new minmaxdbl() { min = 2100, max = 2200 };
 
                 パーセントエネルギー(obj, "飽和脂肪酸" , "女性", 31, "", false, double.NaN);
                 パーセントエネルギー(obj, "飽和脂肪酸", "女性", 32, "妊娠中期", false, double.NaN);
@@ -2823,7 +2823,7 @@ namespace JalreZa
                       TITLEROW,
                       OUTKUGIRI, OUTKUGIRI2);
 
-                    double ddd = 体重1kgあたり基礎代謝量基準値(obj, SEX.女性, 13, double.NaN);
+                    double 基準値 = 体重1kgあたり基礎代謝量基準値(obj, SEX.女性, 13, double.NaN);
                 }
             }
 
@@ -3209,7 +3209,7 @@ namespace JalreZa
                       OUTKUGIRI, OUTKUGIRI2);
 
 
-                    double ddd = 日常食混合たんぱく質の利用効率_(obj, 16, double.NaN);
+                    double 利用効率 = 日常食混合たんぱく質の利用効率_(obj, 16, double.NaN);
                 }
             }
             /// <summary>

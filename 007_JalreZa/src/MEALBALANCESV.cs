@@ -189,15 +189,15 @@ namespace JalreZa
 			Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
 			for (int i = 0; i <= array.Length - 1; i++)
 			{
-				string text = obj.item(array[i], titleA, "");
-				string text2 = obj.item(array[i], titleB, "");
+				string textA = obj.item(array[i], titleA, "");
+				string textB = obj.item(array[i], titleB, "");
 				List<string> list = new List<string>();
-				if (dictionary.ContainsKey(text))
+				if (dictionary.ContainsKey(textA))
 				{
-					list = dictionary[text];
+					list = dictionary[textA];
 				}
-				list.Add(text2);
-				dictionary[text] = list;
+				list.Add(textB);
+				dictionary[textA] = list;
 			}
 			return dictionary;
 		}
@@ -236,46 +236,46 @@ namespace JalreZa
 		{
 			// Stays int.MinValue when no row matches the dish name. The lookup below then asks for
 			// that key, and the result is empty when item returns the given default "".
-			int num = int.MinValue;
+			int key = int.MinValue;
 			int[] array = obj.keys();
 			for (int i = 0; i <= array.Length - 1; i++)
 			{
-				string text = obj.item(array[i], MEALBALANCESV.TITLE_DISHNAME, "");
+				string dishname = obj.item(array[i], MEALBALANCESV.TITLE_DISHNAME, "");
 				// The first matching row wins. Later rows with the same dish name are ignored
 				// here, which differs from dic_料理名からSV数, where the last one wins.
-				if (!string.IsNullOrEmpty(text) && mealname_ja.Equals(text))
+				if (!string.IsNullOrEmpty(dishname) && mealname_ja.Equals(dishname))
 				{
-					num = array[i];
+					key = array[i];
 					break;
 				}
 			}
-			string text2 = obj.item(num, MEALBALANCESV.TITLE_ZAIRYOUandGRAMME, "");
+			string zairyou = obj.item(key, MEALBALANCESV.TITLE_ZAIRYOUandGRAMME, "");
 			Dictionary<string, double> dictionary = new Dictionary<string, double>();
 			// Ingredients are separated by the ideographic comma "、", not by COLUMNKUGIRI, so the
 			// list stays in one CSV cell. An empty cell yields one empty piece, and that piece
 			// adds nothing.
-			string[] array2 = text2.Split("、".ToCharArray());
-			for (int j = 0; j <= array2.Length - 1; j++)
+			string[] pieces = zairyou.Split("、".ToCharArray());
+			for (int j = 0; j <= pieces.Length - 1; j++)
 			{
 				// Tries each split point from the left and keeps the first one whose remainder
 				// parses as a number. For "米40": k=0 tries "米40" and gets NaN, then k=1 gives name
 				// "米" and value 40. The whole piece is always tried first, so a bare number is
 				// stored under the empty name.
-				for (int k = 0; k <= array2[j].Length - 1; k++)
+				for (int k = 0; k <= pieces[j].Length - 1; k++)
 				{
 					// Spaces are not trimmed, so the entry " にんじん20" is stored under the name "
 					// にんじん".
-					string text3 = array2[j].Substring(0, k);
-					string text4 = array2[j].Substring(text3.Length);
+					string name = pieces[j].Substring(0, k);
+					string gramtext = pieces[j].Substring(name.Length);
 					// The remainder always ends with the piece's last character, so a piece with
 					// trailing text such as "卵12等" is kept only if DOUBLE.strTOdbl accepts that
 					// text. Otherwise the piece is dropped.
-					double num2 = string.IsNullOrEmpty(text4) ? double.NaN : DOUBLE.strTOdbl(text4, double.NaN);
-					if (!double.IsNaN(num2))
+					double gram = string.IsNullOrEmpty(gramtext) ? double.NaN : DOUBLE.strTOdbl(gramtext, double.NaN);
+					if (!double.IsNaN(gram))
 					{
 						// A repeated ingredient name in one dish overwrites the earlier gram
 						// value.
-						dictionary[text3] = num2;
+						dictionary[name] = gram;
 						break;
 					}
 				}

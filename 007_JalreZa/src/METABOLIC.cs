@@ -196,16 +196,16 @@ namespace JalreZa
                 return metabolicResult.no;
             }
 
-            metabolicResult sub = triglyceride_to_metabo;
-            metabolicResult sub2 = HDLcholesterol_to_metabo;
+            metabolicResult triglyceride = triglyceride_to_metabo;
+            metabolicResult hdl = HDLcholesterol_to_metabo;
             metabolicResult fat = metabolicResult.maybe;
             // Lipids count as one group, not two. Either triglyceride or HDL being yes makes the
             // group yes; it is no only when both are no, and any other mix stays maybe.
-            if (sub == metabolicResult.yes || sub2 == metabolicResult.yes)
+            if (triglyceride == metabolicResult.yes || hdl == metabolicResult.yes)
             {
                 fat = metabolicResult.yes;
             }
-            else if (sub == metabolicResult.no && sub2 == metabolicResult.no)
+            else if (triglyceride == metabolicResult.no && hdl == metabolicResult.no)
             {
                 fat = metabolicResult.no;
             }

@@ -246,7 +246,7 @@ namespace JalreZa
             public static bool add(ref DATABASE.textbag obj, int key, string title, string password,
             string value)
             {
-                string hashed_pw_residue;
+                string encrypted;
                 string hashed_pw = obj.item(key, TITLE_パスワードハッシュ, "");
 
                 string pw = パスワードをハッシュ化(key, password);
@@ -258,20 +258,20 @@ namespace JalreZa
                     return false;
                 }
 
-                hashed_pw_residue = GENERIC.STRING.CommonKeyCryptography2.Encryption2(true, value, password);
+                encrypted = GENERIC.STRING.CommonKeyCryptography2.Encryption2(true, value, password);
 
-                if (string.IsNullOrEmpty(hashed_pw_residue))
+                if (string.IsNullOrEmpty(encrypted))
                 {
                     return false;
                 }
 
-                obj.add(key, title, hashed_pw_residue);
+                obj.add(key, title, encrypted);
                 return true;
             }
 
             public static string item(DATABASE.textbag obj, int key, string title, string password, string err)
             {
-                string hashed_pw_residue;
+                string encrypted;
                 string hashed_pw = obj.item(key, TITLE_パスワードハッシュ, "");
 
                 string pw = パスワードをハッシュ化(key, password);
@@ -281,14 +281,14 @@ namespace JalreZa
                     return err;
                 }
 
-                hashed_pw_residue = obj.item(key, title, "");
+                encrypted = obj.item(key, title, "");
 
-                if (string.IsNullOrEmpty(hashed_pw_residue))
+                if (string.IsNullOrEmpty(encrypted))
                 {
                     return err;
                 }
 
-                string output = GENERIC.STRING.CommonKeyCryptography2.Encryption2(false, hashed_pw_residue, password);
+                string output = GENERIC.STRING.CommonKeyCryptography2.Encryption2(false, encrypted, password);
 
                 if (string.IsNullOrEmpty(output)) return err;
 

@@ -34,15 +34,15 @@ namespace JalreZa
 					HSsml = HSobj.dic_keyTOstring(TITLE_smlcate_en);
 				}
 
-				System.Collections.Generic.List<int> condearr = GENERIC.INTEGER.dickeyTOlist(HSbig);
+				System.Collections.Generic.List<int> codelist = GENERIC.INTEGER.dickeyTOlist(HSbig);
 				var HSdic = new System.Collections.Generic.Dictionary<string, int>();
-				for (var codei = 0; codei <= condearr.Count - 1; codei++)
+				for (var codei = 0; codei <= codelist.Count - 1; codei++)
 				{
 					try
 					{
-						var condestr = HSbig[condearr[codei]];
-						condestr = condestr + HSkugiri + HSsml[condearr[codei]];
-						HSdic[condestr] = condearr[codei];
+						var bigsml = HSbig[codelist[codei]];
+						bigsml = bigsml + HSkugiri + HSsml[codelist[codei]];
+						HSdic[bigsml] = codelist[codei];
 					}
 					catch
 					{
@@ -119,15 +119,15 @@ namespace JalreZa
 				{
 					try
 					{
-						var condelist = new System.Collections.Generic.List<string>();
+						var smllist = new System.Collections.Generic.List<string>();
 						// The existing list is reused so that later codes extend it rather than
 						// replace it.
 						if (HSdic.ContainsKey(dicbig[keyarr[i]]))
 						{
-							condelist = HSdic[dicbig[keyarr[i]]];
+							smllist = HSdic[dicbig[keyarr[i]]];
 						}
-						condelist.Add(dicsml[keyarr[i]]);
-						HSdic[dicbig[keyarr[i]]] = condelist;
+						smllist.Add(dicsml[keyarr[i]]);
+						HSdic[dicbig[keyarr[i]]] = smllist;
 					}
 					catch
 					{
@@ -170,8 +170,7 @@ namespace JalreZa
 				{
 					return 0;
 				}
-				var hositex = Mets * hour;
-				return hositex;
+				return Mets * hour;
 			}
 
 			public static bool isActiveExercise(double Mets)
@@ -308,26 +307,26 @@ namespace JalreZa
 						return true;
 					}
 
-					var text3 = new string[0];
-					var text4 = new string[0];
+					var lines = new string[0];
+					var records = new string[0];
 					// A character absent from the text is used so that all three newline styles
 					// collapse to one split point.
 					var kugiri = GENERIC.STRING.notHASstring(A_text);
-					text3 = A_text.Replace("\r\n", kugiri.ToString()).Replace("\r", kugiri.ToString()).Replace("\n", kugiri.ToString()).Split(kugiri);
-					for (var c0 = 0; c0 <= text3.Length - 1; c0++)
+					lines = A_text.Replace("\r\n", kugiri.ToString()).Replace("\r", kugiri.ToString()).Replace("\n", kugiri.ToString()).Split(kugiri);
+					for (var c0 = 0; c0 <= lines.Length - 1; c0++)
 					{
 						// Any line made only of three or more dashes counts as a separator, so
 						// "-----" splits like "---".
-						if ((text3[c0] != null) && string.IsNullOrEmpty(text3[c0].Replace("-", "")) && 3 <= text3[c0].Length)
+						if ((lines[c0] != null) && string.IsNullOrEmpty(lines[c0].Replace("-", "")) && 3 <= lines[c0].Length)
 						{
-							text3[c0] = "---";
+							lines[c0] = "---";
 						}
 					}
 
 					// Lines are rejoined with CRLF, so each record keeps its inner lines but loses
 					// its original newline style.
-					text4 = string.Join("\r\n", text3).Split(new[] { "---" }, System.StringSplitOptions.None);
-					B_arr = text4;
+					records = string.Join("\r\n", lines).Split(new[] { "---" }, System.StringSplitOptions.None);
+					B_arr = records;
 					return true;
 				}
 				catch

@@ -98,7 +98,7 @@ namespace JalreZa
         {
             string[] HSarrytext = HStext.Substring(1).Split(HStext.Substring(0,1).ToCharArray());
 
-            Array.Resize(ref HSarrytext, Math.Max(HSarrytext.Length,2));
+            Array.Resize(ref HSarrytext, Math.Max(HSarrytext.Length,COUNT));
 
             string HSname = HSarrytext[NAME];
             string HStani = HSarrytext[TANI];

@@ -306,10 +306,10 @@ namespace JalreZa
             // Reads the 漢字 column keyed by row. The empty dictionary is the fallback and gives an
             // empty list. List order follows the dictionary's enumeration, not the era dates.
             // Unlike EraDay, nothing here catches, so a null HSbag throws.
-            Dictionary<int, string> kk = HSbag.dic_keyTOstring(TITLE_GENGO, new Dictionary<int, string>());
-            string[] st = new string[kk.Keys.Count];
-            kk.Values.CopyTo(st, 0);
-            return GENERIC.STRING.arrTOlist(st);
+            Dictionary<int, string> keyTOgengo = HSbag.dic_keyTOstring(TITLE_GENGO, new Dictionary<int, string>());
+            string[] gengoarr = new string[keyTOgengo.Keys.Count];
+            keyTOgengo.Values.CopyTo(gengoarr, 0);
+            return GENERIC.STRING.arrTOlist(gengoarr);
         }
         /// <summary>
         /// 現有リスト（DEFAULT の表から）
@@ -331,16 +331,16 @@ namespace JalreZa
                 // int.MinValue means "not found", so a real row key equal to int.MinValue would be
                 // treated as missing.
                 int row = int.MinValue;
-                int Hajimeyear, HajimeMonth, HajimeDay;
+                int year, month, day;
                 int[] akey = HSbag.keys(new int[0]);
                 // Linear scan in keys() order. The first exact match wins, and string.Equals is
                 // ordinal and case-sensitive. A duplicated name therefore returns the dates of the
                 // earlier key.
                 for (int I = 0; I <= akey.Length - 1; I++)
                 {
-                    string aa = HSbag.item(akey[I], TITLE_GENGO, "");
+                    string gengo = HSbag.item(akey[I], TITLE_GENGO, "");
                     // A null Era never matches, since Equals(null) is false, so it ends in err.
-                    if (aa != null && aa.Equals(Era))
+                    if (gengo != null && gengo.Equals(Era))
                     {
                         row = akey[I];
                         break;
@@ -350,32 +350,32 @@ namespace JalreZa
                 {
                     return err;
                 }
-                Hajimeyear = int.MinValue;
-                HajimeMonth = int.MinValue;
-                HajimeDay = int.MinValue;
+                year = int.MinValue;
+                month = int.MinValue;
+                day = int.MinValue;
                 if (startTRUEendFALSE)
                 {
                     // In DEFAULT both 開始月 cells hold the same value, so the month is the same
                     // whichever one the title lookup finds.
-                    Hajimeyear = HSbag.item_int(row, TITLE_STARTYEAR, POINT, int.MinValue);
-                    HajimeMonth = HSbag.item_int(row, TITLE_STARTMONTH, POINT, int.MinValue);
-                    HajimeDay = HSbag.item_int(row, TITLE_STARTDAY, POINT, int.MinValue);
+                    year = HSbag.item_int(row, TITLE_STARTYEAR, POINT, int.MinValue);
+                    month = HSbag.item_int(row, TITLE_STARTMONTH, POINT, int.MinValue);
+                    day = HSbag.item_int(row, TITLE_STARTDAY, POINT, int.MinValue);
                 }
                 else
                 {
-                    Hajimeyear = HSbag.item_int(row, TITLE_GOALYEAR, POINT, int.MinValue);
-                    HajimeMonth = HSbag.item_int(row, TITLE_GOALMONTH, POINT, int.MinValue);
-                    HajimeDay = HSbag.item_int(row, TITLE_GOALDAY, POINT, int.MinValue);
+                    year = HSbag.item_int(row, TITLE_GOALYEAR, POINT, int.MinValue);
+                    month = HSbag.item_int(row, TITLE_GOALMONTH, POINT, int.MinValue);
+                    day = HSbag.item_int(row, TITLE_GOALDAY, POINT, int.MinValue);
                 }
                 // item_int was given int.MinValue as its fallback for each part. If any one part
                 // fell back, no date is built.
-                if (Hajimeyear == int.MinValue || HajimeMonth == int.MinValue || HajimeDay == int.MinValue)
+                if (year == int.MinValue || month == int.MinValue || day == int.MinValue)
                 {
                     return err;
                 }
                 // Throws for out-of-range parts such as month 13, day 0 or year 0. The catch below
                 // turns that into err.
-                return new DateTime(Hajimeyear, HajimeMonth, HajimeDay);
+                return new DateTime(year, month, day);
             }
             catch
             {
