@@ -106,8 +106,7 @@ namespace JalreZa
                 t2[i1] = string.Join(",", t1[i1] );
             }
 
-            string erg = string.Join("\r\n",t2);
-            return erg;
+            return string.Join("\r\n",t2);
         }
 
         //計算材料
@@ -159,8 +158,7 @@ namespace JalreZa
             }
 
 
-            List<nameminmaxdbl> HSancestors = CalculationResultOutput(HSminmaxarr, HSbefarr);
-            return HSancestors;
+            return CalculationResultOutput(HSminmaxarr, HSbefarr);
         }
 
         /// <summary>
@@ -193,7 +191,7 @@ namespace JalreZa
                 int ancestor = default(int);
                 int until = default(int);
                 bool isOK = default(bool);
-                List<string> arr8 = default(List<string>);
+                List<string> pathnames = default(List<string>);
                 int i11 = default(int);
                 do
                 {
@@ -249,14 +247,14 @@ namespace JalreZa
                     //現世代の食品名を循環出来る行を調査！
                     for (int i1 = ancestor + 1; i1 <= mainarr.Count - 1; i1++)
                     {
-                        arr8 = new List<string>();
+                        pathnames = new List<string>();
                         i11 = i1;
                         //判定の前に格納食品名が配列Aと一致している場合は貰う
                         while (mainarr[i11] != null)
                         {
-                            if (arr8.Contains(mainarr[i11].name) == false)
+                            if (pathnames.Contains(mainarr[i11].name) == false)
                             {
-                                arr8.Add(mainarr[i11].name);
+                                pathnames.Add(mainarr[i11].name);
                             }
                             else
                             {

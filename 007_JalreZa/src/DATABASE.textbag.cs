@@ -76,19 +76,19 @@ namespace JalreZa {
                         char[] S_KUGIRI_CHARA = ListKUGIRI[ii].ToCharArray();
                         string[] S_KUGIRI_UTF16Str = new string[S_KUGIRI_CHARA.Length];
                         for (int jj = 0; jj <= S_KUGIRI_CHARA.Length - 1; jj++) {
-                            int hhint = S_KUGIRI_CHARA[jj];
-                            S_KUGIRI_UTF16Str[jj] = Convert.ToString(hhint, 16);
+                            int charcode = S_KUGIRI_CHARA[jj];
+                            S_KUGIRI_UTF16Str[jj] = Convert.ToString(charcode, 16);
                         }
-                        string TT;
+                        string HEXcode;
                         if (ListKUGIRI[ii].Equals("\r\n")) {
-                            TT = "OUT1";
+                            HEXcode = "OUT1";
                         } else {
                             // A multi-character separator gives one hex code per character joined
                             // by OUTKUGIRI2. For example, "ab" with OUTKUGIRI2 "_" gives "61_62".
-                            TT = string.Join(OUTKUGIRI2, S_KUGIRI_UTF16Str);
+                            HEXcode = string.Join(OUTKUGIRI2, S_KUGIRI_UTF16Str);
                         }
                         if (ret != null) {
-                            ret = ret.Replace(ListKUGIRI[ii], OUTKUGIRI + TT + OUTKUGIRI);
+                            ret = ret.Replace(ListKUGIRI[ii], OUTKUGIRI + HEXcode + OUTKUGIRI);
                         }
                     }
                     return ret;
@@ -120,8 +120,8 @@ namespace JalreZa {
                                 } else {
                                     // An odd segment is parsed as one hex code. A segment that is
                                     // not valid hex lands in the catch and becomes 〓.
-                                    char hhchar = (char)(Convert.ToInt32(arrtext[ii], 16));
-                                    arrtext[ii] = hhchar.ToString();
+                                    char codechar = (char)(Convert.ToInt32(arrtext[ii], 16));
+                                    arrtext[ii] = codechar.ToString();
                                 }
                             }
                         } catch {
@@ -169,13 +169,13 @@ namespace JalreZa {
 
                     if (クchange != null) {
                         if (クchange.ContainsKey(keys.Max())) {
-                            var hhs = クchange.Keys.ToArray();
+                            var changetimes = クchange.Keys.ToArray();
 
-                            for (int ii = 0; ii <= hhs.Length - 1; ii++) {
+                            for (int ii = 0; ii <= changetimes.Length - 1; ii++) {
                                 keytitle keytitle = new keytitle();
                                 keytitle.key = key;
                                 keytitle.title = title;
-                                var tmptables = クchange[hhs[ii]];
+                                var tmptables = クchange[changetimes[ii]];
                                 if (tmptables != null) {
 
                                     if (tmptables.ContainsKey(keytitle)) {
@@ -200,9 +200,9 @@ namespace JalreZa {
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
                     // A key cell that strTOint cannot parse yields int.MinValue. Such rows are
                     // skipped, so int.MinValue itself can never be matched as a key here.
-                    var hhint = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None))[befクkeycolumn], int.MinValue);
-                    if (hhint != int.MinValue) {
-                        if (hhint == key) {
+                    var rowkey = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None))[befクkeycolumn], int.MinValue);
+                    if (rowkey != int.MinValue) {
+                        if (rowkey == key) {
                             return true;
                         }
                     }
@@ -236,14 +236,14 @@ namespace JalreZa {
                     }
                     if (クchange != null) {
                         if (クchange.ContainsKey(keys.Max())) {
-                            Dictionary<keytitle, string> hhdic = クchange[keys.Max()];
+                            Dictionary<keytitle, string> keytitleTOvalue = クchange[keys.Max()];
                             keytitle keytitle = new keytitle();
                             keytitle.key = key;
                             keytitle.title = title;
                             // int.MinValue and an empty title are rejected because they are the
                             // "not found" values used elsewhere.
-                            if (key != int.MinValue && (!string.IsNullOrEmpty(title)) && hhdic.ContainsKey(keytitle)) {
-                                return hhdic[keytitle];
+                            if (key != int.MinValue && (!string.IsNullOrEmpty(title)) && keytitleTOvalue.ContainsKey(keytitle)) {
+                                return keytitleTOvalue[keytitle];
                             }
                         }
                     }
@@ -495,9 +495,9 @@ namespace JalreZa {
                 // after splitting.
                 for (int jj = 0; jj <= befcsv.Length - 1; jj++) {
                     while (true) {
-                        var qqint = befcsv[jj].Length - befcsv[jj].Replace(columnkugiri, "").Length;
-                        qqint = qqint / columnkugiri.Length;
-                        if (keycolumn > qqint) {
+                        var kugiricount = befcsv[jj].Length - befcsv[jj].Replace(columnkugiri, "").Length;
+                        kugiricount = kugiricount / columnkugiri.Length;
+                        if (keycolumn > kugiricount) {
                             befcsv[jj] = befcsv[jj] + columnkugiri;
                         } else {
                             break;
@@ -505,19 +505,19 @@ namespace JalreZa {
                     }
                 }
 
-                int counthh = keycolumn;
+                int maxkugiricount = keycolumn;
                 for (int jj = 0; jj <= befcsv.Length - 1; jj++) {
-                    var qqint = befcsv[jj].Length - befcsv[jj].Replace(columnkugiri, "").Length;
-                    qqint = qqint / columnkugiri.Length;
-                    counthh = Math.Max(counthh, qqint);
+                    var kugiricount = befcsv[jj].Length - befcsv[jj].Replace(columnkugiri, "").Length;
+                    kugiricount = kugiricount / columnkugiri.Length;
+                    maxkugiricount = Math.Max(maxkugiricount, kugiricount);
                 }
                 // The title row is widened to the widest row, so every value column has a title
                 // slot.
                 while (true) {
-                    var qqint = befcsv[titlerow].Length - befcsv[titlerow].Replace(columnkugiri, "").Length;
-                    qqint = qqint / columnkugiri.Length;
+                    var kugiricount = befcsv[titlerow].Length - befcsv[titlerow].Replace(columnkugiri, "").Length;
+                    kugiricount = kugiricount / columnkugiri.Length;
 
-                    if (counthh > qqint) {
+                    if (maxkugiricount > kugiricount) {
                         befcsv[titlerow] = befcsv[titlerow] + columnkugiri;
                     } else {
                         break;
@@ -532,9 +532,9 @@ namespace JalreZa {
                     arr.Add(new List<string>());
                     var tmpstr = befcsv[jj].Split(new string[] { columnkugiri }, StringSplitOptions.None);
                     for (int kk = 0; kk <= tmpstr.Length - 1; kk++) {
-                        var SSS = tmpstr[kk];
-                        SSS = intextConvert(false, SSS, outstring, outstring2, rowkugiri, columnkugiri);
-                        arr[jj].Add(SSS);
+                        var cell = tmpstr[kk];
+                        cell = intextConvert(false, cell, outstring, outstring2, rowkugiri, columnkugiri);
+                        arr[jj].Add(cell);
                     }
                 }
 
@@ -570,8 +570,8 @@ namespace JalreZa {
                     if (クdelete != null) {
                         if (クdelete.ContainsKey(miuseDt.Min())) {
                             for (int ii = startrow; ii <= arr.Count - 1; ii++) {
-                                var abc = arr[ii] != null && keycolumn <= arr[ii].Count - 1 ? GENERIC.INTEGER.strTOint(arr[ii][keycolumn], int.MinValue) : int.MinValue;
-                                if (abc == クdelete[miuseDt.Min()]) {
+                                var rowkey = arr[ii] != null && keycolumn <= arr[ii].Count - 1 ? GENERIC.INTEGER.strTOint(arr[ii][keycolumn], int.MinValue) : int.MinValue;
+                                if (rowkey == クdelete[miuseDt.Min()]) {
                                     arr.RemoveAt(ii);
                                     // Steps back after RemoveAt, so the row that moved into this
                                     // index is checked as well.
@@ -606,12 +606,12 @@ namespace JalreZa {
                                         }
                                     }
 
-                                    var hhstrs = new string[keycolumn + 1];
-                                    hhstrs[keycolumn] = ttitles[jj].key.ToString();
+                                    var newrow = new string[keycolumn + 1];
+                                    newrow[keycolumn] = ttitles[jj].key.ToString();
                                     if (tmpkeyminrow != int.MinValue) {
                                         break;
                                     } else {
-                                        arr.Add(hhstrs.ToList());
+                                        arr.Add(newrow.ToList());
                                     }
                                 }
 
@@ -640,8 +640,8 @@ namespace JalreZa {
                                 }
 
                                 if (tmpkeyminrow != int.MinValue && tmppmintitlerow != int.MinValue) {
-                                    var hhstr = tmptk[ttitles[jj]]; //書き換え
-                                    arr[tmpkeyminrow][tmppmintitlerow] = hhstr;
+                                    var value = tmptk[ttitles[jj]]; //書き換え
+                                    arr[tmpkeyminrow][tmppmintitlerow] = value;
                                 }
                             }
                         }
@@ -655,11 +655,11 @@ namespace JalreZa {
                 for (int jj = 0; jj <= arr.Count - 1; jj++) {
                     string tmpstr = "";
                     for (int kk = 0; kk <= arr[jj].Count - 1; kk++) {
-                        var hhs = intextConvert(true, arr[jj][kk], outstring, outstring2, rowkugiri, columnkugiri);
+                        var encoded = intextConvert(true, arr[jj][kk], outstring, outstring2, rowkugiri, columnkugiri);
                         if (kk == 0) {
-                            tmpstr = hhs;
+                            tmpstr = encoded;
                         } else {
-                            tmpstr = tmpstr + columnkugiri + hhs;
+                            tmpstr = tmpstr + columnkugiri + encoded;
                         }
                     }
                     crtext[jj] = tmpstr;
@@ -668,8 +668,8 @@ namespace JalreZa {
             }
 
             public Dictionary<int, string> dic_keyTOstring(string title) {
-                string hh;
-                return dic_keyTOstring(title, out hh);
+                string err;
+                return dic_keyTOstring(title, out err);
             }
             /// <summary>
             /// Maps each key to its current value in one column. On any failure it returns null and
@@ -734,14 +734,14 @@ namespace JalreZa {
 
                         if (クchange != null) {
                             if (クchange.ContainsKey(keys.Min())) {
-                                var hhchange = クchange[keys.Min()];
-                                var hhs = (hhchange == null ? new keytitle[0] : hhchange.Keys.ToArray());
-                                for (int ii = 0; ii <= hhs.Length - 1; ii++) {
-                                    var tmpstr = hhchange[hhs[ii]];
-                                    if (!string.IsNullOrEmpty(hhs[ii].title)) {
+                                var keytitleTOvalue = クchange[keys.Min()];
+                                var keytitles = (keytitleTOvalue == null ? new keytitle[0] : keytitleTOvalue.Keys.ToArray());
+                                for (int ii = 0; ii <= keytitles.Length - 1; ii++) {
+                                    var tmpstr = keytitleTOvalue[keytitles[ii]];
+                                    if (!string.IsNullOrEmpty(keytitles[ii].title)) {
                                         if (!string.IsNullOrEmpty(title)) {
-                                            if (title.Equals(hhs[ii].title)) {
-                                                ret[hhs[ii].key] = tmpstr;
+                                            if (title.Equals(keytitles[ii].title)) {
+                                                ret[keytitles[ii].key] = tmpstr;
                                             }
                                         }
                                     }

@@ -131,8 +131,8 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
                     {
                         // Stored as "min_max", for example "1.2_3.4". eiyoTOminmax_Item splits on
                         // the same "_".
-                        string qwe = cellvalmin + "_" + cellvalmax;
-                        HSbag.add(code, key, qwe);
+                        string cellvalminmax = cellvalmin + "_" + cellvalmax;
+                        HSbag.add(code, key, cellvalminmax);
                     }
                 }
 
@@ -181,27 +181,27 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
         /// <returns>Food object.</returns>
         public static food item_food(DATABASE.textbag HSbag, int key, bool jpTRUEenFALSE, food err)
         {
-            food aa = new food();
+            food foodobj = new food();
             // A missing code returns the caller's err object unchanged rather than a new food.
             if (!HSbag.keys().ToList().Contains(key))
             {
                 return err;
             }
 
-            aa.bikou = HSbag.item(key, TITLE_BIKOU, "");
+            foodobj.bikou = HSbag.item(key, TITLE_BIKOU, "");
             // If the group cell is missing or unparsable, foodgroup gets int.MinValue, which
             // matches no group number.
-            aa.foodgroup = HSbag.item_int(key, TITLE_GROUP, int.MinValue);
-            aa.name = name(HSbag, key, jpTRUEenFALSE, "");
+            foodobj.foodgroup = HSbag.item_int(key, TITLE_GROUP, int.MinValue);
+            foodobj.name = name(HSbag, key, jpTRUEenFALSE, "");
             // Values are per GRAMME_ATARI grams, and ranges use "_" as the separator, matching the
             // format save_override writes.
-            aa.grammeatari = GRAMME_ATARI;
+            foodobj.grammeatari = GRAMME_ATARI;
 
-            aa.minmaxkugiri = "_";
+            foodobj.minmaxkugiri = "_";
             var titl = HSbag.titles();
 
 
-            return aa;
+            return foodobj;
         }
 
         /// <summary>
@@ -314,19 +314,19 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
                 // Range cells are keyed by the nutrient name and unit joined with "|", the same
                 // format that eiyoarr matches against the table titles and save_override writes.
                 string HSkey = HSeiyo.name + "|" + HSeiyo.tani;
-                string aa = HSbag.item(key, HSkey, err);
+                string atai = HSbag.item(key, HSkey, err);
                 // A cell holding a single value with no "_" is treated as min equal to max, so "5"
                 // becomes "5_5" and both sides read back "5".
-                if (aa.IndexOf("_") == -1)
+                if (atai.IndexOf("_") == -1)
                 {
-                    aa = aa + "_" + aa;
+                    atai = atai + "_" + atai;
                 }
 
                 if (minTRUEmaxFALSE == true)
                 {
                     // For a stored "1.2_3.4", the minimum is the text before the first "_", giving
                     // "1.2".
-                    aa = aa.Substring(0, aa.IndexOf("_"));
+                    atai = atai.Substring(0, atai.IndexOf("_"));
 
 
 
@@ -335,7 +335,7 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
                 {
                     // The maximum is everything after the first "_", so "1.2_3.4" yields "3.4". If
                     // the value contains more than one "_", the extra ones stay in the maximum.
-                    aa = aa.Substring(aa.IndexOf("_") + "_".Length);
+                    atai = atai.Substring(atai.IndexOf("_") + "_".Length);
                 }
 
 
@@ -343,10 +343,10 @@ Dictionary<eiyo, string> dic_eiyoTOmin, Dictionary<eiyo, string> dic_eiyoTOmax)
                 // first "3" in Math.PI's string form, the current culture's decimal separator.
                 string tmppPI = Math.PI.ToString();
                 tmppPI = tmppPI.Substring(tmppPI.IndexOf("3") + 1, 1);
-                aa = aa.Replace(".", tmppPI);
+                atai = atai.Replace(".", tmppPI);
 
 
-                return aa;
+                return atai;
             }
             catch
             {

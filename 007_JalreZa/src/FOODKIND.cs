@@ -12,12 +12,12 @@ namespace JalreZa
         {
             //食品群ID一覧を取得して順番に回す
             var keylist = HSbag.keys();
-            Dictionary<int, string> err = new Dictionary<int, string>();
+            Dictionary<int, string> dic = new Dictionary<int, string>();
             for (int i = 0; i <= keylist.Length - 1; i++)
             {
-                err[keylist[i]] = HSbag.item(keylist[i], T_KIND, "");
+                dic[keylist[i]] = HSbag.item(keylist[i], T_KIND, "");
             }
-            return err;
+            return dic;
         }
         public static int kindTOint(textbag HSbag, string kind, int err)
         {

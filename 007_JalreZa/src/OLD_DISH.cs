@@ -44,12 +44,10 @@ namespace JalreZa
                         food[1] = infood[i].min.ToString();
                         food[2] = infood[i].max.ToString();
                         char stokugiri = GENERIC.STRING.notHASstring(string.Join("", food));
-                        var foodtext = stokugiri.ToString() + string.Join(stokugiri.ToString(), food);
-                        foodarr[i] = foodtext;
+                        foodarr[i] = stokugiri.ToString() + string.Join(stokugiri.ToString(), food);
                     }
                     var foodkugiri = GENERIC.STRING.notHASstring(string.Join("", foodarr));
-                    var arrtext = foodkugiri.ToString() + string.Join(foodkugiri.ToString(), foodarr);
-                    text = arrtext;
+                    text = foodkugiri.ToString() + string.Join(foodkugiri.ToString(), foodarr);
                     return true;
                 }
                 else

@@ -43,9 +43,7 @@ namespace JalreZa
                 {
                     string[] arr_starter;
                     char arr_mini_kugiri;
-                    string mini_text;
                     char arr_starter_kugiri;
-                    string starter_text;
 
                     if (HSarr == null || HSarr.Count == 0)
                     {
@@ -61,15 +59,11 @@ namespace JalreZa
                         arr_mini[2] = HSarr[i1].max.ToString();
 
                         arr_mini_kugiri = GENERIC.STRING.notHASstring(string.Join("", arr_mini));
-                        mini_text = arr_mini_kugiri + string.Join(arr_mini_kugiri.ToString(), arr_mini);
-
-                        arr_starter[i1] = mini_text;
+                        arr_starter[i1] = arr_mini_kugiri + string.Join(arr_mini_kugiri.ToString(), arr_mini);
                     }
 
                     arr_starter_kugiri = GENERIC.STRING.notHASstring(string.Join("", arr_starter));
-                    starter_text = arr_starter_kugiri + string.Join(arr_starter_kugiri.ToString(), arr_starter);
-
-                    HStext = starter_text;
+                    HStext = arr_starter_kugiri + string.Join(arr_starter_kugiri.ToString(), arr_starter);
                     return true;
                 }
 

@@ -109,8 +109,7 @@ namespace JalreZa
                     // in decode recovers the pairs exactly. The string is laid out as
                     // k1,s,v1,s,k2,s,v2,s, with the separator also appended at the end.
                     char cleanchar = GENERIC.STRING.notHASstring(string.Join("", j.ToArray()));
-                    string s = string.Join(cleanchar.ToString(), j.ToArray()) + cleanchar.ToString();
-                    HSstr = s;
+                    HSstr = string.Join(cleanchar.ToString(), j.ToArray()) + cleanchar.ToString();
                     return true;
                 }
                 else
@@ -562,11 +561,11 @@ namespace JalreZa
                     bool okkivalue = false;
                     for (int i = 0; i <= arr.Count - 1; i++)
                     {
-                        if (arr[i].ToString().Equals(OUTKUGIRI))
+                        if (arr[i].Equals(OUTKUGIRI))
                         {
                             okkivalue = !okkivalue;
                         }
-                        else if (okkivalue == true && arr[i].ToString().Equals(OUTKUGIRI2))
+                        else if (okkivalue == true && arr[i].Equals(OUTKUGIRI2))
                         {
                             arr[i] = OUTKUGIRI + OUTKUGIRI;
                         }
@@ -1103,17 +1102,17 @@ namespace JalreZa
             CREATEkeyTOrow();
             // This throws KeyNotFoundException for an unknown key, because there is no catch
             // around it here.
-            int titleid = keyTOrow[key];
+            int rowid = keyTOrow[key];
             //titleTOdataする。
             List<string> titlerow = bef_rowTOcolumn(TITLEROW);
-            List<string> titlerow2 = bef_rowTOcolumn(titleid);
-            for (int i = 0; i <= titlerow.Count - 1 && i <= titlerow2.Count - 1; i++)
+            List<string> keyrow = bef_rowTOcolumn(rowid);
+            for (int i = 0; i <= titlerow.Count - 1 && i <= keyrow.Count - 1; i++)
             {
                 try
                 {
                     if (i != KEYCOLUMN)
                     {
-                        hs[titlerow[i]] = textConvert(false, titlerow2[i], new List<char>() { ROWKUGIRI.ToCharArray()[0], COLUMNKUGIRI.ToCharArray()[0] }, OUTKUGIRI, OUTKUGIRI2, "");
+                        hs[titlerow[i]] = textConvert(false, keyrow[i], new List<char>() { ROWKUGIRI.ToCharArray()[0], COLUMNKUGIRI.ToCharArray()[0] }, OUTKUGIRI, OUTKUGIRI2, "");
                     }
                 }
                 catch
@@ -1183,9 +1182,9 @@ namespace JalreZa
                 // exists but lacks this title, the lookup falls through to the original row.
                 if (change != null && change.ContainsKey(key))
                 {
-                    string hogetext = change[key];
+                    string changetext = change[key];
                     Dictionary<string, string> hs = new Dictionary<string, string>();
-                    if ((stringANDdicstrstr(false, ref hs, ref hogetext)) == false)
+                    if ((stringANDdicstrstr(false, ref hs, ref changetext)) == false)
                     {
                         return err;
                     }
@@ -1229,11 +1228,11 @@ namespace JalreZa
                 }
                 // Both lookups throw KeyNotFoundException when the key or title is absent, and the
                 // outer catch turns that into err.
-                int titleid = keyTOrow[key];
+                int rowid = keyTOrow[key];
                 int columnid = titleTOcolumn[title];
                 
                 //titleTOdataする。
-                List<string> befcolumn = bef_rowTOcolumn(titleid);
+                List<string> befcolumn = bef_rowTOcolumn(rowid);
                 List<char> cl = null;
                 return textConvert(false, befcolumn[columnid], cl, OUTKUGIRI, OUTKUGIRI2, err);
             }
@@ -1576,7 +1575,7 @@ namespace JalreZa
                 {
                 }
                 //unitesuru
-                string str123 = "";
+                string result = "";
                 try
                 {
                     List<char> cl = null;
@@ -1595,12 +1594,12 @@ namespace JalreZa
                     {
                         arr1.Add(string.Join(COLUMNKUGIRI, after[k]));
                     }
-                    str123 = string.Join(ROWKUGIRI, arr1.ToArray());
+                    result = string.Join(ROWKUGIRI, arr1.ToArray());
                 }
                 catch
                 {
                 }
-                return str123;
+                return result;
             }
             catch
             {

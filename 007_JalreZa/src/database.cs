@@ -394,7 +394,7 @@ namespace JalreZa
                 {
                     return err;
                 }
-                Dictionary<int, string> foodnamedic = new Dictionary<int, string>();
+                Dictionary<int, string> keyTOvalue = new Dictionary<int, string>();
                 for (int i = startrow; i <= p_text.Length - 1; i++)
                 {
                     try
@@ -405,14 +405,14 @@ namespace JalreZa
                         keynumber = GENERIC.INTEGER.strTOint(keytext, int.MinValue);
                         if (keynumber != int.MinValue)
                         {
-                            foodnamedic[keynumber] = titletext;
+                            keyTOvalue[keynumber] = titletext;
                         }
                     }
                     catch (System.Exception ex)
                     {
                     }
                 }
-                return foodnamedic;
+                return keyTOvalue;
             }
             catch
             {
@@ -526,19 +526,19 @@ namespace JalreZa
                 {
                     try
                     {
-                        string i1 = codetitleAdic[codes[i]];
-                        string i2 = codetitleBdic[codes[i]];
+                        string ataiA = codetitleAdic[codes[i]];
+                        string ataiB = codetitleBdic[codes[i]];
 
                         List<string> t = new List<string>();
-                        if (result.ContainsKey(i1))
+                        if (result.ContainsKey(ataiA))
                         {
-                            t = result[i1];
+                            t = result[ataiA];
                         }
-                        if (!t.Contains(i2))
+                        if (!t.Contains(ataiB))
                         {
-                            t.Add(i2);
+                            t.Add(ataiB);
                         }
-                        result[i1] = t;
+                        result[ataiA] = t;
                     }
                     catch (System.Exception ex)
                     {

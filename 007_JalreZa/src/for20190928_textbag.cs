@@ -48,7 +48,6 @@ namespace JalreZa
         {
             string[] arr_text;
             string[][] arr_data;
-            string text;
 
             // The row separator may be several characters long, so it is first swapped for one
             // character absent from the text. Char-array Split can then cut on a single character.
@@ -304,11 +303,8 @@ namespace JalreZa
             }
             arr_text = arr_text2.ToArray();
 
-            text = err;
-            // This overwrites err, so the error value is never returned.
-            text = string.Join(setgobj.ROWKUGIRI, arr_text);
-
-            return text;
+            // The error value err is never returned.
+            return string.Join(setgobj.ROWKUGIRI, arr_text);
         }
 
         public string item(int key, string title, string err)
@@ -971,12 +967,12 @@ namespace JalreZa
                     try
                     {
                         text_row[i] = FUNCTION.textINtext(text_row[i], setgobj.KEYCOLUMN, setgobj.COLUMNKUGIRI);
-                        int pos1 = GENERIC.INTEGER.strTOint(text_row[i], Int32.MinValue);
+                        int key = GENERIC.INTEGER.strTOint(text_row[i], Int32.MinValue);
                         // Only the first row for each key is kept, and rows before STARTROW are
                         // never indexed.
-                        if (pos1 != Int32.MinValue && !text_keyTOrow.ContainsKey(pos1) && setgobj.STARTROW <= i)
+                        if (key != Int32.MinValue && !text_keyTOrow.ContainsKey(key) && setgobj.STARTROW <= i)
                         {
-                            text_keyTOrow[pos1] = i;
+                            text_keyTOrow[key] = i;
                         }
                     }
                     catch
@@ -989,8 +985,7 @@ namespace JalreZa
                 {
                     text_titleTOcolumn = new Dictionary<string, int>();
                 }
-                string text1 = text;
-                List<string> columns = GENERIC.STRING.arrTOlist(FUNCTION.textINtext(text1, setgobj.TITLEROW, setgobj.ROWKUGIRI).Split(setgobj.COLUMNKUGIRI.ToCharArray()));
+                List<string> columns = GENERIC.STRING.arrTOlist(FUNCTION.textINtext(text, setgobj.TITLEROW, setgobj.ROWKUGIRI).Split(setgobj.COLUMNKUGIRI.ToCharArray()));
                 for (int i = 0; i <= columns.Count - 1; i++)
                 {
                     try
@@ -1013,10 +1008,10 @@ namespace JalreZa
             {
                 try
                 {
-                    int pos1 = text_keyTOrow[key];
-                    int pos2 = text_titleTOcolumn[title];
-                    string HStext = FUNCTION.textINtext(text, pos1, setgobj.ROWKUGIRI);
-                    HStext = FUNCTION.textINtext(HStext, pos2, setgobj.COLUMNKUGIRI);
+                    int row = text_keyTOrow[key];
+                    int column = text_titleTOcolumn[title];
+                    string HStext = FUNCTION.textINtext(text, row, setgobj.ROWKUGIRI);
+                    HStext = FUNCTION.textINtext(HStext, column, setgobj.COLUMNKUGIRI);
                     HStext = FUNCTION.textConvert(false, HStext, setgobj);
                     return HStext;
                 }
@@ -1048,8 +1043,8 @@ namespace JalreZa
                     HStext = FUNCTION.textConvert(false, HStext, setgobj);
                     keys[i] = GENERIC.INTEGER.strTOint(HStext, Int32.MinValue);
                 }
-                int pos1;
-                if (!text_titleTOcolumn.TryGetValue(title, out pos1))
+                int column;
+                if (!text_titleTOcolumn.TryGetValue(title, out column))
                 {
                     return new Dictionary<int, string>();
                 }
@@ -1057,7 +1052,7 @@ namespace JalreZa
                 string[] data = text.Replace(setgobj.ROWKUGIRI, notHASstring.ToString()).Split(notHASstring);
                 for (int i = 0; i <= data.Length - 1; i++)
                 {
-                    data[i] = FUNCTION.textINtext(data[i], pos1, setgobj.COLUMNKUGIRI);
+                    data[i] = FUNCTION.textINtext(data[i], column, setgobj.COLUMNKUGIRI);
                     data[i] = FUNCTION.textConvert(false, data[i], setgobj);
                 }
                 Dictionary<int, string> dic = new Dictionary<int, string>();
@@ -1193,13 +1188,13 @@ namespace JalreZa
                 }
                 else
                 {
-                    List<string> titles = GENERIC.STRING.dickeyTOlist(dic);
+                    List<string> dickeys = GENERIC.STRING.dickeyTOlist(dic);
 
                     List<string> res = new List<string>();
-                    for (int i = 0; i <= titles.Count - 1; i++)
+                    for (int i = 0; i <= dickeys.Count - 1; i++)
                     {
-                        string kugiri = titles[i].Substring(0, 1);
-                        string HS = titles[i].Substring(1);
+                        string kugiri = dickeys[i].Substring(0, 1);
+                        string HS = dickeys[i].Substring(1);
                         // This assumes every stored key has a second separator, which add always
                         // writes. A key built any other way would make IndexOf return -1 and
                         // Substring throw.
@@ -1207,7 +1202,7 @@ namespace JalreZa
                         int keyatai = GENERIC.INTEGER.strTOint(HS, int.MinValue);
                         if (keyatai != int.MinValue && keyatai == key)
                         {
-                            HS = titles[i].Substring(1);
+                            HS = dickeys[i].Substring(1);
                             HS = HS.Substring(HS.IndexOf(kugiri) + kugiri.Length);
                             res.Add(HS);
                         }

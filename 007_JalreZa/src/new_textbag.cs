@@ -41,9 +41,8 @@ namespace JalreZa
             char KUGIRImoji = STRING.notHASstring(text);
 
             text = text.Replace(rowkugiri, KUGIRImoji.ToString());
-            string[] array = text.Split(KUGIRImoji);
+            bef_arr = text.Split(KUGIRImoji);
 
-            bef_arr = array;
             bef_rowkugiri = rowkugiri;
             bef_columnkugiri = columnkugiri;
             bef_outkugiri = outkugiri;
@@ -156,14 +155,14 @@ namespace JalreZa
         private Dictionary<DateTime, string> chan_item(int key, string title, Dictionary<DateTime, string> err)
         {
             List<DateTime> keys = chan_dic.Keys.Where(k => chan_dic[k] != null && chan_dic[k].ContainsKey(key) && chan_dic[k][key] != null && chan_dic[k][key].ContainsKey(title)).ToList<DateTime>();
-            Dictionary<int, Dictionary<string, string>> ddd = null;
+            Dictionary<int, Dictionary<string, string>> keyTOtitleTOvalue = null;
 
             if (keys != null && keys.Count != 0)
             {
                 DateTime maxDATE = keys.Max();
                 if (chan_dic.ContainsKey(maxDATE))
                 {
-                    ddd = chan_dic[maxDATE];
+                    keyTOtitleTOvalue = chan_dic[maxDATE];
                 }
                 else
                 {
@@ -175,19 +174,19 @@ namespace JalreZa
                 return err;
             }
 
-            Dictionary<string, string> dd = null;
-            if (ddd != null && ddd.ContainsKey(key))
+            Dictionary<string, string> titleTOvalue = null;
+            if (keyTOtitleTOvalue != null && keyTOtitleTOvalue.ContainsKey(key))
             {
-                dd = ddd[key];
+                titleTOvalue = keyTOtitleTOvalue[key];
             }
             else
             {
                 return err;
             }
 
-            if (dd != null && dd.ContainsKey(title))
+            if (titleTOvalue != null && titleTOvalue.ContainsKey(title))
             {
-                return new Dictionary<DateTime, string>() { { keys.Max(), dd[title] } };
+                return new Dictionary<DateTime, string>() { { keys.Max(), titleTOvalue[title] } };
             }
             else
             {
@@ -255,7 +254,7 @@ namespace JalreZa
             Dictionary<DateTime, string> chan = chan_item(key, title, new Dictionary<DateTime, string>());
             List<DateTime> d = del_item(key);
 
-            string arr = err;
+            string value = err;
 
             List<DateTime> keys = (chan != null ? chan.Keys.ToList<DateTime>() : new List<DateTime>());
             keys.AddRange((d != null ? d : new List<DateTime>()));
@@ -269,18 +268,18 @@ namespace JalreZa
                 }
                 else if (chan.ContainsKey(maxDATE))
                 {
-                    arr = chan[maxDATE];
+                    value = chan[maxDATE];
                 }
                 else
                 {
-                    arr = bef;
+                    value = bef;
                 }
             }
             else
             {
-                arr = bef;
+                value = bef;
             }
-            return arr;
+            return value;
         }
 
         /// <summary>値を入れる</summary>

@@ -463,12 +463,12 @@ namespace JalreZa
                     {
                         try
                         {
-                            System.Collections.Generic.Dictionary<string, string> hochange = change_keyTO_titleTOvalue[change_key[i]];
-                            if (hochange != null)
+                            System.Collections.Generic.Dictionary<string, string> titleTOvalue = change_keyTO_titleTOvalue[change_key[i]];
+                            if (titleTOvalue != null)
                             {
-                                if (hochange.ContainsKey(title))
+                                if (titleTOvalue.ContainsKey(title))
                                 {
-                                    string change_data = hochange[title];
+                                    string change_data = titleTOvalue[title];
                                     data[change_key[i]] = change_data;
                                 }
                             }
@@ -743,7 +743,7 @@ namespace JalreZa
                         {
                             if (change_keyTO_titleTOvalue.ContainsKey(key))
                             {
-                                System.Collections.Generic.Dictionary<string, string> hochange = change_keyTO_titleTOvalue[key];
+                                System.Collections.Generic.Dictionary<string, string> titleTOvalue = change_keyTO_titleTOvalue[key];
                                 System.Collections.Generic.List<string> newline = GENERIC.STRING.arrTOlist(jag[i]);
                                 // Pads shorter rows up to the header width so that appended
                                 // columns can take values. Longer rows are left as they are.
@@ -760,9 +760,9 @@ namespace JalreZa
                                         // whose header equals its title.
                                         if (ii != bef_keycolumn && (title != null && title.Length != 0))
                                         {
-                                            if (hochange.ContainsKey(title))
+                                            if (titleTOvalue.ContainsKey(title))
                                             {
-                                                newline[ii] = hochange[title];
+                                                newline[ii] = titleTOvalue[title];
                                             }
                                         }
                                     }
@@ -847,90 +847,90 @@ namespace JalreZa
             {
                 if (arrstringTOcsvstring == true)
                 {
-                    System.Collections.Generic.List<string> hochage = new System.Collections.Generic.List<string>();
+                    System.Collections.Generic.List<string> kugirilist = new System.Collections.Generic.List<string>();
                     // OUTKUGIRI goes first so that its own occurrences in the value are escaped
                     // before any markers are inserted. Otherwise the markers added later would be
                     // escaped again.
-                    hochage.Add(OUTKUGIRI);
-                    hochage.Add(ROWKUGIRI);
-                    hochage.Add(COLUMNKUGIRI);
+                    kugirilist.Add(OUTKUGIRI);
+                    kugirilist.Add(ROWKUGIRI);
+                    kugirilist.Add(COLUMNKUGIRI);
                     // When rows are split on "\r\n", a lone "\r" or "\n" is also a row break on
                     // reading, so both are escaped too.
                     if (ROWKUGIRI.Equals("\r\n"))
                     {
-                        hochage.Add("\r");
-                        hochage.Add("\n");
+                        kugirilist.Add("\r");
+                        kugirilist.Add("\n");
                     }
                     string text = HStext;
-                    for (int i = 0; i <= hochage.Count - 1; i++)
+                    for (int i = 0; i <= kugirilist.Count - 1; i++)
                     {
-                        char[] hochage2 = hochage[i].ToCharArray();
-                        string[] hochage3 = new string[hochage2.Length];
-                        for (int ii = 0; ii <= hochage2.Length - 1; ii++)
+                        char[] kugirichars = kugirilist[i].ToCharArray();
+                        string[] HEXcodes = new string[kugirichars.Length];
+                        for (int ii = 0; ii <= kugirichars.Length - 1; ii++)
                         {
-                            int hochage4 = hochage2[ii];
-                            hochage3[ii] = System.Convert.ToString(hochage4, 16);
+                            int charcode = kugirichars[ii];
+                            HEXcodes[ii] = System.Convert.ToString(charcode, 16);
                         }
-                        string hochage5;
-                        if (hochage[i].Equals("\r\n"))
+                        string HEXcode;
+                        if (kugirilist[i].Equals("\r\n"))
                         {
                             // "\r\n" gets a fixed marker instead of hex codes. The decode step
                             // maps it back.
-                            hochage5 = "OUT1";
+                            HEXcode = "OUT1";
                         }
                         else
                         {
-                            hochage5 = string.Join(OUTKUGIRI2, hochage3);
+                            HEXcode = string.Join(OUTKUGIRI2, HEXcodes);
                         }
                         if (text != null)
                         {
-                            text = text.Replace(hochage[i], OUTKUGIRI + hochage5 + OUTKUGIRI);
+                            text = text.Replace(kugirilist[i], OUTKUGIRI + HEXcode + OUTKUGIRI);
                         }
                     }
                     return text;
                 }
                 else
                 {
-                    string[] hochage;
+                    string[] parts;
                     // A character produced by notHASstring for this text serves as the split
                     // marker for OUTKUGIRI.
-                    char hochage2 = GENERIC.STRING.notHASstring(HStext);
+                    char marker = GENERIC.STRING.notHASstring(HStext);
                     // After splitting on OUTKUGIRI, the odd segments are the escaped parts. Inside
                     // them OUTKUGIRI2 becomes a doubled OUTKUGIRI, so each character code ends up
                     // in its own odd segment after the second split. For example, "x#61_62#y"
                     // becomes "x#61##62#y", and the odd segments are 61 and 62.
-                    hochage = HStext.Replace(OUTKUGIRI, hochage2.ToString()).Split(hochage2);
-                    for (int i = 0; i <= hochage.Length - 1; i++)
+                    parts = HStext.Replace(OUTKUGIRI, marker.ToString()).Split(marker);
+                    for (int i = 0; i <= parts.Length - 1; i++)
                     {
                         try
                         {
                             if (i % 2 != 0)
                             {
-                                hochage[i] = hochage[i].Replace(OUTKUGIRI2, OUTKUGIRI + OUTKUGIRI);
+                                parts[i] = parts[i].Replace(OUTKUGIRI2, OUTKUGIRI + OUTKUGIRI);
                             }
                         }
                         catch
                         {
                         }
                     }
-                    HStext = string.Join(OUTKUGIRI, hochage);
-                    char hochage3 = GENERIC.STRING.notHASstring(HStext);
-                    hochage = HStext.Replace(OUTKUGIRI, hochage3.ToString()).Split(hochage3);
-                    for (int i = 0; i <= hochage.Length - 1; i++)
+                    HStext = string.Join(OUTKUGIRI, parts);
+                    char marker2 = GENERIC.STRING.notHASstring(HStext);
+                    parts = HStext.Replace(OUTKUGIRI, marker2.ToString()).Split(marker2);
+                    for (int i = 0; i <= parts.Length - 1; i++)
                     {
                         try
                         {
                             if (i % 2 != 0)
                             {
-                                if (hochage[i].Equals("OUT1"))
+                                if (parts[i].Equals("OUT1"))
                                 {
-                                    hochage[i] = "\r\n";
+                                    parts[i] = "\r\n";
                                 }
                                 else
                                 {
                                     // Each odd segment is read as a base-16 character code.
-                                    char hochage4 = (char)System.Convert.ToInt32(hochage[i], 16);
-                                    hochage[i] = hochage4.ToString();
+                                    char decoded = (char)System.Convert.ToInt32(parts[i], 16);
+                                    parts[i] = decoded.ToString();
                                 }
                             }
                         }
@@ -938,10 +938,10 @@ namespace JalreZa
                         {
                             // A segment that does not parse as hex is replaced with a visible
                             // placeholder rather than failing the whole value.
-                            hochage[i] = "〓";
+                            parts[i] = "〓";
                         }
                     }
-                    return string.Join("", hochage);
+                    return string.Join("", parts);
                 }
             }
             /// <summary>
@@ -955,17 +955,17 @@ namespace JalreZa
                 string outkugiri,
                 string outkugiri2)
             {
-                string hochage = HScsvtext;
-                char hochage2 = GENERIC.STRING.notHASstring(hochage);
+                string text = HScsvtext;
+                char marker = GENERIC.STRING.notHASstring(text);
                 // Row separators are first changed to a single marker character so that a
                 // multi-character separator can be split on with Split(char).
-                hochage = hochage.Replace(rowkugiri, hochage2.ToString());
+                text = text.Replace(rowkugiri, marker.ToString());
                 if (rowkugiri.Equals("\r\n"))
                 {
-                    hochage = hochage.Replace("\r", hochage2.ToString());
-                    hochage = hochage.Replace("\n", hochage2.ToString());
+                    text = text.Replace("\r", marker.ToString());
+                    text = text.Replace("\n", marker.ToString());
                 }
-                string[] csv = hochage.Split(hochage2);
+                string[] csv = text.Split(marker);
                 string[][] jag = new string[csv.Length][];
                 for (int i = 0; i <= csv.Length - 1; i++)
                 {

@@ -77,7 +77,7 @@ namespace JalreZa
                 {
                     listForCSV.Add(new List<string>());
                     listForCSV.RemoveAt(index: listForCSV.Count - 1);
-                    if (クSTARTROW + 1 - 1 <= listForCSV.Count)
+                    if (クSTARTROW <= listForCSV.Count)
                     {
                         break;
                     }
@@ -164,9 +164,9 @@ namespace JalreZa
                         // title, key and data at indices 0, 1 and 2. For example, title "A", key
                         // 5, data "x" with separator '|' gives "|A|5|x".
                         var arrayOfS = str.Substring(1).Split(str.Substring(0, 1).ToCharArray());
-                        arrKeyForEdit[I1] = GENERIC.INTEGER.strTOint(arrayOfS[1], int.MinValue);
-                        arrTitleForEdit[I1] = arrayOfS[0];
-                        arrDataForEdit[I1] = arrayOfS[2];
+                        arrKeyForEdit[I1] = GENERIC.INTEGER.strTOint(arrayOfS[DIC_CHANGE_KEY], int.MinValue);
+                        arrTitleForEdit[I1] = arrayOfS[DIC_CHANGE_TITLE];
+                        arrDataForEdit[I1] = arrayOfS[DIC_CHANGE_VALUE];
                     }
                     else
                     {
@@ -186,8 +186,8 @@ namespace JalreZa
                     {
                         for (int I2 = クSTARTROW; I2 <= listForCSV.Count - 1; I2++)
                         {
-                            int iii = GENERIC.INTEGER.strTOint(listForCSV[I2][クKEYCOLUMN], int.MinValue);
-                            if (iii != int.MinValue && arrKeyForEdit[I1] == iii)
+                            int rowkey = GENERIC.INTEGER.strTOint(listForCSV[I2][クKEYCOLUMN], int.MinValue);
+                            if (rowkey != int.MinValue && arrKeyForEdit[I1] == rowkey)
                             {
                                 targetrow = I2;
                                 break;
@@ -304,14 +304,14 @@ namespace JalreZa
             char mini;
             string[] ary;
             mini = GENERIC.STRING.notHASstring(title + key + data);
-            ary = new string[3];
-            ary[DIC_keyANDtitleTOvalue_KEY] = key.ToString();
-            ary[DIC_keyANDtitleTOvalue_TITLE] = title;
-            ary[DIC_keyANDtitleTOvalue_COUNT] = data;
+            ary = new string[DIC_CHANGE_COUNT];
+            ary[DIC_CHANGE_KEY] = key.ToString();
+            ary[DIC_CHANGE_TITLE] = title;
+            ary[DIC_CHANGE_VALUE] = data;
             // The separator from notHASstring is written as the record's first character so
-            // readers can recover it with Substring(0, 1). The data slot is index 2, named
-            // DIC_keyANDtitleTOvalue_COUNT. For key 7, title "T", data "v" and separator '|', the
-            // record is "|T|7|v".
+            // readers can recover it with Substring(0, 1). The slots are DIC_CHANGE_TITLE,
+            // DIC_CHANGE_KEY and DIC_CHANGE_VALUE. For key 7, title "T", data "v" and
+            // separator '|', the record is "|T|7|v".
             s_out = mini + string.Join(mini.ToString(), ary);
 
             if (dic_change == null)
@@ -430,7 +430,7 @@ namespace JalreZa
                         if (dic_change != null && dic_change.ContainsKey(edited[I1]))
                         {
                             string str = dic_change[edited[I1]];
-                            int key = GENERIC.INTEGER.strTOint(str.Substring(1).Split(str.Substring(0, 1).ToCharArray())[1], int.MinValue);
+                            int key = GENERIC.INTEGER.strTOint(str.Substring(1).Split(str.Substring(0, 1).ToCharArray())[DIC_CHANGE_KEY], int.MinValue);
 
                             if (key != int.MinValue && s.Contains(key) == false)
                             {
@@ -504,7 +504,7 @@ namespace JalreZa
                     try
                     {
                         string str = dic_change[edited[I1]];
-                        string title = str.Substring(1).Split(str.Substring(0, 1).ToCharArray())[0];
+                        string title = str.Substring(1).Split(str.Substring(0, 1).ToCharArray())[DIC_CHANGE_TITLE];
 
                         if (!string.IsNullOrEmpty(title))
                         {
@@ -563,9 +563,9 @@ namespace JalreZa
                 if (dic_change != null && dic_change.ContainsKey(lastEDT))
                 {
                     string[] arrS2 = dic_change[lastEDT].Substring(1).Split(dic_change[lastEDT].Substring(0, 1).ToCharArray());
-                    if (GENERIC.INTEGER.strTOint(arrS2[1], int.MinValue) == key && arrS2[0].Equals(title))
+                    if (GENERIC.INTEGER.strTOint(arrS2[DIC_CHANGE_KEY], int.MinValue) == key && arrS2[DIC_CHANGE_TITLE].Equals(title))
                     {
-                        return arrS2[2];
+                        return arrS2[DIC_CHANGE_VALUE];
                     }
                 }
                 edited.Remove(item: lastEDT);
@@ -714,9 +714,9 @@ namespace JalreZa
                     {
                         string str = dic_change[edited[I1]];
                         var arrayOfS = str.Substring(1).Split(str.Substring(0, 1).ToCharArray());
-                        string value = arrayOfS[2];
-                        string set_title = arrayOfS[0];
-                        int key = GENERIC.INTEGER.strTOint(arrayOfS[1], int.MinValue);
+                        string value = arrayOfS[DIC_CHANGE_VALUE];
+                        string set_title = arrayOfS[DIC_CHANGE_TITLE];
+                        int key = GENERIC.INTEGER.strTOint(arrayOfS[DIC_CHANGE_KEY], int.MinValue);
                         if (key != int.MinValue)
                         {
                             if (set_title.Equals(title) && string.IsNullOrEmpty(title) == false)
