@@ -208,14 +208,7 @@ namespace JalreZa
 
             dic2[key] = dic1;
 
-            // The time moves forward by one tick while another edit or delete holds it, so no
-            // edit replaces another and their order stays the call order.
-            DateTime t = DateTime.Now;
-            while (chan_dic.ContainsKey(t) || del_dic.ContainsKey(t))
-            {
-                t = t.AddTicks(1);
-            }
-            chan_dic[t] = dic2;
+            chan_dic[nextEditStamp()] = dic2;
 
         }
 
@@ -237,14 +230,21 @@ namespace JalreZa
 
         private void del_add(int key)
         {
-            // The time moves forward by one tick while another edit or delete holds it, so
-            // every deleted key is recorded.
+            del_dic[nextEditStamp()] = key;
+        }
+
+        /// <summary>
+        /// DateTime.Now, moved forward by one tick while another edit or delete holds it, so no
+        /// record replaces another and their order stays the call order.
+        /// </summary>
+        private DateTime nextEditStamp()
+        {
             DateTime t = DateTime.Now;
-            while (del_dic.ContainsKey(t) || chan_dic.ContainsKey(t))
+            while (chan_dic.ContainsKey(t) || del_dic.ContainsKey(t))
             {
                 t = t.AddTicks(1);
             }
-            del_dic[t] = key;
+            return t;
         }
 
         /// <summary>値を取ってくる</summary>
