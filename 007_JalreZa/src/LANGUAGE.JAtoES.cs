@@ -149,11 +149,11 @@ namespace JalreZa
 "|(standing quietly in church|(standing quietly in church",
 
 
-"|適切な値が入力されていません|(estar de pie en silencio en la iglesia",
+"|適切な値が入力されていません|No se ha introducido ningún valor apropiado",
 
 
-"|保存された運動|No se ha introducido ningún valor apropiado",
-"|食事バランスガイドから料理|Deportes guardados",
+"|保存された運動|Deportes guardados",
+"|食事バランスガイドから料理|Cocinar según la Guía de equilibrio de comidas",
 
 "|暗号化|Encriptar",
 "|開く|Abrir",
@@ -1794,7 +1794,7 @@ namespace JalreZa
 "|利食い|toma de ganancias",
 "|水分(g)|Humedad (g)",
 "|n-3系脂肪酸(g)|Ácido graso n-3 (g)",
-"|一価不飽和脂肪酸(g)|Ácido graso poliinsaturado (g)",
+"|一価不飽和脂肪酸(g)|Ácido graso monoinsaturado (g)",
 "|たんぱく質(g)|Proteína (g)",
 "|銅(mg)|Cobre (mg)",
 "|食材に含まれる栄養を比べる|Compare la nutrición contenida en los ingredientes",

@@ -9,6 +9,8 @@ namespace JalreZa.Tests
         [Theory]
         [InlineData("fr-FR", false, "続行", "Continue", false)]
         [InlineData("fr-FR", true, "Continue", "続行", false)]
+        [InlineData("es-ES", false, "保存された運動", "Deportes guardados", false)]
+        [InlineData("es-ES", false, "一価不飽和脂肪酸(g)", "Ácido graso monoinsaturado (g)", false)]
         [InlineData("fr-FR", false, "未訳の文字列Ω", "未訳の文字列Ω", true)]
         [InlineData("ja-JP", false, "未訳の文字列Ж", "未訳の文字列Ж", false)]
         public void TranslationAndTheCouldNotTranslateList(string culture, bool toJapanese, string text, string expected, bool listed)
