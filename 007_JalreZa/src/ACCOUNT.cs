@@ -32,6 +32,10 @@ namespace JalreZa
         private static string TITLE_USERNAME = "ユーザ名";
         private static string TITLE_PASSWORD = "パスワード（ハッシュ）";
 
+        //パスワードのハッシュ：ユーザごとの塩とPBKDF2（SHA-512）
+        private static string PASSWORDHASH = "PBKDF2-SHA512";
+        private static int PASSWORDHASH_ITERATIONS = 210000;
+
 
         //ACCOUNT.csvの横１行目
         public static string DEFAULT = COLUMNKUGIRI
@@ -39,6 +43,15 @@ namespace JalreZa
 
 
 
+
+
+
+        private static string passwordTOhash(string password, string salthex)
+        {
+            byte[] salt = salthex == null ? System.Security.Cryptography.RandomNumberGenerator.GetBytes(16) : Convert.FromHexString(salthex);
+            byte[] hash = System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(password, salt, PASSWORDHASH_ITERATIONS, System.Security.Cryptography.HashAlgorithmName.SHA512, 64);
+            return PASSWORDHASH + ":" + Convert.ToHexString(salt) + ":" + Convert.ToHexString(hash);
+        }//end func
 
 
 
@@ -133,7 +146,7 @@ namespace JalreZa
                 //------------------------------
                 //　ハッシュ作成
 
-                string hash = GENERIC.STRING.strTOhash512(password);
+                string hash = passwordTOhash(password, null);
 
 
                 //------------------------------
@@ -263,12 +276,13 @@ namespace JalreZa
 
 
 
-            //
-            //password取得
-            string passhash = GENERIC.STRING.strTOhash512(password);//入力password
-
-
             string csvpasshash = db.keyTOcolumn(TITLEROW, STARTROW, KEYCOLUMN, TITLE_PASSWORD, COLUMNKUGIRI,false)[n];
+
+
+            //
+            //password取得　塩付きの行は同じ塩で、以前の塩なしの行は以前のハッシュで
+            string[] csvparts = csvpasshash.Split(':');
+            string passhash = csvparts[0].Equals(PASSWORDHASH) && csvparts.Length == 3 ? passwordTOhash(password, csvparts[1]) : GENERIC.STRING.strTOhash512(password);//入力password
 
 
 

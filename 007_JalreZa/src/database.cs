@@ -166,6 +166,10 @@ namespace JalreZa
                             break;
                         }
                     }
+                    if (count2 < column)
+                    {
+                        return "";
+                    }
                     text = text.Substring(start + 1);
                     var indexkugiriend = text.IndexOf(kugiri);
                     if (indexkugiriend != -1)
@@ -308,7 +312,7 @@ namespace JalreZa
                     HStext = "";
                 }
             }
-            var arr = HStext.Split("\r\n".ToCharArray());
+            var arr = HStext.Replace("\r\n", "\n").Split("\r\n".ToCharArray());
             List<string> errisList = new List<string>();
             for (int i = 0; i <= arr.Length - 1; i++)
             {

@@ -22,6 +22,28 @@ namespace JalreZa.Tests
         }
 
         [Fact]
+        public void AccountPasswordsAreSaltedAndOldRowsStillCheck()
+        {
+            string csv = ACCOUNT.add_user(ACCOUNT.add_user("", "taro", "pw1", null), "jiro", "pw1", null);
+            Assert.DoesNotContain(GENERIC.STRING.strTOhash512("pw1"), csv);
+            string[] rows = csv.Split("\r\n");
+            Assert.NotEqual(rows[2].Split(',')[2], rows[3].Split(',')[2]);
+            Assert.True(ACCOUNT.password_check(csv, "jiro", "pw1", false));
+            string old = ACCOUNT.DEFAULT + ",ユーザ名\r\n,\r\n,1," + GENERIC.STRING.strTOhash512("pw0") + ",hanako";
+            Assert.True(ACCOUNT.password_check(old, "hanako", "pw0", false));
+            Assert.False(ACCOUNT.password_check(old, "hanako", "pw1", false));
+        }
+
+        [Fact]
+        public void DatabaseKeepsSecondHeaderRowAndBlankShortCells()
+        {
+            var db = new database();
+            db.textTOdatabase("key,name,unit\r\n,,g\r\n1,apple", 2, 0, ",");
+            Assert.Equal("key,name,unit\r\n,,g\r\n1,apple", db.databaseTOtext(null));
+            Assert.Equal("", db.keyTOcolumn(0, 2, 0, "unit", ",", false)[1]);
+        }
+
+        [Fact]
         public void ProtectSportsReadsBackOnlyWithItsPassword()
         {
             var bag = new DATABASE.textbag(new[] { PROTECT_SPORTS.DEFAULT }, PROTECT_SPORTS.ROWKUGIRI, PROTECT_SPORTS.COLUMNKUGIRI,
