@@ -82,6 +82,8 @@ namespace エクセル纏_20201123__
         /// </summary>
         private static class function
         {
+            private const string MERGEDFILE = "【連結後ファイル】";
+
             /// <summary>
             /// Returns true only when the output workbook has been saved. Reading and writing each
             /// run in their own Excel instance, and the gathered rows are held in memory between
@@ -95,8 +97,9 @@ namespace エクセル纏_20201123__
                 List<string> rowNo = new List<string>();
                 List<List<string>> cells = new List<List<string>>();
 
-                // Every path returned here is opened as a workbook. A file that Excel cannot open
-                // fails inside the per-file try and is skipped.
+                // Every path returned here except an earlier merge's output is opened as a
+                // workbook. A file that Excel cannot open fails inside the per-file try and is
+                // skipped.
                 string[] files = STRING.filesINfolder(folder);
 
                 var excel = new Microsoft.Office.Interop.Excel.Application();
@@ -109,6 +112,10 @@ namespace エクセル纏_20201123__
                     // the order of their rows in the output.
                     for (int p0 = 0; p0 <= files.Length - 1; p0++)
                     {
+                        if (Path.GetFileName(files[p0]).StartsWith(MERGEDFILE))
+                        {
+                            continue;
+                        }
                         try
                         {
                             Workbook book = null;
@@ -313,10 +320,10 @@ namespace エクセル纏_20201123__
 
                         }
                     }
-                    // A run at 14:30:05 on a given day writes 【連結後ファイル】yyyyMMdd_HHmmss.xlsx, for
+                    // A run at 14:30:05 on a given day writes MERGEDFILE + yyyyMMdd_HHmmss.xlsx, for
                     // example …_143005.xlsx, into the folder that was read.
                     book.SaveAs(folder + "\\"
-                        + "【連結後ファイル】"
+                        + MERGEDFILE
                         + System.DateTime.Now.ToString("yyyyMMdd_HHmmss")
                         + ".xlsx"
                         , System.Type.Missing, System.Type.Missing, System.Type.Missing,
@@ -389,7 +396,7 @@ namespace エクセル纏_20201123__
                     // The output file is created before any source is read, so its name is stamped
                     // with the start time.
                     book.SaveAs(folder + "\\"
-                        + "【連結後ファイル】"
+                        + MERGEDFILE
                         + System.DateTime.Now.ToString("yyyyMMdd_HHmmss")
                         + ".xlsx"
                         , System.Type.Missing, System.Type.Missing, System.Type.Missing,
@@ -401,6 +408,10 @@ namespace エクセル纏_20201123__
                     {
                         for (int p0 = 0; p0 <= files.Length - 1; p0++)
                         {
+                            if (Path.GetFileName(files[p0]).StartsWith(MERGEDFILE))
+                            {
+                                continue;
+                            }
                             try
                             {
                                 Workbook fileTEMP = null;
