@@ -412,9 +412,8 @@ namespace JalreZa
                         HS = HS.Replace(HS.Substring(i, 1), clean.ToString());
                     }
                 }
-                // With no point-only mark, a single ambiguous kind of mark is treated as decimal.
-                // Every ambiguous occurrence then becomes the culture decimal character, so
-                // "1.000.000" yields text with two decimal marks and the parse gives err.
+                // With no point-only mark, the last ambiguous mark is treated as decimal and the
+                // earlier ones as grouping, as strTOdec does, so "1,234,567.89" gives 1234567.89.
                 if ((HS.Length - HS.Replace(pointchar.ToString(), "").Length) == 0)
                 {
                     if ((HS.Length - HS.Replace(sepachar.ToString(), "").Length) == 0)
@@ -428,7 +427,7 @@ namespace JalreZa
                         //小数点文字が無く、セパレータ文字がある
                         string ou = Math.PI.ToString().Replace("+", "").Substring(1, 1);
                         HS = HS.Replace(clean.ToString(), "");
-                        HS = HS.Replace(sepachar.ToString(), ou);
+                        HS = HS.Substring(0, HS.LastIndexOf(sepachar)).Replace(sepachar.ToString(), "") + ou + HS.Substring(HS.LastIndexOf(sepachar) + 1);
                         return GENERIC.DOUBLE.strTOdbl(HS, err);
                     }
                 }
@@ -498,6 +497,7 @@ namespace JalreZa
                     HS = HS.Replace("\r", clean1.ToString());
                     HS = HS.Replace("\n", clean1.ToString());
                     HS = HS.Replace(clean1.ToString(), "\r\n");
+                    string normalized = HS;
                     List<string> HSajustlist = new List<string>();
                     char clean2 = GENERIC.STRING.notHASstring(HS);
                     HS = HS.Replace("\r\n", clean2.ToString());
@@ -538,10 +538,8 @@ namespace JalreZa
                     // token.
                     HS = HS.Replace(OUTKUGIRI + OUTKUGIRI, OUTKUGIRI2);
                     // The escaped text is decoded straight back, and err is returned unless the
-                    // round trip reproduces the input exactly. This check relies on newlines
-                    // having been normalized first. Input that mixes \r and \n forms cannot
-                    // round-trip, so it yields err.
-                    if (textConvert(!KAIGYOUtoOUT1, HS, changelist, OUTKUGIRI, OUTKUGIRI2, err).Equals(HStext) == false)
+                    // round trip reproduces the input with its newlines normalized to \r\n.
+                    if (textConvert(!KAIGYOUtoOUT1, HS, changelist, OUTKUGIRI, OUTKUGIRI2, err).Equals(normalized) == false)
                     {
                         return err;
                     }
@@ -677,24 +675,23 @@ namespace JalreZa
         /// <summary>
         /// キー行
         /// </summary>
-        private static string keyTOrow_befhash;
+        private string keyTOrow_befhash;
         /// <summary>
         /// キー行
         /// </summary>
-        private static Dictionary<int, int> keyTOrow;
+        private Dictionary<int, int> keyTOrow;
         /// <summary>
         /// タイトル列
         /// </summary>
-        private static Dictionary<string, int> titleTOcolumn;
+        private Dictionary<string, int> titleTOcolumn;
         /// <summary>
         /// keyTOkoumokuする<para />
         /// ・befへの変更があった時だけ処理します。
         /// </summary>
         private void CREATEkeyTOrow()
         {
-            // The key map is rebuilt only when bef's hash differs from the one stored with the
-            // static keyTOrow, so repeated lookups on unchanged text reuse the map. The hash is
-            // shared across instances, because both fields are static.
+            // The key map is rebuilt only when bef's hash differs from the one stored with
+            // keyTOrow, so repeated lookups on unchanged text reuse the map. set clears the hash.
             if (keyTOrow_befhash == null || keyTOrow_befhash.Equals("") || keyTOrow_befhash.Equals(GENERIC.STRING.strTOhash512(bef)) == false)
             {
                 List<string> list = bef_columnTOrow(KEYCOLUMN);
@@ -709,6 +706,7 @@ namespace JalreZa
                         keyTOrow[moji] = i;
                     }
                 }
+                titleTOcolumn = null;
                 keyTOrow_befhash = GENERIC.STRING.strTOhash512(bef);
             }
         }
@@ -806,6 +804,7 @@ namespace JalreZa
                 COLUMNKUGIRI = columnkugiri;
                 OUTKUGIRI = outkugiri;
                 OUTKUGIRI2 = outkugiri2;
+                keyTOrow_befhash = null;
                 return true;
             }
             catch
@@ -908,7 +907,10 @@ namespace JalreZa
             List<int> keylist2 = GENERIC.INTEGER.dickeyTOlist(change);
             for (int i = 0; i <= keylist2.Count - 1; i++)
             {
-                list.Add(keylist2[i]);
+                if (list.Contains(keylist2[i]) == false)
+                {
+                    list.Add(keylist2[i]);
+                }
             }
             if (deletelist == null)
             {
@@ -1100,12 +1102,14 @@ namespace JalreZa
 
             //下へ(上から)
             CREATEkeyTOrow();
-            // This throws KeyNotFoundException for an unknown key, because there is no catch
-            // around it here.
-            int rowid = keyTOrow[key];
             //titleTOdataする。
             List<string> titlerow = bef_rowTOcolumn(TITLEROW);
-            List<string> keyrow = bef_rowTOcolumn(rowid);
+            // A key absent from the text has no row, so only its pending changes supply values.
+            List<string> keyrow = new List<string>();
+            if (keyTOrow.ContainsKey(key))
+            {
+                keyrow = bef_rowTOcolumn(keyTOrow[key]);
+            }
             for (int i = 0; i <= titlerow.Count - 1 && i <= keyrow.Count - 1; i++)
             {
                 try
@@ -1128,11 +1132,15 @@ namespace JalreZa
                 change = new Dictionary<int, string>();
             }
             List<int> change2 = GENERIC.INTEGER.dickeyTOlist(change);
-            // Pending changes from every key are merged in, not only those for this key.
+            // Only the pending changes for this key are merged in.
             for (int i = 0; i <= change2.Count - 1; i++)
             {
                 try
                 {
+                    if (change2[i] != key)
+                    {
+                        continue;
+                    }
                     string change3 = change[change2[i]];
 
                     Dictionary<string, string> change4 = new Dictionary<string, string>();
@@ -1400,14 +1408,14 @@ namespace JalreZa
                         try
                         {
                             after[i] = line[i].Split(COLUMNKUGIRI.ToCharArray());
-                            if (STARTROW <= i)
+                            if (STARTROW <= i && KEYCOLUMN <= after[i].Length - 1)
                             {
                                 afterkey.Add(GENERIC.INTEGER.strTOint(after[i][KEYCOLUMN], int.MinValue));
                             }
                             else
                             {
-                                // Rows before STARTROW get int.MinValue, so afterkey keeps one
-                                // entry per row index.
+                                // Rows before STARTROW or without a key cell get int.MinValue, so
+                                // afterkey keeps one entry per row index.
                                 afterkey.Add(int.MinValue);
                             }
 
@@ -1546,8 +1554,8 @@ namespace JalreZa
                     for (int i = 0; i <= afterkey.Count - 1; i++)
                     {
                         // The title row is replaced by the merged title list, which blanks the key
-                        // column's title. Deleted keys are left out, and each kept data row gets
-                        // its key cell rewritten from afterkey.
+                        // column's title. Deleted keys are left out, and each kept data row with an
+                        // integer key gets its key cell rewritten from afterkey.
                         if (i == TITLEROW)
                         {
                             d.Add(aftertitle.ToArray());
@@ -1556,7 +1564,10 @@ namespace JalreZa
                         {
                             if (deletelist == null || deletelist.Contains(afterkey[i]) == false)
                             {
-                                after[i][KEYCOLUMN] = afterkey[i].ToString();
+                                if (afterkey[i] != int.MinValue)
+                                {
+                                    after[i][KEYCOLUMN] = afterkey[i].ToString();
+                                }
                                 d.Add(after[i]);
                             }
                         }
@@ -1578,7 +1589,7 @@ namespace JalreZa
                 string result = "";
                 try
                 {
-                    List<char> cl = null;
+                    List<char> cl = new List<char>() { ROWKUGIRI.ToCharArray()[0], COLUMNKUGIRI.ToCharArray()[0] };
                     for (int j = 0; j <= after.Length - 1; j++)
                     {
                         for (int i = 0; i <= after[j].Length - 1; i++)
