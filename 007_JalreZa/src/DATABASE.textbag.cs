@@ -198,9 +198,9 @@ namespace JalreZa {
                     return false;
                 }
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
-                    // A key cell that strTOint cannot parse yields int.MinValue. Such rows are
-                    // skipped, so int.MinValue itself can never be matched as a key here.
-                    var rowkey = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None))[befクkeycolumn], int.MinValue);
+                    // A missing key cell, or one that strTOint cannot parse, yields int.MinValue.
+                    // Such rows are skipped, so int.MinValue itself can never be matched as a key.
+                    var rowkey = GENERIC.INTEGER.strTOint((befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None)).ElementAtOrDefault(befクkeycolumn), int.MinValue);
                     if (rowkey != int.MinValue) {
                         if (rowkey == key) {
                             return true;
@@ -404,7 +404,7 @@ namespace JalreZa {
             public int[] keys() {
                 List<int> keys = new List<int>();
                 for (int ii = befクstartrow; befクcsv != null && ii <= befクcsv.Length - 1; ii++) {
-                    int tint = GENERIC.INTEGER.strTOint(befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None)[befクkeycolumn], int.MinValue);
+                    int tint = GENERIC.INTEGER.strTOint(befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None).ElementAtOrDefault(befクkeycolumn), int.MinValue);
                     if (tint != int.MinValue) {
                         keys.Add(tint);
                     }
@@ -705,8 +705,8 @@ namespace JalreZa {
                     // overwrite earlier ones.
                     for (int ii = befクstartrow; ii <= befクcsv.Length - 1; ii++) {
                         var bef_keyarr = befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
-                        var bef_key1 = intextConvert(false, bef_keyarr[befクkeycolumn], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
-                        var bef_key2 = intextConvert(false, bef_keyarr[bef_titlecolumn], befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
+                        var bef_key1 = intextConvert(false, bef_keyarr.ElementAtOrDefault(befクkeycolumn) ?? "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
+                        var bef_key2 = intextConvert(false, bef_titlecolumn < bef_keyarr.Length ? bef_keyarr[bef_titlecolumn] : "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                         int bef_key = GENERIC.INTEGER.strTOint(bef_key1, int.MinValue);
                         if (bef_key != int.MinValue) {
                             ret[bef_key] = bef_key2;

@@ -981,10 +981,7 @@ namespace JalreZa
                     }
                 }
 
-                if (text_titleTOcolumn == null)
-                {
-                    text_titleTOcolumn = new Dictionary<string, int>();
-                }
+                text_titleTOcolumn = new Dictionary<string, int>();
                 List<string> columns = GENERIC.STRING.arrTOlist(FUNCTION.textINtext(text, setgobj.TITLEROW, setgobj.ROWKUGIRI).Split(setgobj.COLUMNKUGIRI.ToCharArray()));
                 for (int i = 0; i <= columns.Count - 1; i++)
                 {

@@ -425,7 +425,7 @@ namespace JalreZa
                     // The first data row key is used only so that bef_innner fills the title
                     // cache. When the title is not a header, column stays unset, so no text cells
                     // are taken and only pending edits supply values.
-                    int key = GENERIC.INTEGER.strTOint(bef_jag[bef_startrow][bef_keycolumn], int.MinValue);
+                    int key = bef_keycolumn <= bef_jag[bef_startrow].Length - 1 ? GENERIC.INTEGER.strTOint(bef_jag[bef_startrow][bef_keycolumn], int.MinValue) : int.MinValue;
                     bef_innner(key, title);
                     if (bef_titleTOcolumn.ContainsKey(title))
                     {

@@ -180,5 +180,26 @@ namespace JalreZa.Tests
             Assert.Equal(new[] { 1, 3 }, bag.keys());
             Assert.Equal(new[] { ",名前,値", "1,りんご,4", "3,x=2c=y" }, bag.save(rows, "\r\n", ",", 0, 1, 0, "=", "-"));
         }
+
+        [Fact]
+        public void TextbagsSkipRowsTooShortForAKeyCell()
+        {
+            var bag = Bag(new[] { "name,id,size", "a,1,3", "", "b,2,5" }, 0, 1, 1, "=", "-");
+            Assert.Equal(new[] { 1, 2 }, bag.keys());
+            Assert.Equal(5, bag.item_int(2, "size", -1));
+            Assert.Equal(new Dictionary<int, string> { [1] = "a", [2] = "b" }, bag.dic_keyTOstring("name"));
+            Assert.Equal(new Dictionary<int, string> { [1] = "3", [2] = "5" }, bag.dic_keyTOstring("size"));
+            var plain = new textbag("name,id\r\n\r\na,1", "\r\n", ",", 1, 0, 1, "=", "-");
+            Assert.Equal(new Dictionary<int, string> { [1] = "a" }, plain.dic_keyTOstring("name"));
+        }
+
+        [Fact]
+        public void For20190928TextbagReadsTheTitleRowOfItsNewText()
+        {
+            var bag = new for20190928_textbag();
+            bag.set("id,v,w\r\n1,x,y", 0, 1, 0, "\r\n", ",", "=", "-");
+            bag.set("id,w,v\r\n1,y2,x2", 0, 1, 0, "\r\n", ",", "=", "-");
+            Assert.Equal("x2", bag.item(1, "v", "err"));
+        }
     }
 }
