@@ -705,8 +705,8 @@ namespace JalreZa {
                     // overwrite earlier ones.
                     for (int ii = befクstartrow; ii <= befクcsv.Length - 1; ii++) {
                         var bef_keyarr = befクcsv[ii].Split(new string[] { befクcolumnkugiri }, StringSplitOptions.None);
-                        var bef_key1 = intextConvert(false, bef_keyarr.ElementAtOrDefault(befクkeycolumn) ?? "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
-                        var bef_key2 = intextConvert(false, bef_titlecolumn < bef_keyarr.Length ? bef_keyarr[bef_titlecolumn] : "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
+                        var bef_key1 = intextConvert(false, befクkeycolumn <= bef_keyarr.Length - 1 ? bef_keyarr[befクkeycolumn] : "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
+                        var bef_key2 = intextConvert(false, bef_titlecolumn <= bef_keyarr.Length - 1 ? bef_keyarr[bef_titlecolumn] : "", befクoutkugiri, befクoutkugiri2, befクrowkugiri, befクcolumnkugiri);
                         int bef_key = GENERIC.INTEGER.strTOint(bef_key1, int.MinValue);
                         if (bef_key != int.MinValue) {
                             ret[bef_key] = bef_key2;
